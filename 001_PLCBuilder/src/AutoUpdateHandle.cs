@@ -1,0 +1,14 @@
+using DotNet.Utilities;
+using PLCBuilder.Doc;
+using System.Windows.Forms;
+
+namespace PLCBuilder
+{
+    internal static class AutoUpdateHandle
+    {
+        static AutoUpdateHandle()
+        {
+            fLgtuei5dlwlJ5rD1q.xvAiXa37KEJw5WNKtc.p3S5Ck2XSy();
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Xml.Serialization;
+using PLCBuilder.Doc.Utility;
+using System.Runtime.CompilerServices;
+namespace PLCBuilder.Doc.Data
+{
+	/// <summary>
+	/// Every concrete node type stored through a BaseNode reference must be listed here, or
+	/// XmlSerializer rejects it at save and load time.
+	/// </summary>
+	[System.Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ScanNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ScanLibraryNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ScanModule))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.StInstance))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.LcInstance))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CodeFuncNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.HmiInterNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CanopenInterNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.EtherCatInterNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CodeLibraryNode))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.NormalDataLib))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CustomDataTypeLib))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ModbusDataLib))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CustomDataType))]
+	public abstract class BaseNode : PLCBuilder.Doc.Data.IEditNode
+	{
+		public abstract string FuncName
+		{
+			get;
+		}
+		public virtual string ShowName
+		{
+			get
+			{
+				return default(string);
+			}
+			set
+			{
+				;
+				;
+			}
+		}
+		public PLCBuilder.Doc.Data.RegMapping RegMaps
+		{
+			get
+			{
+				return default(PLCBuilder.Doc.Data.RegMapping);
+			}
+			set
+			{
+				;
+				;
+			}
+		}
+		public abstract PLCBuilder.Doc.Data.BaseFunction Function
+		{
+			get;
+		}
+		public abstract PLCBuilder.NodeImageIndex ImageIndex
+		{
+			get;
+		}
+		protected BaseNode() : base()
+		{
+		}
+		/// <summary>
+		/// This method is virtual so each node type can choose its own file name under the project
+		/// directory.
+		/// </summary>
+		public virtual string GetFileName()
+		{
+			return default(string);
+		}
+		public virtual bool OnProperty()
+		{
+			return default(bool);
+		}
+		public abstract WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm();
+		/// <summary>
+		/// The encry flag asks the node to write its file in encrypted form.
+		/// </summary>
+		public abstract bool Save(string dir, bool encry);
+		public abstract bool Load(string dir);
+		/// <summary>
+		/// IsChanged and ClearRecord work as a pair. IsChanged reports unsaved edits, and
+		/// ClearRecord resets that record, typically after a successful save.
+		/// </summary>
+		public abstract bool IsChanged();
+		public abstract bool ClearRecord();
+		/// <summary>
+		/// This collects the registers the node uses into used, so that register conflicts can be
+		/// checked across the project.
+		/// </summary>
+		public virtual bool CollectUsedSoft(PLCBuilder.Doc.Utility.UsedRegister used)
+		{
+			return default(bool);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public bool WriteCodeToFile(string dir, PLCBuilder.Doc.Data.CodeParam codeParam)
+		{
+			return default(bool);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual bool FindContent(PLCBuilder.MatchRegular regular, string content, ref System.Collections.Generic.List<PLCBuilder.LadFindResult> results)
+		{
+			return default(bool);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual bool FindContent(PLCBuilder.MatchRegular regular, string content, PLCBuilder.Doc.Data.ParamData regFind, ref System.Collections.Generic.List<PLCBuilder.LadFindResult> results)
+		{
+			return default(bool);
+		}
+	}
+}

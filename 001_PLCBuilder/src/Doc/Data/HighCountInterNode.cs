@@ -1,0 +1,54 @@
+using System;
+using PLCBuilder;
+
+namespace PLCBuilder.Doc.Data
+{
+    [Serializable]
+    public class HighCountInterNode : InterNode
+    {
+        public HighCountInterNode()
+        {
+            
+        }
+
+        public HighCountInterNode(InterSource interSource):base(interSource)
+        {
+            
+        }
+
+        public static string GetInterShowName(InterSource interID)
+        {
+            return interID.ToString()+"[HighCountInter]";
+        }
+
+        public override string ShowName
+        {
+            get
+            {
+                return GetInterShowName(InterID);
+            }
+        }
+
+        public override NodeImageIndex ImageIndex
+        {
+            get
+            {
+                return NodeImageIndex.TimeInter;
+            }
+        }
+
+        public override string FuncName
+        {
+            get
+            {
+                return GetInterShowName(InterID);
+            }
+        }
+
+        public override bool OnProperty()
+        {
+
+            return true;
+        }
+    }
+}

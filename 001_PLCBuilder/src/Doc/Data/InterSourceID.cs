@@ -1,0 +1,16 @@
+using PLCBuilder;
+
+namespace PLCBuilder.Doc.Data
+{
+	public class InterSourceID
+	{
+        private InterSourceID()
+		{
+		}
+
+		public static int GetID(InterSource interSrc)
+		{
+			return (int)interSrc;
+		}
+	}
+}

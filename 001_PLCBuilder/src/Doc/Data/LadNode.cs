@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using PLCBuilder.Doc.Widget;
+using PLCBuilder.Properties;
+
+namespace PLCBuilder.Doc.Data
+{
+    /// <summary>
+    /// Base for ladder program nodes. It owns the ladder body, its undo history and the password
+    /// bytes.
+    /// </summary>
+    [Serializable]
+    public abstract class LadNode : BaseNode, IPassword
+    {
+        private byte[] m_secret;
+        private LadFunction m_lad;
+
+        private bool m_isChanged;
+
+        private LadRecord m_undoList;
+
+        public LadNode() : base()
+        {
+            m_lad = new LadFunction();
+            m_isChanged = false;
+            m_undoList = new LadRecord();
+        }
+
+        public byte[] Password
+        {
+            get { return m_secret; }
+            set { }
+        }
+
+        public bool IsPassword { get { return true; } }
+
+        /// <summary>
+        /// Encodes as UTF-16 little-endian bytes. A null message gives null.
+        /// </summary>
+        private byte[] ToByte(string strMessage)
+        {
+            // 参数检查
+            if (strMessage == null)
+                return null;
+            // 实例化 UnicodeEncoding 类的新实例。
+            System.Text.UnicodeEncoding bytMessage = new System.Text.UnicodeEncoding();
+            // 将参数转换为字节数组
+            return bytMessage.GetBytes(strMessage);
+        }
+
+        // 设置软件锁
+        public void SetPasswordString(string password)
+        {
+        }
+
+        // 软件锁判断
+        public bool PasswordIsOK(string password)
+        {
+            return false;
+        }
+
+        protected LadFunction Lad { get { return null; } set { } }
+
+        #region 收集软元件使用情况
+
+        public override bool CollectUsedSoft(UsedRegister used)
+        {
+            // Claims the whole program range from 0 to 0xFFFFFFFF for this node's Uid.
+            used.SetPrgRange(Uid, 0, 0xFFFFFFFF);
+
+            return true;
+        }
+
+        #endregion
+
+
+
+        public override bool ClearRecord()
+        {
+            return false;
+        }
+
+        public override BaseFunction Function
+        {
+            get { return null; }
+        }
+
+        public override WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm()
+        {
+            return null;
+        }
+
+        public bool IsEmpty()
+        {
+            return false;
+        }
+
+        public override bool Save(string dir, bool encry)
+        {
+            return false;
+        }
+
+        protected LadFunction LoadLadFromDir(string dir)
+        {
+            return null;
+        }
+
+        public override bool Load(string dir)
+        {
+            return false;
+        }
+
+        public override bool FindContent(MatchRegular regular, string content,
+            ParamData regFind, ref List<LadFindResult> results)
+        {
+            results = null;
+            return false;
+        }
+
+        public virtual bool CanUndo()
+        {
+            return m_undoList.CanUndo();
+        }
+
+        public virtual bool CanRedo()
+        {
+            return m_undoList.CanRedo();
+        }
+
+        public virtual bool Undo()
+        {
+            if (!CanUndo())
+            {
+                return false;
+            }
+
+            // The current body is captured before the swap so it can be pushed onto redo. If the
+            // history yields null, the current body and the redo list stay untouched.
+            LadFunction curFunc = m_lad;
+            LadFunction lad = m_undoList.Undo();
+            if (lad == null)
+            {
+                return false;
+            }
+            m_lad = lad;
+
+            m_undoList.UpdateRedo(curFunc);
+
+            return true;
+        }
+
+        public virtual bool Redo()
+        {
+            if (!CanRedo())
+            {
+                return false;
+            }
+
+            // Mirrors Undo: the replaced body goes onto the undo list only after a successful
+            // redo.
+            LadFunction curFunc = m_lad;
+            LadFunction lad = m_undoList.Redo();
+            if (lad == null)
+            {
+                return false;
+            }
+            m_lad = lad;
+
+            m_undoList.UpdateUndo(curFunc);
+
+            return true;
+        }
+
+        /// <summary>
+        /// Snapshots the current body onto the undo history. Call it before each edit.
+        /// </summary>
+        public virtual bool Backup()
+        {
+            return m_undoList.Backup(m_lad);
+        }
+
+        public override bool IsChanged()
+        {
+            return m_isChanged;
+        }
+    }
+}

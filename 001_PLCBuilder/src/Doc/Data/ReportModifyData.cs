@@ -1,0 +1,119 @@
+using MotionController;
+using Newtonsoft.Json;
+
+namespace PLCBuilder.Doc.Data
+{
+    /// <summary>
+    /// Only members marked [JsonProperty] are serialized, and the private fields are not.
+    /// </summary>
+    [JsonObjectAttribute(MemberSerialization.OptIn)]
+    public class ReportModifyData
+    {
+        private string strDescript;
+        private int nRepportTime;
+
+        private RegAddress trigerCoil;
+        
+        private NumberData _data;
+
+        private ReadWriteMode readWirte;
+        private ReportMode reprotMode;
+        private bool saveHistory;
+
+        public ReportModifyData()
+        {
+            strDescript = "New Modify";
+            nRepportTime = 200;
+            trigerCoil = null;
+            _data = null;
+            readWirte = ReadWriteMode.READONLY;
+            reprotMode = ReportMode.Specific;
+            saveHistory = false;
+        }
+
+        /// <summary>
+        /// This constructor leaves the description, period, report mode and trigger coil at their
+        /// field defaults, not the values the default constructor sets. REF_LOG is the only type
+        /// that is write-only. Any type not listed leaves Data null.
+        /// </summary>
+        public ReportModifyData(InstParamType type)
+        {
+            readWirte = ReadWriteMode.READONLY;
+            saveHistory = false;
+            switch (type)
+            {
+                case InstParamType.REF_UINT16:
+                   this._data = new NumberData(DataType.UInt16Type);
+                   break;
+                case InstParamType.REF_INT24:
+                   this._data = new NumberData(DataType.Int24Type);
+                   break;
+                case InstParamType.REF_INT32:
+                   this._data = new NumberData(DataType.Int32Type);
+                   break;
+                case InstParamType.REF_IN16:
+                   this._data = new NumberData(DataType.Int16Type);
+                   break;
+                case InstParamType.REF_LOG:
+                   this.readWirte = ReadWriteMode.WRITEONLY;
+                   this._data = new NumberData(DataType.BoolType);                 
+                   break;
+                case InstParamType.REF_POS:
+                   this._data = new NumberData(DataType.Int32Type);
+                   break;
+                case InstParamType.REF_BIT:
+                   this._data = new NumberData(DataType.BoolType);
+                   break;
+            }
+        }
+
+        [JsonProperty]
+        public string Descript
+        {
+            get { return strDescript; }
+            set { strDescript = value; }
+        }
+
+        [JsonProperty]
+        public int ReportPeriod
+        {
+            get { return nRepportTime; }
+            set { nRepportTime = value; }
+        }
+
+        [JsonProperty]
+        public RegAddress TrigerCoil
+        {
+            get { return trigerCoil; }
+            set { trigerCoil = value; }
+        }
+
+        [JsonProperty]
+        public NumberData Data
+        {
+            get { return _data; }
+            set { _data = value; }
+        }
+
+        [JsonProperty]
+        public ReadWriteMode RWMode //读写模式
+        {
+            get { return readWirte; }
+            set { readWirte = value; }
+        }
+
+        [JsonProperty]
+        public ReportMode ReportMode
+        {
+            get { return reprotMode; }
+            set { reprotMode = value; }
+        }
+
+        [JsonProperty]
+        public bool SaveHistory
+        {
+            get { return saveHistory; }
+            set { saveHistory = value; }
+        }
+    }
+}

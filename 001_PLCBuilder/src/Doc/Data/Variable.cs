@@ -1,0 +1,247 @@
+using System;
+using MotionController;
+
+namespace PLCBuilder.Doc.Data
+{
+    [Serializable]
+    public class Variable : BaseNode
+    {
+        private string srcVarText;
+        private VariableData varDataSrc;
+        public Variable()
+            : base()
+        {
+            srcVarText = "BOOL";
+            varDataSrc = null;
+        }
+
+        public Variable(string name)
+        {
+            this.ShowName = name;
+            srcVarText = "BOOL";
+            varDataSrc = null;
+            // The name constructor also registers the variable in the global variable set, but the
+            // default constructor does not.
+            MyDomain.XGroup.variableset.Add(this);
+        }
+
+        public string SrcVarText
+        {
+            get 
+            { 
+                return srcVarText; 
+            }
+            set { srcVarText = value; }
+        }
+
+        public VariableData VarData
+        {
+            get { return varDataSrc; }
+            set { varDataSrc = value; }
+        }
+
+        
+        public string Name
+        {
+            get { return ShowName; }
+            set { ShowName = value; }
+        }
+
+        public VarFormat Format
+        {
+            // Without data attached, the getters return default values. Setting a value through
+            // these properties creates the data object.
+            get { if (this.varDataSrc == null) return VarFormat.Currency; return varDataSrc.Format; }
+            set { if (this.varDataSrc == null) this.varDataSrc = new VariableData(); this.varDataSrc.Format = value; }
+        }
+
+        public string Comment
+        {
+            get { if (this.varDataSrc == null) return null; return varDataSrc.Comment; }
+            set { if (this.varDataSrc == null) this.varDataSrc = new VariableData(); this.varDataSrc.Comment = value; }
+        }
+
+        /// <summary>
+        /// A variable with no data counts as unchanged. A CMLink operand, or operand data that is
+        /// not VariableData, always counts as changed.
+        /// </summary>
+        public override bool IsChanged()
+        {
+            if (null == varDataSrc)
+                return false;
+            if (null == ParamData)
+                return true;
+            if (ParamData.reg1 == RegType.CMLink)
+                return true;
+            VariableData n = ParamData as VariableData;
+            if (n != null)
+            { return !n.Equals(varDataSrc); }
+            return true;
+        }
+
+        public void InitByParamData(ParamData pm)
+        {
+            InitByVariableData(pm);        
+        }
+
+        private string getCMLink()
+        {
+            return "CM.FLINK" + (this.varDataSrc.CMVarName == null ? "" : "." + this.varDataSrc.CMVarName);
+        }
+
+        /// <summary>
+        /// Only names that start with "CM.FLINK." (any case) are kept. Null, a bare "CM.FLINK", or
+        /// any other text clears the link.
+        /// </summary>
+        private void setCMLink(string v)
+        {
+            if (this.varDataSrc.CMVarName == v)
+            {
+                return;
+            }
+            if (v == null || v.ToUpper() == "CM.FLINK" || !v.ToUpper().StartsWith("CM.FLINK."))
+            {
+                this.varDataSrc.CMVarName = null;
+                return;
+            }
+            this.varDataSrc.CMVarName = v;
+        }
+
+        //资源管理器图标列表
+        public override NodeImageIndex ImageIndex
+        {
+            get
+            {
+                if(varDataSrc==null || varDataSrc.CMVarName==null)
+                    return NodeImageIndex.Variable;
+                else
+                    return NodeImageIndex.CMLink;
+
+            }
+        }
+
+        public string GetRegisterString()
+        {
+            if (null == this.varDataSrc || this.varDataSrc.CMVarName == null)
+            {
+                return CMConfig.GetValueString(ParamData.reg1, ParamData.add1);
+            }
+            else
+            {
+                return this.varDataSrc.CMVarName;
+            }
+        }
+
+        public override bool OnProperty()
+        {
+            if (Program.ThisApp.ShowModal(this))
+            {
+                // Opening properties assumes varDataSrc is set after the dialog. A linked variable
+                // re-initializes its parameters. An unlinked, changed one converts its default,
+                // min and max to register text.
+                if (!string.IsNullOrEmpty(this.varDataSrc.CMVarName))
+                {
+                    this.InitParamData();
+                }
+                else if (this.IsChanged())
+                {
+                    this.varDataSrc.DefaultValue = this.varDataSrc.GetRegXText(this.varDataSrc.defaultValue);
+                    this.varDataSrc.Min = this.varDataSrc.GetRegXText(this.varDataSrc.min);
+                    this.varDataSrc.Max = this.varDataSrc.GetRegXText(this.varDataSrc.max);
+                }
+
+                ForceUpdateLink();
+
+                Program.ThisApp.UpdateNode(this);
+                return true;
+            }
+            return false;
+        }
+
+        public override string ShowName
+        {
+            get
+            {
+                return base.ShowName;
+            }
+        }
+
+        public override string FuncName
+        {
+            get
+            {
+                return StrID;
+            }
+        }
+
+        public override BaseFunction Function
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        public override bool Load(string dir)
+        {
+            if (this.varDataSrc == null)
+                this.varDataSrc = VariableData.Load(dir + VariableData.sfx);
+
+            // This only builds data from ParamData when no saved file loaded. The Equals call
+            // compares and does not copy, so in that branch the new data keeps its defaults.
+            if (null == this.varDataSrc && null != this.ParamData)
+            {
+                this.varDataSrc = new VariableData();
+                if (ParamData is VariableData)
+                {
+                    varDataSrc.Equals(this.ParamData);
+                }
+                else
+                {
+                    varDataSrc.InitByParamData(ParamData);
+                }
+            }
+            return true;
+        }
+
+        public override bool Save(string dir, bool encry)
+        {
+            if (this.varDataSrc != null)
+            {
+                return this.varDataSrc.Save(dir + VariableData.sfx, encry);
+            }
+            return true;
+        }
+
+        public override bool ClearRecord()
+        {
+            this.varDataSrc = null;
+            return true;
+        }
+
+        public override WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm()
+        {
+            VariableEditForm frm = new VariableEditForm();
+            frm.Init(this);
+
+            return frm;
+        }
+
+        public override bool CollectUsedSoft(UsedRegister used)
+        {
+            if (ParamData != null)
+            {
+                // CMLink variables use no soft register, so they add nothing to the used set.
+                if (ParamData.reg1 == RegType.CMLink)
+                {
+                    return true;
+                }
+                used.AddSoft(ParamData.reg1, ParamData.add1);
+            }
+            return true;
+        }
+
+
+
+    }
+}

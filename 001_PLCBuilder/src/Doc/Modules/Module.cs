@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Runtime.CompilerServices;
+namespace PLCBuilder.Doc.Modules
+{
+	/// <summary>
+	/// XmlSerializer only writes and reads the concrete module types listed here. A new Module
+	/// subclass must be added to this list, or serializing it fails.
+	/// </summary>
+	[System.Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Modules.EIO))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Modules.ETC))]
+	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Modules.EADDA))]
+	public abstract class Module
+	{
+		public PLCBuilder.Doc.Modules.ModuleID Id
+		{
+			get
+			{
+				return default(PLCBuilder.Doc.Modules.ModuleID);
+			}
+			set
+			{
+				;
+				;
+			}
+		}
+		public string Name
+		{
+			get
+			{
+				return default(string);
+			}
+			set
+			{
+				;
+				;
+			}
+		}
+		public string Descript
+		{
+			get
+			{
+				return default(string);
+			}
+			set
+			{
+				;
+				;
+			}
+		}
+		public string ShowImage
+		{
+			get
+			{
+				return default(string);
+			}
+			set
+			{
+				;
+				;
+			}
+		}
+		protected Module() : base()
+		{
+		}
+		/// <summary>
+		/// GetEditForm and Write2Buffer are virtual, so each module kind can supply its own editor
+		/// and binary layout.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public System.Drawing.Image GetImage()
+		{
+			return default(System.Drawing.Image);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual System.Windows.Forms.Form GetEditForm()
+		{
+			return default(System.Windows.Forms.Form);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public virtual bool Write2Buffer(System.IO.BinaryWriter writer)
+		{
+			return default(bool);
+		}
+	}
+}

@@ -1,0 +1,145 @@
+using MotionController;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DotNet.Utilities;
+using PLCBuilder.Doc.Data;
+
+namespace PLCBuilder.Doc
+{
+	[Serializable]
+	public class MonitorParam
+	{
+		/// <summary>
+		/// Shared by every instance and built once when the type is first used.
+		/// </summary>
+		private static List<MonitorComment> MonitorFmtCmts = src();
+
+		private ParamData mParamReg;
+
+		private string mName;
+
+		private MonitorType mMonitorType;
+
+		private MonitorFormat mMonitorFormat;
+
+		public static MonitorParam Create(ParamData pm, MonitorType monitorType, MonitorFormat monitorFormat)
+		{
+			return null;
+		}
+
+		public static MonitorParam[] Create(ParamData pm, MonitorType monitorType, MonitorFormat monitorFormat, int count)
+		{
+			return null;
+		}
+
+		private static List<MonitorComment> src()
+		{
+			return null;
+		}
+
+		public MonitorParam()
+		{
+		}
+
+		/// <summary>
+		/// Null while the shared list is null; otherwise a fresh array, so changes to it do not
+		/// reach the list.
+		/// </summary>
+		public static MonitorComment[] MonitorFmtComments
+		{
+			get
+			{
+				return MonitorFmtCmts?.ToArray();
+			}
+		}
+
+		public ParamData ParamReg
+		{
+			get
+			{
+				return mParamReg;
+			}
+			set
+			{
+				mParamReg = value;
+			}
+		}
+
+		/// <summary>
+		/// RegType and Address pass straight through to ParamReg, so both throw if ParamReg is
+		/// null.
+		/// </summary>
+		public RegType RegType
+		{
+			get
+			{
+				return mParamReg.RegType;
+			}
+			set
+			{
+				mParamReg.RegType = value;
+			}
+		}
+
+		public int Address
+		{
+			get
+			{
+				return mParamReg.Address;
+			}
+			set
+			{
+				mParamReg.Address = value;
+			}
+		}
+
+		private string ParamInListView()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// The setter stores the name, but the getter does not return it.
+		/// </summary>
+		public string MonitorName
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+				mName = value;
+			}
+		}
+
+		public MonitorType MonitorType
+		{
+			get
+			{
+				return mMonitorType;
+			}
+			set
+			{
+				mMonitorType = value;
+			}
+		}
+
+		public MonitorFormat MonitorFormat
+		{
+			get
+			{
+				return mMonitorFormat;
+			}
+			set
+			{
+				mMonitorFormat = value;
+			}
+		}
+
+		public void Set(ParamData pm, MonitorType monitorType, MonitorFormat monitorFormat)
+		{
+		}
+	}
+}

@@ -1,0 +1,75 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace PLCBuilder.UI
+{
+	public partial class PowerStopForm : Form
+	{
+		/// <summary>
+		/// Builds the controls only; the job itself is handled by the worker event handlers
+		/// declared below.
+		/// </summary>
+		public PowerStopForm()
+		{
+			this.InitializeComponent();
+		}
+
+		private void Worker_DoWork(object a, DoWorkEventArgs c)
+		{
+		}
+
+		private void PowerStopForm_Load(object a, EventArgs c)
+		{
+		}
+
+		private void Worker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs c)
+		{
+		}
+
+		private void CloseButton_Click(object a, EventArgs c)
+		{
+		}
+
+		private void Worker_ProgressChanged(object a, ProgressChangedEventArgs c)
+		{
+		}
+
+		private void PowerStopForm_FormClosed(object a, FormClosedEventArgs c)
+		{
+		}
+
+		private void PowerStopForm_FormClosing(object a, FormClosingEventArgs c)
+		{
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+		}
+
+		private void InitializeComponent()
+		{
+		}
+
+		private PowerStopForm.iNa5HChmvTT74wGgfC stopResult;
+
+		/// <summary>
+		/// Starts at 100 for each new form instance.
+		/// </summary>
+		private int timeout = 100;
+
+		/// <summary>
+		/// Stays null unless the designer code creates a container, so cleanup has to allow for
+		/// null.
+		/// </summary>
+		private IContainer components = null;
+
+		private TableLayoutPanel buttonPanel;
+
+		private Label statusLabel;
+
+		private Button closeButton;
+		private BackgroundWorker worker;
+		private Label messageLabel;
+	}
+}

@@ -1,0 +1,44 @@
+using System;
+
+namespace CanopenConfig.Doc
+{
+    [Serializable]
+    public enum CanopenDevType
+    {
+        Master = 0,
+        Slave = 1
+    }
+
+    public enum CanBaudrate
+    {
+        /// <summary>
+        /// Each value equals the speed in kbit/s, e.g. Baud_125K casts to 125, so the numbers must
+        /// stay in step with their names.
+        /// </summary>
+        Baud_10K = 10,
+        Baud_20K = 20,
+        Baud_50K = 50,
+        Baud_125K = 125,
+        Baud_250K = 250,
+        Baud_500K = 500,
+        Baud_800K = 800,
+        Baud_1000K = 1000
+    }
+
+    public enum NetMode
+    {
+        None = 0,
+        Node_Guard = 1,
+        Heart_Beat = 2
+    }
+
+    public enum MapRT
+    {
+        /// <summary>
+        /// RT is R and T combined as bit flags: 1 | 2 = 3.
+        /// </summary>
+        R = 1,
+        T = 2,
+        RT = 3
+    }
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace EtherCatConfig.Doc
+{
+    public static class EsiUtilities
+    {
+        private static object syncObj = new object();
+		
+        private static string appFolderPath;
+        private static Hashtable _EtherCATInfoCache;
+
+        /// <summary>
+        /// The cache folder is created before anything else runs. CreateDirectory does nothing if
+        /// the folder already exists, so this is safe to run on every start.
+        /// </summary>
+        static EsiUtilities()
+        {
+            var folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+            appFolderPath = System.IO.Path.Combine(folder, "FLAT", "ETHERCAT");
+            System.IO.Directory.CreateDirectory(appFolderPath);
+
+            // The cache table must exist before any ESI lookup uses it, so it is built here in the
+            // static constructor.
+            InitCache();
+
+            // 建立静态的从站信息信息
+            SlaveDevices = new List<EtherCATInfo>();
+        }
+
+        /// <summary>
+        /// 更加文件ID 返回ESI信息
+        /// </summary>
+        /// <param name="fileID"></param>
+        /// <returns></returns>
+        private static EtherCATInfo GetEsiByFileID(string fileID)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据文件路径，加载EtherCATInfo文件
+        /// </summary>
+        /// <param name="esiFilePath"></param>
+        /// <returns></returns>
+        public static EtherCATInfo LoadEsiByPath(string esiFilePath)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 根据文件名字，加载EtherCATInfo文件
+        /// </summary>
+        /// <param name="esiFileName"></param>
+        /// <returns></returns>
+        public static EtherCATInfo LoadEsiByName(string esiFileName)
+        {
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// 保存信息
+        /// </summary>
+        /// <param name="info"></param>
+        /// <param name="path"></param>
+        private static void SaveEsiToLocalPath(EtherCATInfo info, string path)
+        {
+        }
+
+        /// <summary>
+        /// 初始化缓存
+        /// </summary>
+        private static void InitCache()
+        {
+            _EtherCATInfoCache = new Hashtable();
+        }
+
+        /// <summary>
+        /// 重置缓存
+        /// </summary>
+        public static void ResetCache()
+        {
+        }
+
+        /// <summary>
+        /// 加载此路径下的ESI文件
+        /// </summary>
+        /// <param name="sourceDirectoryPath"></param>
+        /// <returns></returns>
+        public static List<EtherCATInfo> LoadEsiSource(string sourceDirectoryPath)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 获取文件列表
+        /// </summary>
+        /// <param name="directoryPath"></param>
+        /// <param name="searchPatternExpression"></param>
+        /// <param name="searchOption"></param>
+        /// <returns></returns>
+        public static IEnumerable<string> EnumerateFiles(string directoryPath,
+             string searchPatternExpression,
+             SearchOption searchOption)
+        {
+            // Dots are escaped first, so the dots added by the later replacements are not escaped.
+            // For example "*.xml" becomes ".*?[.]xml" and "a?.esi" becomes "a.[.]esi".
+            var expression = searchPatternExpression.Replace(".", "[.]")
+                                         .Replace("?", ".")
+                                         .Replace("*", ".*?");
+            // An empty pattern gives a null regex, and then every file is returned. A null pattern
+            // throws at the first Replace.
+            var regex = string.IsNullOrEmpty(expression) ? null : new Regex(expression, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            // The regex has no anchors and is tested against the full path. So "*.xml" also
+            // matches "C:\x\a.xml.bak" and folder names. The filtering is lazy and runs only while
+            // the result is enumerated.
+            var files=Directory.EnumerateFiles(directoryPath, "*", searchOption).Where<string>(x => regex == null || regex.IsMatch(x));
+
+            return files;
+        }
+
+
+        /// <summary>
+        /// 解析为16进制 ，AppLogger中为10进制
+        /// </summary>
+        /// <param name="value">16进制字符串</param>
+        /// <returns></returns>
+        public static long ParseHexDecString(string value)
+        {
+			return 0;
+        }
+
+        private static List<EtherCATInfo> CachedEsiInfos { get; set; }
+
+        private static List<EtherCATInfo> SlaveDevices { get; set; }
+    }
+}

@@ -1,0 +1,234 @@
+namespace MouseOpeTool.PelroLin.TrackerTool
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using MouseOpeTool.PelroLin.Base;
+
+    public class TrackerHelper
+    {
+        public const int Min_Space = 2;
+
+        private TrackerHelper()
+        {
+        }
+
+        /// <summary>
+        /// Bounding box of the points. If the list is empty, the result is an empty rectangle. The
+        /// box restarts while it still has zero size, so only points on distinct X and Y positions
+        /// grow it.
+        /// </summary>
+        public static Rectangle GetRect(List<Point> points)
+        {
+            Rectangle rectangle = new Rectangle();
+            points.ForEach(delegate(Point v)
+            {
+                if (rectangle.IsEmpty)
+                {
+                    rectangle = new Rectangle(v.X, v.Y, 0, 0);
+                }
+                else
+                {
+                    if (v.X < rectangle.Left)
+                    {
+                        // The left edge moves without changing width, so the right edge moves with
+                        // it.
+                        rectangle.X = v.X;
+                    }
+                    if (v.Y < rectangle.Top)
+                    {
+                        rectangle.Y = v.Y;
+                    }
+                    if (v.X > rectangle.Right)
+                    {
+                        rectangle.Width = v.X - rectangle.Left;
+                    }
+                    if (v.Y > rectangle.Bottom)
+                    {
+                        rectangle.Height = v.Y - rectangle.Top;
+                    }
+                }
+            });
+            return rectangle;
+        }
+
+        /// <summary>
+        /// True if pt3 lies within 2 pixels of the box around pt1 and pt2. A segment spanning fewer
+        /// than 3 pixels on an axis counts as a line for any point in that band.
+        /// </summary>
+        public static bool IsNearLine(Point pt1, Point pt2, Point pt3)
+        {
+            Rectangle rectangle = new Rectangle(pt1.X, pt1.Y, 0, 0);
+            if (pt1.X > pt2.X)
+            {
+                rectangle.X = pt2.X;
+                rectangle.Width = pt1.X - pt2.X;
+            }
+            else
+            {
+                rectangle.Width = pt2.X - pt1.X;
+            }
+            if (pt1.Y > pt2.Y)
+            {
+                rectangle.Y = pt2.Y;
+                rectangle.Height = pt1.Y - pt2.Y;
+            }
+            else
+            {
+                rectangle.Height = pt2.Y - pt1.Y;
+            }
+            int num = Math.Abs(Tracker.AlignToGird(((int)(pt2.X - pt1.X))));
+            int num2 = Math.Abs(Tracker.AlignToGird((int)(pt2.Y - pt1.Y)));
+            if (Tracker.AlignToGird((int)(rectangle.Top - pt3.Y)) > 2)
+            {
+                return false;
+            }
+            if (Tracker.AlignToGird((int)(pt3.Y - rectangle.Bottom)) > 2)
+            {
+                return false;
+            }
+            if (Tracker.AlignToGird((int)(rectangle.Left - pt3.X)) > 2)
+            {
+                return false;
+            }
+            if (Tracker.AlignToGird((int)(pt3.X - rectangle.Right)) > 2)
+            {
+                return false;
+            }
+            if ((num < 3) || (num2 < 3))
+            {
+                return true;
+            }
+            if (num > num2)
+            {
+                // Integer division makes each term a whole ratio. Both branches run the same test.
+                if ((((pt3.X - pt1.X) / num) - ((pt3.Y - pt1.Y) / num2)) > 3)
+                {
+                    return false;
+                }
+            }
+            else if ((((pt3.X - pt1.X) / num) - ((pt3.Y - pt1.Y) / num2)) > 3)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Points are read as pairs (start, end) of segments. ptOuts gets the first point, then
+        /// pairs that join collinear runs. There must be at least one point.
+        /// </summary>
+        public static bool MergeLinePoint(Point[] points, List<Point> ptOuts)
+        {
+            int num = 0;
+            int index = 0;
+            int num3 = 0;
+            Point pt = points[0];
+            ptOuts.Add(pt);
+            while (index < (points.Length / 2))
+            {
+                num3 = index;
+                int num4 = (points.Length / 2) - 1;
+                for (num = num3 + 2; num <= num4; num++)
+                {
+                    Point point3 = points[num3 * 2];
+                    Point point4 = points[num3 * 2 + 1];
+                    Point point5 = points[num * 2];
+                    Point point6 = points[num * 2 + 1];
+                    if ((point3.X == point4.X) || IsNearLine(point3, point4, point5))
+                    {
+                        // For vertical segments, pt3 is tested against a horizontal line spanning
+                        // the client width.
+                        if ((point3.X != point4.X) || IsNearLine(new Point(MCViewGlobal.ClientRect.Left, point3.Y), new Point(MCViewGlobal.ClientRect.Right, point3.Y), point5))
+                        {
+                            if ((point5.X != point6.X) || IsNearLine(point5, new Point(point6.X, point6.Y + 100), point3))
+                            {
+                                if (((point5.X != point6.X) && (Math.Abs((int)((point5.Y - point6.Y) * (pt.X - point6.X))) <= Math.Abs((int)((point5.X - point6.X) * (pt.Y - point6.Y))))) || (((point5.X == point6.X) && (Math.Abs((int)(pt.X - point6.X)) <= 2)) && ((point5.Y - pt.Y) * (pt.Y - point6.Y)) >= 0))
+                                {
+                                    ptOuts.Add(point5);
+                                    pt = point5;
+                                    ptOuts.Add(point6);
+                                    point3 = point5;
+                                    point4 = point6;
+                                    continue;
+                                }
+                                if (((point3.X != point4.X) && (Math.Abs((int)((point3.Y - point4.Y) * (point6.X - point4.X))) < Math.Abs((int)((point3.X - point4.X) * (point6.Y - point4.Y))))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGird((int)(point6.X - point4.X))) <= 2)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
+                                {
+                                    ptOuts.Add(point5);
+                                    ptOuts.Add(point6);
+                                    pt = point6;
+                                    point5 = point4;
+                                    point6 = point3;
+                                    num3 = num - 1;
+                                    break;
+                                }
+                                if (Math.Abs((int)((point5.Y - pt.Y) * (pt.Y - point6.Y))) < Math.Abs((int)((point5.X - pt.X) * (pt.X - point6.X))))
+                                {
+                                    ptOuts.Add(point5);
+                                    ptOuts.Add(point6);
+                                    point5 = point4;
+                                    point6 = point3;
+                                    pt = point6;
+                                    num3 = num - 1;
+                                    break;
+                                }
+                                ptOuts.Add(point5);
+                                ptOuts.Add(point6);
+                                break;
+                            }
+                            ptOuts.Add(point5);
+                            pt = point5;
+                            point3 = point5;
+                            point5 = point6;
+                            point6 = point3;
+                        }
+                    }
+                }
+                index = num3 + 1;
+            }
+            return true;
+        }
+
+        public static void MovePointsSize(Size sz, List<Point> points)
+        {
+            for (int i = 0; i < points.Count; i++)
+            {
+                // Point plus Size moves every point in place by the same offset.
+                points[i] = points[i] + sz;
+            }
+        }
+
+        /// <summary>
+        /// Stretches the polyline so its first point lands on (l,t) and its last on (r,b), scaling
+        /// the inner points in proportion. If the first and last share an X or Y, the divide by
+        /// zero gives an infinity.
+        /// </summary>
+        public static void MovePoints(int l, int t, int r, int b, List<Point> points)
+        {
+            int num = 0;
+            int num2 = 0;
+            int num3 = 0;
+            int num4 = 0;
+            if (points.Count > 0)
+            {
+                num = r - l;
+                num2 = b - t;
+                num3 = points[points.Count - 1].X - points[0].X;
+                num4 = points[points.Count - 1].Y - points[0].Y;
+            }
+            if (points.Count >= 2)
+            {
+                int num5 = 1;
+                while (num5 < (points.Count - 1))
+                {
+                    // For example, l=0 and r=200 with an X span of 100 maps an inner X offset of
+                    // 50 to 100.
+                    points[num5] = new Point(Convert.ToInt32((int)((((points[num5].X - points[0].X) * num) / ((float)num3)) + l)), Convert.ToInt32((int)((((points[num5].Y - points[0].Y) * num2) / ((float)num4)) + t)));
+                    num5++;
+                }
+                points[0] = new Point(l, t);
+                points[points.Count - 1] = new Point(r, b);
+            }
+        }
+    }
+}
