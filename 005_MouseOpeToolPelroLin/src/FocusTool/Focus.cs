@@ -25,6 +25,11 @@ namespace MouseOpeTool.PelroLin.FocusTool
         protected Focus(EMouseFocus mouseFocus)
         {
         }
+
+        protected Focus()
+            : this(EMouseFocus.None)
+        {
+        }
         #endregion
 
         #region Property

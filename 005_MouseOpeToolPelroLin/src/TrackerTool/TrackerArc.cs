@@ -73,7 +73,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                     GetRect(ref this.m_rcSelect);
 					IsMoveOnly = true;
                     Move(point, sz, Focus.eFocusCorner);
-                    SetCapture(ctl.Handle);
+                    ctl.Capture = true;
 
                 }
 

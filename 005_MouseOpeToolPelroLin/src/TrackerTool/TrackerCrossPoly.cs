@@ -5,6 +5,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
     using System.Drawing;
     using System.Windows.Forms;
     using MouseOpeTool.PelroLin.Base;
+    using NativeGdi;
     using MouseOpeTool.PelroLin.FocusTool;
 
     public class TrackerCrossPoly : Tracker
@@ -56,7 +57,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                     });
                     Size sz = new Size(point.X - pointTracker.X, point.Y - pointTracker.Y);
                     this.Move(point, sz, Focus.eFocusContent);
-                    SetCapture(ctl.Handle);
+                    ctl.Capture = true;
                     PelroLinGraphics.DrawInvert(hDC, delegate (IntPtr dc)
                     {
                         this.TrackerDraw(dc, false, false);

@@ -30,11 +30,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             return true;
         }
 
-        protected void DrawPoint(nint hdc, Point point)
+        protected void DrawPoint(System.IntPtr hdc, Point point)
         {
         }
 
-        protected override void TrackerDraw(nint hdc, bool bDraw, bool bErase)
+        protected override void TrackerDraw(System.IntPtr hdc, bool bDraw, bool bErase)
         {
         }
 

@@ -145,11 +145,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         /// <summary>
         /// hdc is a native-sized integer, so its width follows the process bitness.
         /// </summary>
-        public void Draw(nint hdc, List<Point> points)
+        public void Draw(System.IntPtr hdc, List<Point> points)
         {
         }
 
-        protected override void TrackerDraw(nint hdc, bool bDraw, bool bErase)
+        protected override void TrackerDraw(System.IntPtr hdc, bool bDraw, bool bErase)
         {
         }
 

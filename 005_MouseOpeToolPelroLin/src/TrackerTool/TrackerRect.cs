@@ -51,11 +51,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         /// Virtual so that subclasses can change the outline drawn while everything else in the
         /// tracking stays shared.
         /// </summary>
-        protected virtual void Draw(nint hdc, Rectangle rect)
+        protected virtual void Draw(System.IntPtr hdc, Rectangle rect)
         {
         }
 
-        protected override void TrackerDraw(nint hdc, bool bDraw, bool bErase)
+        protected override void TrackerDraw(System.IntPtr hdc, bool bDraw, bool bErase)
         {
         }
 

@@ -40,7 +40,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         /// Through the virtual call, TrackerRect's drawing path lands here, so the rubber band
         /// shows rounded corners.
         /// </summary>
-        protected override void Draw(nint hdc, Rectangle rect)
+        protected override void Draw(System.IntPtr hdc, Rectangle rect)
         {
         }
 
