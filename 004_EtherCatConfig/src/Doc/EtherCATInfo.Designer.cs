@@ -22,27 +22,30 @@ namespace EtherCatConfig.Doc {
         [System.Xml.Serialization.XmlElementAttribute("InfoReference")]
         public string[] InfoReference {
             get {
-                return null;
+                return this.itemsField;
             }
             set {
+                this.itemsField = value;
             }
         }
         
         /// <remarks/>
         public EtherCATInfoVendor Vendor {
             get {
-                return null;
+                return this.vendorField;
             }
             set {
+                this.vendorField = value;
             }
         }
         
         /// <remarks/>
         public EtherCATInfoDescriptions Descriptions {
             get {
-                return null;
+                return this.descriptionsField;
             }
             set {
+                this.descriptionsField = value;
             }
         }
         
@@ -50,9 +53,10 @@ namespace EtherCatConfig.Doc {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Version {
             get {
-                return null;
+                return this.versionField;
             }
             set {
+                this.versionField = value;
             }
         }
     }
@@ -73,9 +77,10 @@ namespace EtherCatConfig.Doc {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public int FileVersion {
             get {
-                return 0;
+                return this.fileVersionField;
             }
             set {
+                this.fileVersionField = value;
             }
         }
         
@@ -83,9 +88,10 @@ namespace EtherCatConfig.Doc {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool FileVersionSpecified {
             get {
-                return false;
+                return this.fileVersionFieldSpecified;
             }
             set {
+                this.fileVersionFieldSpecified = value;
             }
         }
     }

@@ -11,10 +11,11 @@ namespace EtherCatConfig.Doc {
         public int Value {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                return this.valueField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.valueField = value;
             }
         }
     }
@@ -40,10 +41,11 @@ namespace EtherCatConfig.Doc {
         public NameType[] Name {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.nameField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.nameField = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("ModuleClass", typeof(SlotTypeModuleClass))]
@@ -51,10 +53,11 @@ namespace EtherCatConfig.Doc {
         public object[] Items {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.itemsField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.itemsField = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("ImageFile16x14", typeof(string))]
@@ -64,110 +67,121 @@ namespace EtherCatConfig.Doc {
         public object Item {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.itemField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.itemField = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType3 ItemElementName {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(ItemChoiceType3);
+                return this.itemElementNameField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.itemElementNameField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string SlotGroup {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.slotGroupField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.slotGroupField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string MinInstances {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.minInstancesField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.minInstancesField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string MaxInstances {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.maxInstancesField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.maxInstancesField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string SlotPdoIncrement {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.slotPdoIncrementField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.slotPdoIncrementField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string SlotGroupPdoIncrement {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.slotGroupPdoIncrementField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.slotGroupPdoIncrementField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string SlotIndexIncrement {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.slotIndexIncrementField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.slotIndexIncrementField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string SlotGroupIndexIncrement {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.slotGroupIndexIncrementField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.slotGroupIndexIncrementField = value;
             }
         }
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public SlotTypeTreeView TreeView {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(SlotTypeTreeView);
+                return this.treeViewField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.treeViewField = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool TreeViewSpecified {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.treeViewFieldSpecified;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.treeViewFieldSpecified = value;
             }
         }
     }
@@ -185,29 +199,32 @@ namespace EtherCatConfig.Doc {
         public string Class {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.classField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.classField = value;
             }
         }
         public string VendorId {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.vendorIdField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.vendorIdField = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("Name")]
         public NameType[] Name {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.nameField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.nameField = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("ImageFile16x14", typeof(string))]
@@ -217,20 +234,22 @@ namespace EtherCatConfig.Doc {
         public object Item {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.itemField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.itemField = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType2 ItemElementName {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(ItemChoiceType2);
+                return this.itemElementNameField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.itemElementNameField = value;
             }
         }
     }
@@ -246,20 +265,22 @@ namespace EtherCatConfig.Doc {
         public string Default {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.defaultField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.defaultField = value;
             }
         }
         [System.Xml.Serialization.XmlTextAttribute()]
         public string Value {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.valueField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.valueField = value;
             }
         }
     }
@@ -284,123 +305,136 @@ namespace EtherCatConfig.Doc {
         public InfoTypeElectrical Electrical {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.electricalField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.electricalField = value;
             }
         }
         public InfoTypeStateMachine StateMachine {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.stateMachineField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.stateMachineField = value;
             }
         }
         public InfoTypeMailbox Mailbox {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.mailboxField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.mailboxField = value;
             }
         }
         public InfoTypeEtherCATController EtherCATController {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.etherCATControllerField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.etherCATControllerField = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("Port")]
         public InfoTypePort[] Port {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.portField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.portField = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("ExecutionUnit")]
         public InfoTypeExecutionUnit[] ExecutionUnit {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.executionUnitField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.executionUnitField = value;
             }
         }
         public VendorSpecificType VendorSpecific {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.vendorSpecificField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.vendorSpecificField = value;
             }
         }
         public InfoTypeStationAliasSupported StationAliasSupported {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(InfoTypeStationAliasSupported);
+                return this.stationAliasSupportedField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.stationAliasSupportedField = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool StationAliasSupportedSpecified {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.stationAliasSupportedFieldSpecified;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.stationAliasSupportedFieldSpecified = value;
             }
         }
         public string IdentificationAdo {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.identificationAdoField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.identificationAdoField = value;
             }
         }
         public bool IdentificationReg134 {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.identificationReg134Field;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.identificationReg134Field = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool IdentificationReg134Specified {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.identificationReg134FieldSpecified;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.identificationReg134FieldSpecified = value;
             }
         }
         [System.Xml.Serialization.XmlElementAttribute("DeviceFeature")]
         public InfoTypeDeviceFeature[] DeviceFeature {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.deviceFeatureField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.deviceFeatureField = value;
             }
         }
     }
@@ -415,19 +449,21 @@ namespace EtherCatConfig.Doc {
         public int EBusCurrent {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                return this.eBusCurrentField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.eBusCurrentField = value;
             }
         }
         public InfoTypeElectricalEtherCATp EtherCATp {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.etherCATpField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.etherCATpField = value;
             }
         }
     }
@@ -442,19 +478,21 @@ namespace EtherCatConfig.Doc {
         public InfoTypeElectricalEtherCATpDevice Device {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.deviceField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.deviceField = value;
             }
         }
         public InfoTypeElectricalEtherCATpPowerSupply PowerSupply {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.powerSupplyField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.powerSupplyField = value;
             }
         }
     }
@@ -469,19 +507,21 @@ namespace EtherCatConfig.Doc {
         public InfoTypeElectricalEtherCATpDeviceUS Us {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.usField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.usField = value;
             }
         }
         public InfoTypeElectricalEtherCATpDeviceUP Up {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.upField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.upField = value;
             }
         }
     }
@@ -500,58 +540,64 @@ namespace EtherCatConfig.Doc {
         public bool PowerSupply {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.powerSupplyField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.powerSupplyField = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool PowerSupplySpecified {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.powerSupplyFieldSpecified;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.powerSupplyFieldSpecified = value;
             }
         }
         public float MinVoltage {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                return this.minVoltageField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.minVoltageField = value;
             }
         }
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool MinVoltageSpecified {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return true;
+                return this.minVoltageFieldSpecified;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.minVoltageFieldSpecified = value;
             }
         }
         public InfoTypeElectricalEtherCATpDeviceUSCurrent Current {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.currentField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.currentField = value;
             }
         }
         [System.Xml.Serialization.XmlArrayItemAttribute("Channel", IsNullable=false)]
         public InfoTypeElectricalEtherCATpDeviceUSChannel[] External {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.externalField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.externalField = value;
             }
         }
     }
@@ -571,20 +617,22 @@ namespace EtherCatConfig.Doc {
         public EtherCATPLoadType Type {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(EtherCATPLoadType);
+                return this.typeField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.typeField = value;
             }
         }
         [System.Xml.Serialization.XmlTextAttribute()]
         public float Value {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                return this.valueField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.valueField = value;
             }
         }
     }
@@ -600,19 +648,21 @@ namespace EtherCatConfig.Doc {
         public NameType[] Name {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.nameField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.nameField = value;
             }
         }
         public InfoTypeElectricalEtherCATpDeviceUSChannelVoltage Voltage {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return this.voltageField;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                this.voltageField = value;
             }
         }
     }
