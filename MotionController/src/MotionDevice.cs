@@ -1,7 +1,6 @@
 // MotionDevice: the motion controller the PLC program talks to.
 // The controller itself is hardware. Its communication here is a plain in-memory stand-in:
-// it opens no connection, has no address, holds the register values written to it and answers
-// every read from what was written (registers never written read as 0).
+// it opens no connection and has no address; it keeps the commands sent to it and accepts them.
 using System;
 using System.Collections.Generic;
 
@@ -12,9 +11,9 @@ namespace MotionController
         private string dName;
 
         /// <summary>
-        /// 寄存器值，按 (寄存器类型, 地址) 保存
+        /// 已发送到控制器的命令
         /// </summary>
-        private readonly Dictionary<long, uint> registers = new Dictionary<long, uint>();
+        private readonly List<string> commands = new List<string>();
 
         public MotionDevice()
             : this(string.Empty)
@@ -48,31 +47,32 @@ namespace MotionController
             return dName + (index + 1).ToString();
         }
 
-        private static long Key(RegType reg, int address)
-        {
-            return ((long)reg << 32) | (uint)address;
-        }
-
         /// <summary>
-        /// 读寄存器
+        /// 发送文本命令（如 "FLAG,123,1,FLAG3,"）。The stand-in keeps each command in Commands and
+        /// accepts it; nothing leaves the process.
         /// </summary>
-        public uint ReadRegister(RegType reg, int address)
+        public bool Send(string cmd)
         {
-            uint v;
-            lock (registers)
+            if (cmd == null)
+                return false;
+            lock (commands)
             {
-                return registers.TryGetValue(Key(reg, address), out v) ? v : 0;
+                commands.Add(cmd);
             }
+            return true;
         }
 
         /// <summary>
-        /// 写寄存器
+        /// 已发送的命令
         /// </summary>
-        public void WriteRegister(RegType reg, int address, uint value)
+        public string[] Commands
         {
-            lock (registers)
+            get
             {
-                registers[Key(reg, address)] = value;
+                lock (commands)
+                {
+                    return commands.ToArray();
+                }
             }
         }
     }
