@@ -197,7 +197,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             }
             // This works out to sqrt(2*(dwY^2 + dwX^2)) / 2. For dwX = 3 and dwY = 4 it gives
             // sqrt(50)/2, which is 3 after truncation.
-            dwRadius = (Int32)(Math.Abs(0 - dwY) * (2 * dwY) + (0 - dwX) * (2 * dwX));
+            dwRadius = (Int32)(2 * (dwY * dwY + dwX * dwX));
             dwRadius = (Int32)Math.Sqrt(dwRadius) / 2;
 
         

@@ -74,7 +74,10 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
         protected void Draw(IntPtr hdc, List<Point> points)
         {
-            // At least two points are needed, or indexing fails.
+            if (points.Count < 2)
+            {
+                return;
+            }
             Point startPoint = points[points.Count - 2];
             Point endPoint = points[points.Count - 1];
 
@@ -265,6 +268,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 case Focus.eFocusContent:
                     {
+                        // Only creation records confirmed points; a finished polyline moves whole.
+                        if (!this._isCreate)
+                        {
+                            goto default;
+                        }
                         int num2 = this._oldPoints.Count - 1;
                         // When the cursor comes within min_space of the previous point, the
                         // previous vertex takes the cursor and the end point is snapped.
@@ -325,6 +333,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                         break;
                     }
                 default:
+                    this._newPoint = ptCurrent;
                     this.GenerateDrawPoints();
                     break;
             }

@@ -31,12 +31,12 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                 {
                     if (v.X < rectangle.Left)
                     {
-                        // The left edge moves without changing width, so the right edge moves with
-                        // it.
+                        rectangle.Width += rectangle.Left - v.X;
                         rectangle.X = v.X;
                     }
                     if (v.Y < rectangle.Top)
                     {
+                        rectangle.Height += rectangle.Top - v.Y;
                         rectangle.Y = v.Y;
                     }
                     if (v.X > rectangle.Right)
