@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Xml.Serialization;
 
 namespace EtherCatConfig.Doc
 {
@@ -49,7 +50,28 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public static EtherCATInfo LoadEsiByPath(string esiFilePath)
         {
-            return null;
+            lock (syncObj)
+            {
+                string key = Path.GetFullPath(esiFilePath);
+                EtherCATInfo info = _EtherCATInfoCache[key] as EtherCATInfo;
+                if (info != null)
+                    return info;
+
+                // 不是ESI文件（不是XML或根节点不是EtherCATInfo）时返回null
+                try
+                {
+                    using (FileStream stream = File.OpenRead(key))
+                    {
+                        info = (EtherCATInfo)new XmlSerializer(typeof(EtherCATInfo)).Deserialize(stream);
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    return null;
+                }
+                _EtherCATInfoCache[key] = info;
+                return info;
+            }
         }
 
         /// <summary>
@@ -59,7 +81,10 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public static EtherCATInfo LoadEsiByName(string esiFileName)
         {
-            return null;
+            string path = Path.Combine(appFolderPath, esiFileName);
+            if (!File.Exists(path))
+                return null;
+            return LoadEsiByPath(path);
         }
 
 
@@ -71,6 +96,10 @@ namespace EtherCatConfig.Doc
         /// <param name="path"></param>
         private static void SaveEsiToLocalPath(EtherCATInfo info, string path)
         {
+            using (FileStream stream = File.Create(path))
+            {
+                new XmlSerializer(typeof(EtherCATInfo)).Serialize(stream, info);
+            }
         }
 
         /// <summary>
@@ -86,6 +115,11 @@ namespace EtherCatConfig.Doc
         /// </summary>
         public static void ResetCache()
         {
+            lock (syncObj)
+            {
+                InitCache();
+                CachedEsiInfos = null;
+            }
         }
 
         /// <summary>
@@ -95,7 +129,21 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public static List<EtherCATInfo> LoadEsiSource(string sourceDirectoryPath)
         {
-            return null;
+            List<EtherCATInfo> infos = new List<EtherCATInfo>();
+            foreach (string file in EnumerateFiles(sourceDirectoryPath, "*.xml", SearchOption.AllDirectories))
+            {
+                EtherCATInfo info = LoadEsiByPath(file);
+                if (info == null)
+                    continue;
+
+                // 复制到本地ESI目录，之后可按文件名字加载（LoadEsiByName）
+                string localPath = Path.Combine(appFolderPath, Path.GetFileName(file));
+                if (!string.Equals(Path.GetFullPath(file), Path.GetFullPath(localPath), StringComparison.OrdinalIgnoreCase))
+                    SaveEsiToLocalPath(info, localPath);
+                infos.Add(info);
+            }
+            CachedEsiInfos = infos;
+            return infos;
         }
 
         /// <summary>
@@ -133,7 +181,10 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public static long ParseHexDecString(string value)
         {
-			return 0;
+            // ETG的HexDecValue：#x开头为16进制，否则为10进制
+            if (value.StartsWith("#x", StringComparison.OrdinalIgnoreCase))
+                return Convert.ToInt64(value.Substring(2), 16);
+            return Convert.ToInt64(value, 10);
         }
 
         private static List<EtherCATInfo> CachedEsiInfos { get; set; }

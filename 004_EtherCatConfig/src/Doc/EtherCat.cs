@@ -1,10 +1,11 @@
+using System;
 using System.Collections.Generic;
 using MouseOpeTool.PelroLin.TrackerTool;
 using System.Drawing;
-using App.Toolbox.Property;
 using MouseOpeTool.PelroLin.FocusTool;
-using Core;
 using System.Xml.Serialization;
+using System.IO;
+using IBuildDev = CanopenConfig.Doc.IBuildDev;
 
 namespace EtherCatConfig.Doc
 {
@@ -126,6 +127,10 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public bool AddDev(EtherCatDev dev)
         {
+            EtherCatSlave slave = dev as EtherCatSlave;
+            if (slave == null || m_devList == null)
+                return false;
+            m_devList.Add(slave);
             return true;
         }
         /// <summary>
@@ -153,6 +158,17 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public bool Save(string fileName)
         {
+            try
+            {
+                using (FileStream stream = File.Create(fileName))
+                {
+                    new XmlSerializer(typeof(EtherCat)).Serialize(stream, this);
+                }
+            }
+            catch (IOException)
+            {
+                return false;
+            }
             return true;
         }
 
@@ -162,8 +178,18 @@ namespace EtherCatConfig.Doc
         /// <param name="fileName"></param>
         /// <returns></returns>
         public static EtherCat Load(string fileName)
-        {           
-            return null;
+        {
+            try
+            {
+                using (FileStream stream = File.OpenRead(fileName))
+                {
+                    return (EtherCat)new XmlSerializer(typeof(EtherCat)).Deserialize(stream);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
     }
 }

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using MouseOpeTool.PelroLin.TrackerTool;
 using System.Drawing;
-using App.Toolbox.Property;
 using MouseOpeTool.PelroLin.FocusTool;
-using App.Dialog.Properties.ProjectData;
-using Core;
+using IBuildDev = CanopenConfig.Doc.IBuildDev;
 using System.Xml.Serialization;
 
 namespace EtherCatConfig.Doc
@@ -16,6 +14,15 @@ namespace EtherCatConfig.Doc
     {
         private string m_name;
         private Rectangle m_rc;
+        private int m_brushStyle;
+
+        /// <summary>
+        /// 设备图标的画刷样式
+        /// </summary>
+        public enum BrushStyleDef
+        {
+            LinearGradient2 = 2,
+        }
 
         /// <summary>
         /// 创建当前需要添加的对象
@@ -43,6 +50,15 @@ namespace EtherCatConfig.Doc
         {
             get { return m_name; }
             set { m_name = value; }
+        }
+
+        /// <summary>
+        /// 画刷样式（BrushStyleDef）
+        /// </summary>
+        public int BrushStyle
+        {
+            get { return m_brushStyle; }
+            set { m_brushStyle = value; }
         }
 
         /// <summary>

@@ -1,7 +1,4 @@
-using App.UI;
 using MouseOpeTool.PelroLin;
-using EtherCatConfig.UI;
-using AppConst;
 namespace EtherCatConfig.Doc
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using App.Dialog.Properties.ProjectData;
-using Core;
 using MotionController;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,7 +100,7 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public static int IndexString2Index(string strIndex)
         {
-           return 0;
+            return (int)EsiUtilities.ParseHexDecString(strIndex);
         }
 
         /// <summary>
@@ -110,7 +108,28 @@ namespace EtherCatConfig.Doc
         /// </summary>
         private static List<PDOObjItem> GetItems(EtherCATInfoDescriptionsDevice device)
         {
-            return null;
+            List<PDOObjItem> items = new List<PDOObjItem>();
+            foreach (PdoType[] pdos in new PdoType[][] { device.RxPdo, device.TxPdo })
+            {
+                if (pdos == null)
+                    continue;
+                foreach (PdoType pdo in pdos)
+                {
+                    if (pdo.Entry == null)
+                        continue;
+                    foreach (PdoTypeEntry entry in pdo.Entry)
+                    {
+                        PDOObjItem item = new PDOObjItem();
+                        item.Index = IndexString2Index(entry.Index.Value);
+                        // 填充项（Index为0）没有SubIndex和Name
+                        item.SubIndex = entry.SubIndex == null ? 0 : IndexString2Index(entry.SubIndex);
+                        item.Name = entry.Name == null ? "" : entry.Name[0].Value;
+                        item.BitLen = entry.BitLen;
+                        items.Add(item);
+                    }
+                }
+            }
+            return items;
         }
 
         /// <summary>
@@ -120,7 +139,7 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public List<PDOObjItem> InfoPDOItems(EtherCATInfoDescriptionsDevice device)
         {
-           return null;
+            return GetItems(device);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DotNet.Utilities;
 
 namespace EtherCatConfig.Doc
 {
@@ -31,24 +30,15 @@ namespace EtherCatConfig.Doc
             if (m_items.Count > 0)
                 return;
 
-            // Adds the index:0 entry nine times if it exists, each time at the front.
-            for (int i = 0; i < 9;i++ )
-            {
-                PDOObjItem item = slave.FindPDOObjItem(pdo.Index, 0);
-                if (null != item)
-                    InsertPDOObjItem(0, item);
-            }
-
-            // Each entry is inserted at position 0, so the finished list holds the entries in
-            // reverse file order, ahead of the nine index:0 copies. Entries the slave cannot
-            // resolve are skipped.
+            // Each entry is appended, so the list holds the entries in file order. Entries the
+            // slave cannot resolve are skipped.
             for (int i = 0; i < pdo.Entry.Length; i++)
             {
                 EntryType entry = pdo.Entry[i];
 
-                PDOObjItem item = slave.FindPDOObjItem(pdo.Index, Convert.ToInt32(entry.SubIndex,16));
+                PDOObjItem item = slave.FindPDOObjItem(EtherCatHelper.IndexString2Index(entry.Index.Value), EtherCatHelper.IndexString2Index(entry.SubIndex));
                 if (null != item)
-                    InsertPDOObjItem(0, item);
+                    InsertPDOObjItem(m_items.Count, item);
             }
         }
 

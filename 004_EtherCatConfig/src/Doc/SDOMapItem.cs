@@ -1,4 +1,3 @@
-using DotNet.Utilities;
 using MotionController;
 
 namespace EtherCatConfig.Doc
