@@ -12,7 +12,7 @@ namespace CanopenConfig.Doc
         /// Defaults used for a new configuration: 1 MHz bus, operational NMT state, 2000 ms sync
         /// and 1000 ms heartbeat.
         /// </summary>
-        CanBaudrate m_baudrate = CanBaudrate.Canv20B1MHz;
+        CanBaudrate m_baudrate = CanBaudrate.Baud_1000K;
         NetMode m_mode = NetMode.OperationalNMTState;
 
         uint m_sync = 2000;

@@ -46,9 +46,9 @@ namespace CanopenConfig.Doc
 
         #endregion
         public PDOItem()
-        { }
+        { Items = lstItem; }
         public PDOItem(int id)
-        { }
+        { Index = id; Items = lstItem; }
 
         private PDOMapItem AddPDOMapItem(CanopenSlave c, int o, int s, MotionController.RegType r, int l)
         {
@@ -61,7 +61,16 @@ namespace CanopenConfig.Doc
         //添加默认映射
         public bool AddDefaultPDOMaping(CanopenSlave slave, ref int add)
         {
-            
+            //映射参数:子索引0为映射数量,子索引1..n为0xIIIISSLL(索引,子索引,位长度)
+            uint count = slave.ReadEdsDefValue(this.Index, 0);
+            for (int s = 1; s <= count; s++)
+            {
+                uint map = slave.ReadEdsDefValue(this.Index, s);
+                if (map == 0) continue;
+                bool added = false;
+                AddPDOMapItem(slave, (int)(map >> 16), (int)((map >> 8) & 0xFF), ref added);
+                if (added) add++;
+            }
             return true;
         }
 
@@ -72,7 +81,15 @@ namespace CanopenConfig.Doc
 
         public PDOMapItem AddPDOMapItem(CanopenSlave slave, int cobID, int subID, ref bool added)
         {
-            return null;
+            //只有EDS中可映射的对象才能加入
+            CanopenObjItem item = slave.EdsFile == null ? null : slave.EdsFile.GetItem(cobID, subID);
+            if (item == null || !item.PDOMapping)
+                return null;
+
+            PDOMapItem map = new PDOMapItem(cobID, subID);
+            Items.Add(map);
+            added = true;
+            return map;
         }
 
         public int GetCobID(CanopenSlave slave)
@@ -118,10 +135,6 @@ namespace CanopenConfig.Doc
         int cobID = 0;
         int subID = 0;
         string cfgValue = "";
-        /// <summary>
-        /// CobID, SubID and CfgValue are auto-properties with their own storage, separate from the
-        /// private fields above.
-        /// </summary>
         public int CobID { get; set; }
         public int SubID { get; set; }
         public string CfgValue { get; set; }
@@ -129,9 +142,9 @@ namespace CanopenConfig.Doc
         { }
         public SDOConfigItem(int cob, int sub, int len, String val)
         {
-            this.cobID = cob;
-            this.subID = sub;
-            this.cfgValue = val;
+            this.CobID = cob;
+            this.SubID = sub;
+            this.CfgValue = val;
         }
     }
     #endregion

@@ -98,6 +98,7 @@ namespace CanopenConfig.Doc
         /// <returns>EDS对象</returns>
         public Eds getEds(string name)
         {
+            string fullName = name;
             //冒号的左边部分才是有效的
             int pos = name.IndexOf(":");
             // A name with no colon is used whole as the key; with several colons only the text
@@ -107,14 +108,19 @@ namespace CanopenConfig.Doc
                 name = name.Substring(0, pos);
             }
 
-            // Returns null both for an unknown key and for a stored value that is not an Eds,
-            // because of the "as" cast.
+            // Returns null for a stored value that is not an Eds, because of the "as" cast; an
+            // unknown key loads the file through getEds1 and keeps it for the next call.
             if (m_All_Eds_Files.ContainsKey(name))
             {
                 return m_All_Eds_Files[name] as Eds;
             }
             else{
-                return null;
+                Eds eds = getEds1(fullName);
+                if (eds != null)
+                {
+                    m_All_Eds_Files[name] = eds;
+                }
+                return eds;
             }
         }
 
@@ -140,8 +146,8 @@ namespace CanopenConfig.Doc
                 // method then returns null.
                 Eds eds = new Eds(eds_path);
 
-                // The new file is only kept if it matches one already cached; with an empty cache
-                // the loop never runs and null is returned.
+                // A file matching one already cached is also kept under its product name; a file
+                // matching none is returned as it is.
                 IEnumerator ie = this.m_All_Eds_Files.Values.GetEnumerator();
                 while (ie.MoveNext())
                 {
@@ -200,12 +206,10 @@ namespace CanopenConfig.Doc
 					{
 						continue;
 					}
-					// Hashtable.Add throws on a duplicate key; since the match requires the same
-					// product name, a cache keyed by product name already holding it makes this
-					// throw, which the catch turns into a null return.
-					this.m_All_Eds_Files.Add(eds.DeviceInfo.ProductName, eds);
+					this.m_All_Eds_Files[eds.DeviceInfo.ProductName] = eds;
 					return eds;
                 }
+                return eds;
             }
             catch (Exception e)
             {
@@ -234,15 +238,14 @@ namespace CanopenConfig.Doc
         /// <returns>字符串</returns>
         public string Reg2String(RegType reg,int address)
         {
-            // Builds the form "|RPM305" or "|WPM305"; any RegType other than RegRPM is written as
-            // WPM.
+            // Builds the form "|RPM0305" or "|WPM0305", the address in four digits as
+            // AnalyseRegisterOrNumber reads it; any RegType other than RegRPM is written as WPM.
             string a;
 
             {
                 a = "|";
                 a += reg == RegType.RegRPM?"RPM":"WPM";
-                a += "|";
-                a += address.ToString();
+                a += address.ToString("D4");
             }
             return a;
         }

@@ -26,8 +26,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                // Returns null rather than the list, so callers must check before iterating.
-                return null;
+                return m_list;
             }
         }
 
@@ -38,8 +37,8 @@ namespace CanopenConfig.Doc
         /// <returns>CanopenObjItem object or null</returns>
         public CanopenObjItem GetCanopenObjItem(int cobID)
         {
-            // Returns null, the same value as a lookup that finds no match.
-            return null;
+            // Returns null when no object has this index.
+            return m_list.Find(item => item.ID == cobID);
         }
 
         /// <summary>
@@ -50,8 +49,8 @@ namespace CanopenConfig.Doc
         /// <returns>Item or null</returns>
         public CanopenObjItem GetCanopenObjItem(int cobID, int subID)
         {
-            // Returns null, so a search by index and subindex never finds an item.
-            return null;
+            CanopenObjItem item = GetCanopenObjItem(cobID);
+            return item == null ? null : item.GetSubItem(subID);
         }
     }
 }

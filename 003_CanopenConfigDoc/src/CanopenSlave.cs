@@ -84,6 +84,7 @@ namespace CanopenConfig.Doc
         /// <param name="edsName">EDS文件名</param>
         public CanopenSlave(string edsName)
         {
+            m_sEdsFileName = edsName;
         }
 
         /// <summary>
@@ -93,10 +94,11 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                return 0;
+                return m_nNodeID;
             }
             set
             {
+                m_nNodeID = value;
             }
         }
 
@@ -107,9 +109,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                // The getter returns null rather than the stored name, so whatever is written is
-                // not read back through this property.
-                return null;
+                return m_sEdsFileName;
             }
             set
             {
@@ -231,7 +231,24 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                return null;
+                // Loaded on first use from EdsFileName ("Key:file") through CanopenHelper.getEds.
+                if (m_edsFile == null)
+                {
+                    m_edsFile = CanopenHelper.Instance.getEds(m_sEdsFileName);
+                }
+                return m_edsFile;
+            }
+        }
+
+        /// <summary>
+        /// 该从节点EDS中SDO条目查找的起点
+        /// </summary>
+        [XmlIgnoreAttribute]
+        public SDOItem SdoParent
+        {
+            get
+            {
+                return new SDOItem(this.EdsFile, null);
             }
         }
 
@@ -242,8 +259,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                // Returns null rather than the list, so callers must check before iterating.
-                return null;
+                return m_SdoCfgItems;
             }
             set
             {
@@ -258,8 +274,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                // Returns null rather than the list, so callers must check before iterating.
-                return null;
+                return m_pdoMapItems;
             }
             set
             {
@@ -275,7 +290,8 @@ namespace CanopenConfig.Doc
         /// null如果发生了错误</returns>
         public PDOItem GetPDO(int cobID)
         {
-            return null;
+            int mapIndex = 0;
+            return FindPDOMap(cobID, ref mapIndex);
         }
 
         /// <summary>
@@ -283,6 +299,18 @@ namespace CanopenConfig.Doc
         /// </summary>
         public void AddDefaultPDOMap()
         {
+            if (this.EdsFile == null) return;
+
+            //RPDO映射参数0x1600~0x17FF,TPDO映射参数0x1A00~0x1BFF
+            foreach (int start in new int[] { 0x1600, 0x1A00 })
+            {
+                for (int cobID = start; cobID < start + 0x200; cobID++)
+                {
+                    if (this.EdsFile.GetItem(cobID, 0) == null) continue;
+                    int add = 0;
+                    AddPDOMap(cobID).AddDefaultPDOMaping(this, ref add);
+                }
+            }
         }
 
         /// <summary>
@@ -293,7 +321,8 @@ namespace CanopenConfig.Doc
         /// <returns>映射对象</returns>
         private PDOItem FindPDOMap(int cobID, ref int mapIndex)
         {
-            return null;
+            mapIndex = m_pdoMapItems.FindIndex(pdo => pdo.Index == cobID);
+            return mapIndex < 0 ? null : m_pdoMapItems[mapIndex];
         }
 
         /// <summary>
@@ -308,7 +337,18 @@ namespace CanopenConfig.Doc
             // that is missing.
             if (this.EdsFile == null) return 0;
 
-            return 0;
+            CanopenObjItem item = this.EdsFile.GetItem(index, subIndex);
+            if (item == null || string.IsNullOrEmpty(item.DefaultValue)) return 0;
+
+            //默认值可以是$NODEID+偏移
+            string s = item.DefaultValue.Trim();
+            uint node = 0;
+            if (s.StartsWith("$NODEID", StringComparison.OrdinalIgnoreCase))
+            {
+                node = (uint)this.NodeID;
+                s = s.Substring(7).TrimStart('+', ' ');
+            }
+            return s.Length == 0 ? node : node + (uint)EDSsharp.ParseNumber(s);
         }
 
         /// <summary>
@@ -317,7 +357,14 @@ namespace CanopenConfig.Doc
         /// <param name="cobID">索引号</param>
         public PDOItem AddPDOMap(int cobID)
         {
-            return null;
+            int mapIndex = 0;
+            PDOItem pdo = FindPDOMap(cobID, ref mapIndex);
+            if (pdo == null)
+            {
+                pdo = new PDOItem(cobID);
+                m_pdoMapItems.Add(pdo);
+            }
+            return pdo;
         }
 
         /// <summary>
@@ -328,7 +375,37 @@ namespace CanopenConfig.Doc
         /// <returns>实际长度</returns>
         public int GetSDOItemDataLen(int cobID, int subID)
         {
-            return 0;
+            CanopenObjItem item = this.EdsFile == null ? null : this.EdsFile.GetItem(cobID, subID);
+            if (item == null) return 0;
+
+            switch (item.DataType)
+            {
+                case DataType.Boolean:
+                case DataType.Integer8:
+                case DataType.Unsigned8:
+                    return 1;
+                case DataType.Integer16:
+                case DataType.Unsigned16:
+                    return 2;
+                case DataType.Integer24:
+                case DataType.Unsigned24:
+                    return 3;
+                case DataType.Integer32:
+                case DataType.Unsigned32:
+                case DataType.Real32:
+                    return 4;
+                case DataType.Unsigned40:
+                    return 5;
+                case DataType.TimeOfDay:
+                case DataType.TimeDifference:
+                    return 6;
+                case DataType.Integer64:
+                case DataType.Unsigned64:
+                case DataType.Real64:
+                    return 8;
+                default:
+                    return item.DefaultValue == null ? 0 : item.DefaultValue.Length;
+            }
         }
 
         /// <summary>
@@ -346,10 +423,31 @@ namespace CanopenConfig.Doc
         /// </returns>
         public int AddSDOConfig(int cobID, int subID, string val, ref string msg)
         {
-            // Always returns 0, never the -1 out-of-range result described above, and leaves msg
-            // untouched.
             int t = 0;
-            t = 0;
+            int len = GetSDOItemDataLen(cobID, subID);
+            if (len == 0)
+            {
+                msg = string.Format("EDS中没有对象{0:X4}sub{1:X}", cobID, subID);
+                return t;
+            }
+
+            string outStr = val;
+            if (!CanopenHelper.Instance.AnalyseRegisterOrNumber(val, ref outStr))
+            {
+                //简单数字:检查取值范围和数据长度
+                CanopenObjItem item = this.EdsFile.GetItem(cobID, subID);
+                long v = EDSsharp.ParseNumber(outStr);
+                bool outLimit = item.LowLimit != item.HighLimit && (v < item.LowLimit || v > item.HighLimit);
+                if (outLimit || (len < 8 && (v >= (1L << (len * 8)) || v < -(1L << (len * 8 - 1)))))
+                {
+                    msg = string.Format("对象{0:X4}sub{1:X}的值{2}越界", cobID, subID, val);
+                    return -1;
+                }
+            }
+
+            m_SdoCfgItems.RemoveAll(item => item.CobID == cobID && item.SubID == subID);
+            m_SdoCfgItems.Add(new SDOConfigItem(cobID, subID, len, outStr));
+            t = 1;
 
             return t;
         }

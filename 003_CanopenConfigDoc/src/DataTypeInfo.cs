@@ -5,8 +5,8 @@ namespace CanopenConfig.Doc
     [Serializable]
     public enum CanopenDevType
     {
-        Master = 0,
-        Slave = 1
+        CanopenMaster = 0,
+        CanopenSlaveDev = 1
     }
 
     public enum CanBaudrate
@@ -29,11 +29,13 @@ namespace CanopenConfig.Doc
     {
         None = 0,
         Node_Guard = 1,
-        Heart_Beat = 2
+        Heart_Beat = 2,
+        OperationalNMTState = 3
     }
 
     public enum MapRT
     {
+        rtUnknown = 0,
         /// <summary>
         /// RT is R and T combined as bit flags: 1 | 2 = 3.
         /// </summary>

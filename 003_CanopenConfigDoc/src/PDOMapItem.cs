@@ -35,6 +35,8 @@ namespace CanopenConfig.Doc
         /// <param name="subID">子索引号</param>
         public PDOMapItem(int cobID, int subID)
         {
+            this.m_cobID = cobID;
+            this.m_subID = subID;
         }
 
         /// <summary>
@@ -44,9 +46,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                // Returns 0 rather than the stored index, so a value that was set is not read back
-                // here.
-                return 0;
+                return this.m_cobID;
             }
 
             set
@@ -62,7 +62,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                return 0;
+                return this.m_subID;
             }
             set
             {
