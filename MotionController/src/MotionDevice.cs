@@ -9,6 +9,7 @@ namespace MotionController
     public class MotionDevice
     {
         private string dName;
+        private uint plcDeviceID;
 
         /// <summary>
         /// 已发送到控制器的命令
@@ -32,6 +33,14 @@ namespace MotionController
         {
             get { return dName; }
             set { dName = value; }
+        }
+
+        /// <summary>
+        /// PLC设备号（stand-in: 0）
+        /// </summary>
+        public uint GetPLCDeviceID()
+        {
+            return plcDeviceID;
         }
 
         /// <summary>
