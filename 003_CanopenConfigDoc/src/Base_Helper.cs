@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace CanopenConfig.Doc
 {
@@ -12,7 +13,12 @@ namespace CanopenConfig.Doc
         /// </summary>
         public static string StartUpPath
         {
-            get { return AppDomain.CurrentDomain.BaseDirectory; }
+            get
+            {
+                // Callers append "eds\\" and the like, so the folder ends with a separator.
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                return dir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? dir : dir + Path.DirectorySeparatorChar;
+            }
         }
 
         /// <summary>
