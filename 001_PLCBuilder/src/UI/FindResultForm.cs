@@ -1,5 +1,6 @@
 namespace PLCBuilder.UI {
     using System;
+    using System.Collections.Generic;
     using WeifenLuo.WinFormsUI.Docking;
     using System.Windows.Forms;
     using PLCBuilder.Doc;
@@ -31,51 +32,25 @@ namespace PLCBuilder.UI {
         }
 
         /// <summary>
-        /// Appends hits for one rung after existing rows, so callers clear first for a new search.
-        /// Null or empty results add nothing and still return true.
+        /// Appends the hits of one search after existing rows, so callers clear first for a new
+        /// search. Null or empty results add nothing and still return true.
         /// </summary>
-        public bool ShowFindResult(String findContent, LadFindResult findResult) {
+        public bool ShowFindResult(String findContent, List<LadFindResult> findResult) {
             if (findResult == null)
                 return true;
-            if (findResult.HasFindValues == false)
+            if (findResult.Count == 0)
                 return true;
 
             bool isValid = true;
 
             DataGridViewRow row;
-            foreach (var iiValueItem in findResult.FindValues) {
+            foreach (var iiValueItem in findResult) {
                 isValid = true;
-                // Some integrity errors are expected for certain element types; those hits are
-                // skipped entirely, and any other error shows the row with the valid box cleared.
-                if (iiValueItem.TreeItem.IntegrityError != ElementIntegrity.Integrity) {
-                    switch (iiValueItem.TreeItem.IntegrityError) {
-                        case ElementIntegrity.Orphan:
-                            if (iiValueItem.TreeItem.ContactType == FuncType.End)
-                                continue;
-                            break;
-                        case ElementIntegrity.PartlyOrphan:
-                            break;
-                        case ElementIntegrity.WrongID:
-                            if (iiValueItem.TreeItem.ContactType == FuncType.Call)
-                                continue; // 子程序没有ID
-                            break;
-                        case ElementIntegrity.WrongParent:
-                            if (iiValueItem.TreeItem.ContactType == FuncType.LoadConstant ||
-                                iiValueItem.TreeItem.ContactType == FuncType.Call ||
-                                iiValueItem.TreeItem.ContactType == FuncType.End)
-                                continue;
-                            break;
-                        case ElementIntegrity.WrongNumber:
-                            // Hits with a wrong number are never listed.
-                            continue;
-                    }
-                    isValid = false;
-                }
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvFindResult);
                 // Row index is stored zero-based, so one is added for display.
-                row.SetValues(findResult.Rung.Number, isValid, iiValueItem.Row + 1, iiValueItem.TreeItem.ContactText);
-                row.Tag = findResult.Rung;
+                row.SetValues(iiValueItem.Node.ShowName, isValid, iiValueItem.Row + 1, Convert.ToString(iiValueItem.FindItem));
+                row.Tag = iiValueItem;
                 this.dgvFindResult.Rows.Add(row);
             }
 
@@ -96,10 +71,8 @@ namespace PLCBuilder.UI {
             if (this.dgvFindResult.CurrentRow == null)
                 return;
 
-            // Column 0 holds the rung number set in ShowFindResult, so the cast to int holds for
-            // every row added there.
-            int rungNo = (int)this.dgvFindResult.CurrentRow.Cells[0].Value;
-            ProjectCorePackage.Instance.SelectLadderRung(rungNo);
+            // The tag holds the hit set in ShowFindResult; its program opens at the hit's row.
+            MainForm.Instance.SelectFindResult((LadFindResult)this.dgvFindResult.CurrentRow.Tag);
         }
 
         protected override void Dispose(bool disposing) {
@@ -119,7 +92,7 @@ namespace PLCBuilder.UI {
             this.SuspendLayout();
 
             pmFindResult.Items.Add("清除结果", null, new EventHandler(this.pmiReset_Click));
-            pmFindResult.Items.Add("定位到梯级", null, new EventHandler(this.pmiOpenDocument_Click));
+            pmFindResult.Items.Add("定位到程序", null, new EventHandler(this.pmiOpenDocument_Click));
 
             this.dgvFindResult.AllowUserToAddRows = false;
             this.dgvFindResult.AllowUserToDeleteRows = false;
@@ -128,7 +101,7 @@ namespace PLCBuilder.UI {
             this.dgvFindResult.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvFindResult.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvFindResult.Dock = DockStyle.Fill;
-            this.dgvFindResult.Columns.Add(new DataGridViewTextBoxColumn { Name = "colRung", HeaderText = "梯级" });
+            this.dgvFindResult.Columns.Add(new DataGridViewTextBoxColumn { Name = "colRung", HeaderText = "程序" });
             this.dgvFindResult.Columns.Add(new DataGridViewCheckBoxColumn { Name = "colValid", HeaderText = "有效" });
             this.dgvFindResult.Columns.Add(new DataGridViewTextBoxColumn { Name = "colRow", HeaderText = "行" });
             this.dgvFindResult.Columns.Add(new DataGridViewTextBoxColumn { Name = "colContent", HeaderText = "内容" });
