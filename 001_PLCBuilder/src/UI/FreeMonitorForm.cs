@@ -206,7 +206,7 @@ namespace PLCBuilder.UI
             mh.ClearMonitorObjectArray();
             for (int i = 0; i < MonitorParams.Count; ++i)
             {
-                mh.AddMonitorObject(MonitorParams[i].pm);
+                mh.AddMonitorObject(MonitorParams[i].ParamReg);
             }
             return true;
         }
@@ -306,7 +306,7 @@ namespace PLCBuilder.UI
                 if (dataCongfig.ParamData == null)
                 {
                     if (startIndex >= 0 && startIndex < monitorParams.Count)
-                        monitorParams[startIndex].pm = null;
+                        monitorParams[startIndex].ParamReg = null;
                 }
                 else
                 {
@@ -463,20 +463,20 @@ namespace PLCBuilder.UI
         /// </summary>
         void biasDataValue(MonitorParam mp, int biasValue)
         {
-            if (mp == null || mp.pm == null) return;
+            if (mp == null || mp.ParamReg == null) return;
 
-            switch (mp.pm.DataType.Name)
+            switch (mp.ParamReg.DataType.Name)
             {
-                case "Byte": mp.pm.IncreaseValue((byte)biasValue); break;
-                case "SByte": mp.pm.IncreaseValue((sbyte)biasValue); break;
-                case "Int16": mp.pm.IncreaseValue((short)biasValue); break;
-                case "UInt16": mp.pm.IncreaseValue((ushort)biasValue); break;
-                case "Int32": mp.pm.IncreaseValue((int)biasValue); break;
-                case "UInt32": mp.pm.IncreaseValue((uint)biasValue); break;
-                case "Int64": mp.pm.IncreaseValue((long)biasValue); break;
-                case "UInt64": mp.pm.IncreaseValue((ulong)biasValue); break;
-                case "Double": mp.pm.IncreaseValue((double)biasValue); break;
-                case "Single": mp.pm.IncreaseValue((float)biasValue); break;
+                case "Byte": mp.ParamReg.IncreaseValue((byte)biasValue); break;
+                case "SByte": mp.ParamReg.IncreaseValue((sbyte)biasValue); break;
+                case "Int16": mp.ParamReg.IncreaseValue((short)biasValue); break;
+                case "UInt16": mp.ParamReg.IncreaseValue((ushort)biasValue); break;
+                case "Int32": mp.ParamReg.IncreaseValue((int)biasValue); break;
+                case "UInt32": mp.ParamReg.IncreaseValue((uint)biasValue); break;
+                case "Int64": mp.ParamReg.IncreaseValue((long)biasValue); break;
+                case "UInt64": mp.ParamReg.IncreaseValue((ulong)biasValue); break;
+                case "Double": mp.ParamReg.IncreaseValue((double)biasValue); break;
+                case "Single": mp.ParamReg.IncreaseValue((float)biasValue); break;
             }
         }
 
@@ -490,23 +490,23 @@ namespace PLCBuilder.UI
             if (!MainForm.Instance.SimulatorIsOpened)
                 return false;
 
-            if (indx >= 0 && indx < monitorParams.Count && monitorParams[indx].pm != null)
+            if (indx >= 0 && indx < monitorParams.Count && monitorParams[indx].ParamReg != null)
             {
                 if (temp != null)
                 {
-                    if (temp.pm.StrView == monitorParams[indx].pm.StrView)
+                    if (temp.ParamReg.StrView == monitorParams[indx].ParamReg.StrView)
                     {
-                        monitorParams[indx].pm.SetValueString(temp.pm.DataFormat, temp.num);
+                        monitorParams[indx].ParamReg.SetValueString(temp.ParamReg.DataFormat, temp.num);
                         if (MainForm.Instance.SimulatorState == BuilderState.Runtime)
-                            MainForm.Instance.Simulator.WriteOutputPin(monitorParams[indx].pm);
+                            MainForm.Instance.Simulator.WriteOutputPin(monitorParams[indx].ParamReg);
                         return true;
                     }
                 }
                 else
                 {
-                    if (mh != null && mh.SyncReadObject(monitorParams[indx].pm))
+                    if (mh != null && mh.SyncReadObject(monitorParams[indx].ParamReg))
                     {
-                        monitorParams[indx].num = ParamData.GetValueString(ParamData.ConvertParamDataToValue(monitorParams[indx].pm.GetValueString(monitorParams[indx].pm.DataFormat), monitorParams[indx].pm.DataType), monitorParams[indx].pm.DataType, monitorParams[indx].pm.DataFormat);
+                        monitorParams[indx].num = ParamData.GetValueString(ParamData.ConvertParamDataToValue(monitorParams[indx].ParamReg.GetValueString(monitorParams[indx].ParamReg.DataFormat), monitorParams[indx].ParamReg.DataType), monitorParams[indx].ParamReg.DataType, monitorParams[indx].ParamReg.DataFormat);
                     }
                     return true;
                 }
@@ -526,7 +526,7 @@ namespace PLCBuilder.UI
             {
                 monitorParams[startIndex + indx].num = ParamData.ConvertMonitorParamView(monitorParams[startIndex + indx], monitorParams[startIndex + indx].num);
                 if (MainForm.Instance.SimulatorIsOpened && MainForm.Instance.SimulatorState == BuilderState.Runtime)
-                    MainForm.Instance.Simulator.WriteOutputPin(monitorParams[startIndex + indx].pm);
+                    MainForm.Instance.Simulator.WriteOutputPin(monitorParams[startIndex + indx].ParamReg);
             }
         }
 
@@ -554,7 +554,7 @@ namespace PLCBuilder.UI
         {
             for (int n = 0; n < 16; ++n)
             {
-                MonitorParams[startIndex + n].num = MonitorParams[startIndex + n].pm == null ? "" : ParamData.GetValueString(ParamData.ConvertParamDataToValue(ParamData.GetValueString(MonitorParams[startIndex + n].pm.DataValue, MonitorParams[startIndex + n].pm.DataType), MonitorParams[startIndex + n].pm.DataType), MonitorParams[startIndex + n].pm.DataType, MonitorParams[startIndex + n].pm.DataFormat);
+                MonitorParams[startIndex + n].num = MonitorParams[startIndex + n].ParamReg == null ? "" : ParamData.GetValueString(ParamData.ConvertParamDataToValue(ParamData.GetValueString(MonitorParams[startIndex + n].ParamReg.DataValue, MonitorParams[startIndex + n].ParamReg.DataType), MonitorParams[startIndex + n].ParamReg.DataType), MonitorParams[startIndex + n].ParamReg.DataType, MonitorParams[startIndex + n].ParamReg.DataFormat);
             }
             ShowMonitorParams();
         }
@@ -567,7 +567,7 @@ namespace PLCBuilder.UI
 
         void tsmiEditNote_Click(object sender, EventArgs e)
         {
-            ParamData pm = monitorParams[startIndex].pm != null ? monitorParams[startIndex].pm : new ParamData(-1, typeof(short), MainForm.Instance != null ? MainForm.Instance.RealProjectExePath : AppDomain.CurrentDomain.BaseDirectory);
+            ParamData pm = monitorParams[startIndex].ParamReg != null ? monitorParams[startIndex].ParamReg : new ParamData(-1, typeof(short), MainForm.Instance != null ? MainForm.Instance.RealProjectExePath : AppDomain.CurrentDomain.BaseDirectory);
             ParamNoteEditor PNE = new ParamNoteEditor(pm);
             if (PNE.ShowDialog() == DialogResult.OK)
             {
@@ -592,7 +592,7 @@ namespace PLCBuilder.UI
                     int rowIndex = ctns[i].RowIndex + startIndex;
                     if (index == 1)
                     {
-                        monitorParams[rowIndex].pm = null;
+                        monitorParams[rowIndex].ParamReg = null;
                         monitorParams.RemoveAt(rowIndex);
                         monitorParams.Add(new MonitorParam(monitorParams.Count));
                     }
@@ -606,7 +606,7 @@ namespace PLCBuilder.UI
             }
 
             MonitorParam mp = new MonitorParam(-1, typeof(short));
-            mp.pm = null;
+            mp.ParamReg = null;
             monitorParams[startIndex + dataGridView1.CurrentRow.Index] = mp;
             ResetMonitorParamIndex();
 
@@ -798,7 +798,7 @@ namespace PLCBuilder.UI
                 this.startIndex = this.dataGridView1.CurrentRow.Index;
                 if (this.startIndex >= 0 && this.startIndex < this.monitorParams.Count)
                 {
-                    this.monitorParams[this.startIndex].pm = null;
+                    this.monitorParams[this.startIndex].ParamReg = null;
                     this.monitorParams.RemoveAt(this.startIndex);
                     this.monitorParams.Add(new MonitorParam(this.monitorParams.Count));
                     this.ResetMonitorParamIndex();
@@ -905,6 +905,121 @@ namespace PLCBuilder.UI
             {
                 this.tsmiEditNote_Click(sender, e);
             }
+        }
+
+        delegate void UpdateDataCallback(string dataName, string data, bool error);
+        delegate void ClearDataCallback(string data);
+
+        /// <summary>
+        /// True in monitor-edit mode (the 监视编辑 button); the rows can be edited only then.
+        /// </summary>
+        bool IsInEditeState = true;
+
+        bool Editable
+        {
+            get
+            {
+                return IsInEditeState;
+            }
+        }
+
+        /// <summary>
+        /// The window of slot i (0 to 3), made when it does not exist yet. Its rows are the
+        /// project's list for that slot, so they are kept and saved with the project.
+        /// </summary>
+        public static FreeMonitorForm GetInstance(int i, List<MonitorParam> projectParams)
+        {
+            FreeMonitorForm frm = i == 0 ? instance0 : i == 1 ? instance1 : i == 2 ? instance2 : i == 3 ? instance3 : null;
+            if (frm == null || frm.IsDisposed)
+                frm = new FreeMonitorForm(i);
+            if (projectParams != null && projectParams != frm.monitorParams)
+            {
+                frm.monitorParams = projectParams;
+                frm.startIndex = 0;
+                frm.ShowMonitorParams();
+            }
+            return frm;
+        }
+
+        /// <summary>
+        /// Fills the 16 grid lines from the rows at startIndex onward; lines past the end of the
+        /// list stay blank.
+        /// </summary>
+        void ShowMonitorParams()
+        {
+            int start = startIndex;
+            if (dataGridView1.RowCount != 16)
+                dataGridView1.RowCount = 16;
+            for (int r = 0; r < 16; ++r)
+            {
+                DataGridViewCellCollection cells = dataGridView1.Rows[r].Cells;
+                MonitorParam mp = start + r < monitorParams.Count ? monitorParams[start + r] : null;
+                ParamData pm = mp != null ? mp.ParamReg : null;
+                cells[startMonitorAddress.Index].Value = mp != null ? mp.Ordinal.ToString() : "";
+                cells[dataName.Index].Value = pm != null ? pm.StrView : "";
+                cells[dataType.Index].Value = pm != null && pm.DataType != null ? pm.DataType.Name : "";
+                cells[dataForamt.Index].Value = pm != null ? pm.DataFormat.ToString() : "";
+                cells[monitorDataValue.Index].Value = mp != null ? mp.num : "";
+                cells[editNote.Index].Value = pm != null ? pm.Note : "";
+            }
+        }
+
+        /// <summary>
+        /// Puts the register into the first row that has none, or appends a row; the list is
+        /// capped at 256 rows like tsmiAdd_Click.
+        /// </summary>
+        void AddMonitorRegister(ParamData pd, ParamDataFormat format)
+        {
+            pd.DataFormat = format;
+            MonitorParam mp = monitorParams.Find(p => p.ParamReg == null);
+            if (mp == null)
+            {
+                if (monitorParams.Count > 255)
+                    return;
+                mp = new MonitorParam(monitorParams.Count);
+                monitorParams.Add(mp);
+                if (monitorParams.Count > 16)
+                    verticalScrollBar1.Maximum = monitorParams.Count - 16 - 1;
+            }
+            mp.ParamReg = pd;
+            mp.num = "";
+            ResetMonitorParamIndex();
+        }
+
+        /// <summary>
+        /// Reads the live values of the rows from indx onward back from the simulator.
+        /// </summary>
+        void UpdateMonitorValue(int indx)
+        {
+            if (!ReloadMonitorParams())
+                return;
+            MonitorParam temp = null;
+            for (int n = indx; n < monitorParams.Count; ++n)
+            {
+                TransMonitorParamValue(n, ref temp);
+            }
+        }
+
+        /// <summary>
+        /// Back from plotting to editing: the row menu works again.
+        /// </summary>
+        void DrawOnLine()
+        {
+            dataGridView1.ContextMenuStrip.Enabled = true;
+        }
+
+        /// <summary>
+        /// A value typed into the value column is forced: it goes into the row and, while the
+        /// simulator runs, to the device.
+        /// </summary>
+        void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex != monitorDataValue.Index || startIndex + e.RowIndex >= monitorParams.Count)
+                return;
+            object v = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            monitorParams[startIndex + e.RowIndex].num = v == null ? "" : v.ToString();
+            GetMonitorParam(e.RowIndex);
+            ShowMonitorParams();
         }
     }
 }

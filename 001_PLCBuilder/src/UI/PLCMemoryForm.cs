@@ -59,6 +59,15 @@ namespace PLCBuilder.UI
             UIRes.AdjustDpiSize_Form(this);
         }
 
+        /// <summary>
+        /// Shows the memory block given by PLCMemory.GetEditForm.
+        /// </summary>
+        public void Init(PLCMemory plcMemory)
+        {
+            mem = plcMemory;
+            Text = TabText = mem.ShowName;
+        }
+
         int ITableSize
         {
             get 
@@ -116,7 +125,18 @@ namespace PLCBuilder.UI
 
         private void btnOutputToFile_Click(object sender, EventArgs e)
         {
-
+            if (mem == null)
+                return;
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "CSV|*.csv";
+                dlg.FileName = mem.ShowName + ".csv";
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                // Reading Datas builds the buffer that the export writes out.
+                if (mem.Datas == null || !mem.Export2Csv(dlg.FileName))
+                    MessageBox.Show("导出失败！");
+            }
         }
 
         private void btnMemModify_Click(object sender, EventArgs e)
@@ -177,7 +197,93 @@ namespace PLCBuilder.UI
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
-            
+            this.components = new System.ComponentModel.Container();
+            this.toolStripContainer = new ToolStripContainer();
+            this.tableLayoutPanel1 = new TableLayoutPanel();
+            this.toolStripFormat = new ToolStrip();
+            this.toolStripLabel1 = new ToolStripLabel();
+            this.toolStripComboBox1 = new ToolStripComboBox();
+            this.toolStripSeparator1 = new ToolStripSeparator();
+            this.toolStripLabel2 = new ToolStripLabel();
+            this.cbAutoRefreshTime = new ToolStripComboBox();
+            this.toolStripLabel3 = new ToolStripLabel();
+            this.toolStripTextBox2 = new ToolStripTextBox();
+            this.toolStripLabel4 = new ToolStripLabel();
+            this.toolStripTextBox3 = new ToolStripTextBox();
+            this.toolStripStatus = new ToolStrip();
+            this.btnEdit = new ToolStripButton();
+            this.btnMemDelete = new ToolStripButton();
+            this.toolStripSeparator3 = new ToolStripSeparator();
+            this.btnSave = new ToolStripButton();
+            this.btnDownload = new ToolStripButton();
+            this.btnValueRefresh = new ToolStripButton();
+            this.toolStripSeparator4 = new ToolStripSeparator();
+            this.btnExport = new ToolStripButton();
+            this.btnImport = new ToolStripButton();
+            this.toolStripSeparator5 = new ToolStripSeparator();
+            this.toolStripSeparator7 = new ToolStripSeparator();
+            this.dataGridView = new MonitorGridView();
+            this.timer = new System.Windows.Forms.Timer(this.components);
+            this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // toolStripFormat
+            // 
+            this.toolStripFormat.Items.AddRange(new ToolStripItem[] {
+            this.toolStripLabel1, this.toolStripComboBox1, this.toolStripSeparator1,
+            this.toolStripLabel2, this.cbAutoRefreshTime, this.toolStripSeparator5,
+            this.toolStripLabel3, this.toolStripTextBox2, this.toolStripLabel4, this.toolStripTextBox3});
+            this.toolStripFormat.Dock = DockStyle.Top;
+            this.toolStripLabel1.Text = "格式";
+            this.toolStripLabel2.Text = "刷新时间";
+            this.cbAutoRefreshTime.TextChanged += new EventHandler(this.toolStripComboTimeInterval_TextChanged);
+            this.toolStripLabel3.Text = "起始";
+            this.toolStripLabel4.Text = "结束";
+            // 
+            // toolStripStatus
+            // 
+            this.toolStripStatus.Items.AddRange(new ToolStripItem[] {
+            this.btnEdit, this.btnMemDelete, this.toolStripSeparator3, this.btnSave, this.btnDownload,
+            this.btnValueRefresh, this.toolStripSeparator4, this.btnExport, this.btnImport, this.toolStripSeparator7});
+            this.toolStripStatus.Dock = DockStyle.Top;
+            this.btnEdit.Text = "修改";
+            this.btnEdit.Click += new EventHandler(this.btnMemModify_Click);
+            this.btnMemDelete.Text = "删除";
+            this.btnSave.Text = "保存";
+            this.btnDownload.Text = "下载";
+            this.btnValueRefresh.Text = "刷新";
+            this.btnValueRefresh.Click += new EventHandler(this.btnValueRefresh_Click);
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Text = "导出";
+            this.btnExport.Click += new EventHandler(this.btnOutputToFile_Click);
+            this.btnImport.Text = "导入";
+            // 
+            // dataGridView
+            // 
+            this.dataGridView.AllowUserToAddRows = false;
+            this.dataGridView.Dock = DockStyle.Fill;
+            this.dataGridView.Name = "dataGridView";
+            this.dataGridView.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView_CellDoubleClick);
+            // 
+            // timer, backgroundWorker
+            // 
+            this.timer.Tick += new EventHandler(this.timer_Tick);
+            this.backgroundWorker.DoWork += new DoWorkEventHandler(this.backgroundWorker_DoWork);
+            this.backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
+            // 
+            // PLCMemoryForm
+            // 
+            this.ClientSize = new System.Drawing.Size(600, 400);
+            this.Controls.Add(this.dataGridView);
+            this.Controls.Add(this.toolStripStatus);
+            this.Controls.Add(this.toolStripFormat);
+            this.Name = "PLCMemoryForm";
+            this.Text = "存储区";
+            this.FormClosing += new FormClosingEventHandler(this.PLCMemoryForm_FormClosing);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         #endregion
 
