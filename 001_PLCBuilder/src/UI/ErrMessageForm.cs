@@ -10,20 +10,21 @@ namespace PLCBuilder.UI
     public partial class ErrMessageForm : DockContent
     {
         /// <summary>
-        /// Set only by the Load handler and cleared when this same window closes, so it is null
-        /// until the form has loaded.
+        /// Made by Instance on first use (or set by the Load handler) and cleared when this same
+        /// window closes, so the next use makes a new pane.
         /// </summary>
         static ErrMessageForm curInstance = null;
         public static ErrMessageForm Instance
         {
             get
             {
+                if (curInstance == null || curInstance.IsDisposed)
+                    curInstance = new ErrMessageForm();
                 return curInstance;
             }
         }
         /// <summary>
-        /// Private, so instances come only from code inside this class; Instance stays null until
-        /// one has loaded.
+        /// Private, so instances come only from code inside this class, through Instance.
         /// </summary>
         private ErrMessageForm()
         {
