@@ -21,7 +21,10 @@ namespace PLCBuilder
 		
         public static InsParamHelp Create(string name, string comment)
         {
-            return null;
+            InsParamHelp help = new InsParamHelp();
+            help.paramName = name;
+            help.paramComment = comment;
+            return help;
         }
 
 		static InsParamHelp()
@@ -47,46 +50,130 @@ namespace PLCBuilder
 
         public static InstructHelp Create(string insName, string comment)
         {
-            return null;
+            InstructHelp help = new InstructHelp();
+            help.insName = insName;
+            help.insComment = comment;
+            return help;
         }
 
         public string InsName
         {
-            get { return null; }
+            get { return insName; }
             set
             {
+                insName = value;
             }
         }
         public string InsComment
         {
-            get { return null; }
+            get { return insComment; }
             set
             {
+                insComment = value;
             }
         }
         public List<InsParamHelp> ParamHelps
         {
-            get { return null; }
+            get
+            {
+                if (paramHelps == null)
+                    paramHelps = new List<InsParamHelp>();
+                return paramHelps;
+            }
             set
             {
+                paramHelps = value;
             }
         }
 
+        /// <summary>
+        /// 菜单（树节点）上显示的中文名
+        /// </summary>
+        public string MenuText { get; set; }
+
+        /// <summary>
+        /// 英文名
+        /// </summary>
+        public string EnName { get; set; }
+
+        /// <summary>
+        /// 指令格式，如 "MOVE S D"：指令名后跟各参数名，以空格分隔
+        /// </summary>
+        public string HelpCommand { get; set; }
+
+        public string V { get; set; }
+
+        /// <summary>
+        /// 示例，形如 "MOVE,D0,D1"
+        /// </summary>
+        public List<string> Example { get; set; }
+
+        /// <summary>
+        /// 分组节点：只有MenuText/EnName和InstructList
+        /// </summary>
+        public bool IsGroup { get; set; }
+
+        /// <summary>
+        /// 分组下的指令
+        /// </summary>
+        public InstructHelpList InstructList { get; set; }
+
         public override string ToString()
         {
-            return null;
+            return insName;
         }
         public void AddParamHelp(InsParamHelp paramHelp)
         {
+            ParamHelps.Add(paramHelp);
         }
 
         public InstructFormat[] GetInstructFormat()
         {
-            return null;
+            InstructFormat fmt = new InstructFormat();
+            fmt.InsID = insName;
+            fmt.Name = MenuText;
+            fmt.DotNetFormatStr = HelpCommand;
+            return new InstructFormat[] { fmt };
         }
 		static InstructHelp()
 		{
 			fLgtuei5dlwlJ5rD1q.xvAiXa37KEJw5WNKtc.p3S5Ck2XSy();
+		}
+	}
+
+	/// <summary>
+	/// 指令帮助表（FuncDic.xml）：分组及其指令
+	/// </summary>
+	[Serializable]
+	[System.Xml.Serialization.XmlRoot("FuncDic")]
+	public class InstructHelpList : List<InstructHelp>
+	{
+		/// <summary>
+		/// 按指令名查找（含分组下的指令），找不到返回null
+		/// </summary>
+		public InstructHelp Find(string insName)
+		{
+			foreach (InstructHelp help in this)
+			{
+				if (help.IsGroup)
+				{
+					InstructHelp found = help.InstructList == null ? null : help.InstructList.Find(insName);
+					if (found != null)
+						return found;
+				}
+				else if (help.InsName == insName)
+					return help;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// 读取随程序发布的指令帮助表
+		/// </summary>
+		public static InstructHelpList Load(System.IO.Stream stream)
+		{
+			System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(typeof(InstructHelpList));
+			return (InstructHelpList)xs.Deserialize(stream);
 		}
 	}
 }

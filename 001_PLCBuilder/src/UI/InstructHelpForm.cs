@@ -7,6 +7,7 @@ namespace PLCBuilder.UI {
     using MotionController;
     using PLCBuilder.Doc;
     using PLCBuilder.Doc.Data;
+    using DataWriteType = PLCBuilder.Doc.DataType;
 
     public class InstructHelpForm : Dialog {
         private class PropAttr {
@@ -74,14 +75,14 @@ namespace PLCBuilder.UI {
         }
 
         /// <summary>
-        /// Builds "HelpId,v1,v2,..." from the value column, e.g. id MOVE with values D0 and D1
+        /// Builds "InsName,v1,v2,..." from the value column, e.g. id MOVE with values D0 and D1
         /// gives "MOVE,D0,D1". Returns empty when no instruction is shown.
         /// </summary>
         public String GetInstruct() {
             if (this.helpData == null)
                 return "";
 
-            StringBuilder sb = new StringBuilder(this.helpData.HelpId);
+            StringBuilder sb = new StringBuilder(this.helpData.InsName);
             foreach (DataGridViewRow iiRow in this.dgvInstParam.Rows) {
                 sb.Append(",");
                 sb.Append(iiRow.Cells[3].Value);
@@ -166,18 +167,18 @@ namespace PLCBuilder.UI {
             this.cbExample.Items.Clear();
 
             this.dgvInstInfo.Rows.Add("指令", this.helpData.HelpCommand);
-            this.dgvInstInfo.Rows.Add("编号", this.helpData.HelpId);
+            this.dgvInstInfo.Rows.Add("编号", this.helpData.InsName);
             this.dgvInstInfo.Rows.Add("V", this.helpData.V);
-            this.tbNotes.Text = this.helpData.Notes;
+            this.tbNotes.Text = this.helpData.InsComment;
 
             DataGridViewRow row;
             PropAttr iiAttr;
 
-            for (int i = 0; i < this.helpData.InstructCount; ++i) {
+            for (int i = 0; i < this.helpData.ParamHelps.Count; ++i) {
                 iiAttr = helpProperty[i];
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvInstParam);
-                row.Cells[0].Value = this.helpData.InstructParams[i];
+                row.Cells[0].Value = this.helpData.ParamHelps[i].paramName;
                 row.Cells[1].Value = ProjectDocument.DataTypeTexts[this.getDataTypeIndex(iiAttr.regType, iiAttr.instParamType)];
                 row.Cells[2].Value = ProjectDocument.GetRegisterTypeText(iiAttr.regType);
                 row.Tag = i;

@@ -33,7 +33,7 @@ namespace PLCBuilder.UI {
             this.ttLadder.Nodes.Clear();
 
             // Rebuilt on each load so the tree reflects the current instruction groups.
-            foreach (var iiI in ProjectDocument.Instance.LadInstructGroup) {
+            foreach (var iiI in ProjectDocument.Instance.InstructList) {
                 TreeNode tnParent, tnChild;
                 tnParent = new TreeNode(iiI.MenuText);
                 foreach (var jjJ in iiI.InstructList) {

@@ -5,7 +5,6 @@ namespace PLCBuilder.UI {
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using MouseOpeTool.PelroLin.FocusTool;
     using PLCBuilder.Doc;
 
     public class ScanModulesForm : DockContentEx {
@@ -89,7 +88,7 @@ namespace PLCBuilder.UI {
             }
             // Status text shows the module code, its bus type, station number and config, or "无"
             // when there is no config.
-            this.lblModuleInfo.Text += " 站号='" + module.StationNo + "' 配置：" + (module.DeviceConfig == null ? "无" : module.DeviceConfig);
+            this.lblModuleInfo.Text += " 站号='" + module.StationNo + "' 配置：" + (module.ConfigValue == null ? "无" : module.ConfigValue);
         }
 
         private void pic_Paint(object sender, PaintEventArgs e) {

@@ -193,7 +193,7 @@ namespace PLCBuilder.UI.Ctl
             for (i = 0; i < instructTable.InstructCount; i++)
             {
                 var item = instructTable.Table[i];
-                if (strf.Equals(item.Mnemonic))
+                if (strf.Equals(item.InsID))
                 {
                     currItemIndex = i;
                     toolTip1.SetToolTip(textBox1, item.DotNetFormatStr);
