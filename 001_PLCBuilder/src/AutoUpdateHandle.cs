@@ -1,4 +1,3 @@
-using DotNet.Utilities;
 using PLCBuilder.Doc;
 using System.Windows.Forms;
 

@@ -1,4 +1,3 @@
-using ICSharpCode.TextEditor;
 using MotionController;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -47,7 +46,7 @@ namespace PLCBuilder.Doc
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _plc;
             }
         }
 
@@ -124,7 +123,7 @@ namespace PLCBuilder.Doc
         /// The single shared BuildHelper that every other part of the application reaches through
         /// this property.
         /// </summary>
-        public static BuildHelper Instance { [MethodImpl(MethodImplOptions.NoInlining)] get => null; }
+        public static BuildHelper Instance { [MethodImpl(MethodImplOptions.NoInlining)] get => _instance ?? (_instance = new BuildHelper()); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InstructHelp GetInstructHelp(string insName)
@@ -229,12 +228,13 @@ namespace PLCBuilder.Doc
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return _isEncryProject;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _isEncryProject = value;
             }
         }
 
@@ -259,6 +259,25 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool LoadPLCFromFile(string fileName)
         {
+            PLC plc = null;
+            CanopenConfig.Doc.Canopen canopen = null;
+            EtherCatConfig.Doc.EtherCat etherCat = null;
+            if (!PLC.LoadFromFile(fileName, ref plc, ref canopen, ref etherCat))
+                return false;
+            if (canopen != null)
+            {
+                if (plc.Canopen == null)
+                    plc.Canopen = new CanopenNode();
+                plc.Canopen.Canopen = canopen;
+            }
+            if (etherCat != null)
+            {
+                if (plc.EtherCat == null)
+                    plc.EtherCat = new EtherCatNode();
+                plc.EtherCat.EtherCatInstance = etherCat;
+            }
+            _plc = plc;
+            _curProject = new ProjectLocation(plc.ProjectName, fileName);
             return true;
         }
 
@@ -270,6 +289,8 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CreateNewPLC(string series, string seriesID)
         {
+            _plc = new PLC(series, seriesID);
+            _curProject = null;
             return true;
         }
 
@@ -392,7 +413,7 @@ namespace PLCBuilder.Doc
         /// <summary>
         /// 当前正在编辑的项目
         /// </summary>
-        public ProjectLocation CurProject { [MethodImpl(MethodImplOptions.NoInlining)] get => null; [MethodImpl(MethodImplOptions.NoInlining)] set => _ = 0; }
+        public ProjectLocation CurProject { [MethodImpl(MethodImplOptions.NoInlining)] get => _curProject; [MethodImpl(MethodImplOptions.NoInlining)] set => _curProject = value; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProjectLocation InsertRecentProject(string path)

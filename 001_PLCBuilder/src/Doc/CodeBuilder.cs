@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 
 namespace PLCBuilder.Doc
@@ -24,6 +25,16 @@ namespace PLCBuilder.Doc
             sb = new StringBuilder();
             level = 0;
         }
+
+        /// <summary>
+        /// 用到的软元件名
+        /// </summary>
+        public List<string> softs = new List<string>();
+
+        /// <summary>
+        /// 梯形图代码行
+        /// </summary>
+        public List<string> lad = new List<string>();
 
         public StringBuilder Code
         {

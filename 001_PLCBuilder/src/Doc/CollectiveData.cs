@@ -78,6 +78,7 @@ namespace PLCBuilder.Doc
         INT32S,  //int
         INT32U, //unsigned int
         F32,  //float
+        None, //无
         /// <summary>
         /// MAX marks the number of formats, so new formats must go above it.
         /// </summary>
@@ -147,6 +148,7 @@ namespace PLCBuilder.Doc
         Label, 
 
         INV,//取非
+        FUNC, //功能指令
     };
 
     //主题指令中参数配置的5种描述组合
@@ -184,6 +186,12 @@ namespace PLCBuilder.Doc
         Label_Func, //函数标号
         GCode, //G代码
         Call, //函数调用
+        HC, //HC函数
+        PDO, //PDO指令
+        HORIZONTAL, //单元格：水平连线
+        VERTICAL, //单元格：垂直连线
+        BLANK, //单元格：空
+        CONTINUE, //单元格：延续
         Max,
     };
 
@@ -206,6 +214,7 @@ namespace PLCBuilder.Doc
     {
         Positive,  //按算法执行，不取反（正常逻辑）
         Negative, //按算法执行后，结果取反（负逻辑）
+        NONE, //无
     };
 
     /// <summary>
@@ -226,6 +235,8 @@ namespace PLCBuilder.Doc
         Unsigned, //无符号
         Float, //浮点数
         Binary, //二进制
+        Bit, //位
+        Value, //值
     }
 
     public enum MonitorType
@@ -255,6 +266,9 @@ namespace PLCBuilder.Doc
         DataTracker, //数据跟踪
         Canopen,
         EtherCat,
+        Memory, //存储区
+        OtherEdit, //其他编辑
+        CMLink, //关联变量
     }
 
     public struct ProcessCode

@@ -16,6 +16,29 @@ namespace PLCBuilder.Doc
         public EtherCatNode()
         {
         }
+        /// <summary>
+        /// 有从站时启用
+        /// </summary>
+        [XmlIgnore]
+        public bool Enable
+        {
+            get { return EtherCatInstance != null && EtherCatInstance.Slaves.Count > 0; }
+        }
+
+        /// <summary>
+        /// 各从站的总线节点
+        /// </summary>
+        public System.Collections.ArrayList GetNodes()
+        {
+            System.Collections.ArrayList nodes = new System.Collections.ArrayList();
+            if (EtherCatInstance != null)
+            {
+                foreach (EtherCatSlave s in EtherCatInstance.Slaves)
+                    nodes.Add(new Node(true));
+            }
+            return nodes;
+        }
+
         #region IEditNode 成员
 
         string PLCBuilder.Doc.Data.IEditNode.ShowName
@@ -33,7 +56,7 @@ namespace PLCBuilder.Doc
         {
             get
             {
-                return NodeImageIndex.EtherCatConfig;
+                return NodeImageIndex.EtherCat;
             }
         }
 

@@ -45,6 +45,30 @@ namespace PLCBuilder.Doc
 
         public InnerAxisParam() { }
 
+        /// <summary>
+        /// 没有设定时的初值
+        /// </summary>
+        public void Init(bool enable)
+        {
+            if (!enable)
+                highSpeed = creepSpeed = orignSpeed = offsetSpeed = acceleTime = deceleTime = dvitInterId = 0;
+        }
+
+        /// <summary>
+        /// 由变量的数值设定，顺序同Create的参数
+        /// </summary>
+        public void Init(int[] values)
+        {
+            offsetSpeed = values[0];
+            highSpeed = values[1];
+            creepSpeed = values[2];
+            orignSpeed = values[3];
+            acceleTime = values[4];
+            deceleTime = values[5];
+            dvitInterId = values[6];
+            curve = (AxisCurveType)values[7];
+        }
+
         public int OffsetSpeed
         {
             get { return offsetSpeed; }

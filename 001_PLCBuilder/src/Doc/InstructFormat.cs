@@ -61,6 +61,12 @@ namespace PLCBuilder.Doc
 		} = ParamDataFormat.None;
 
 
+		public string DotNetFormatStr
+		{
+			get;
+			set;
+		}
+
 		public string Name
 		{
 			get;
@@ -154,7 +160,7 @@ namespace PLCBuilder.Doc
 			// parameter is checked.
 			if (InsParamFormats.Count != ins.paramCount)
 			{
-				msg = insIni.IniReadValue(DataFormat.InstructParamCheckMsg, "InsParamCountError") + Global.LF;
+				msg = insIni.IniReadValue("InstructParamCheckMsg", "InsParamCountError") + Global.LF;
 				return false;
 			}
 			for (int i = 0; (i < InsParamFormats.Count); i++)

@@ -54,7 +54,7 @@ namespace PLCBuilder.Doc
         {
             get
             {
-                return NodeImageIndex.InstructionSheet;
+                return NodeImageIndex.Instruct_Sheet;
             }
         }
     }

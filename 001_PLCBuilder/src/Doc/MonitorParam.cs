@@ -15,6 +15,15 @@ namespace PLCBuilder.Doc
 		/// </summary>
 		private static List<MonitorComment> MonitorFmtCmts = src();
 
+		/// <summary>
+		/// 位置参数的报文模式
+		/// </summary>
+		public static class MsgMode
+		{
+			public const int Position = 0;
+			public const int SecondPosition = 1;
+		}
+
 		private ParamData mParamReg;
 
 		private string mName;
@@ -74,11 +83,11 @@ namespace PLCBuilder.Doc
 		{
 			get
 			{
-				return mParamReg.RegType;
+				return mParamReg.reg1;
 			}
 			set
 			{
-				mParamReg.RegType = value;
+				mParamReg.reg1 = value;
 			}
 		}
 
@@ -86,11 +95,11 @@ namespace PLCBuilder.Doc
 		{
 			get
 			{
-				return mParamReg.Address;
+				return mParamReg.add1;
 			}
 			set
 			{
-				mParamReg.Address = value;
+				mParamReg.add1 = value;
 			}
 		}
 

@@ -4,26 +4,20 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Collections;
 using System.Runtime.InteropServices;
-using ICSharpCode.TextEditor;
 using PLCBuilder.Doc.Oscillo;
 using PLCBuilder.Doc.Data;
 using PLCBuilder.Doc.Modules;
-using PLCBuilder.Equip.InVar;
 using PLCBuilder;
 using MotionController.Language;
-using PLCBuilder.CompileCode;
-using PLCBuilder.Util;
-using PLCBuilder.Compile;
 using MessageShow;
 using System.Windows.Forms;
 using MotionController;
 using DotNet.Utilities;
 using CanopenConfig.Doc;
-using PLCBuilder.Doc.MQTT;
 using EtherCatConfig;
 using EtherCatConfig.Doc;
-using PLCBuilder.Equip.RemoteEquip;
 using PLCBuilder.Head;
+using PLCBuilder.CompileCode;
 using System.Text;
 using Newtonsoft.Json;
 
@@ -909,7 +903,7 @@ namespace PLCBuilder.Doc
             //高速计数IO
             if (MotionController.PLCAPI.PLCAPIFactory.Instance() != null)
             {
-                if (MotionController.PLCAPI.PLCAPIFactory.Instance().HighCountIO > 0 && HighInterPrograms.InterPrograms.Count > 0)
+                if (MotionController.PLCAPI.PLCAPIFactory.Instance().HighCountIO > 0 && HighInterPrograms.Programs.Count > 0)
                 {
                     for (int i = 0; i < MotionController.PLCAPI.PLCAPIFactory.Instance().HighCountIO; i++)
                     {
@@ -1150,7 +1144,7 @@ namespace PLCBuilder.Doc
             if ((LocalBus != null) && (LocalBus.ModuleCount > 0))
             {
                 int index = 0;
-                foreach (MotionSeries.Modules.IOModule item in LocalBus.Modules)
+                foreach (Module item in LocalBus.Modules)
                 {
                     if (!item.IsNoConfigModule)
                     {
@@ -1163,7 +1157,7 @@ namespace PLCBuilder.Doc
                 // index only advances for configured modules so it stays aligned with
                 // _modulesStartIndex. Unconfigured modules take their start from their page
                 // instead.
-                foreach (MotionSeries.Modules.IOModule item in LocalBus.Modules)
+                foreach (Module item in LocalBus.Modules)
                 {
                     if (!item.IsNoConfigModule)
                     {
@@ -1345,7 +1339,7 @@ namespace PLCBuilder.Doc
         {
             foreach (ScanModule item in this.ScanModuleFuncs)
             {
-                if (item.ProgramName == name)
+                if (item.ShowName == name)
                     return item;
             }
             return null;
@@ -1358,7 +1352,7 @@ namespace PLCBuilder.Doc
         {
             if (this.MainFunction!=null)
             {
-                if(this.MainFunction.FindCurContent(regular, content, regFind, ref results) == false)
+                if(this.MainFunction.FindContent(regular, content, regFind, ref results) == false)
                 {
                     return false;
                 }
@@ -1366,9 +1360,9 @@ namespace PLCBuilder.Doc
 
             if (this.SubScanFunc!=null)
             {
-                foreach (ScanNode item in this.SubScanFunc.ScanNodes)
+                foreach (ScanNode item in this.SubScanFunc.ScanFuncs)
                 {
-                    if (item.FindCurContent(regular, content, regFind, ref results) == false)
+                    if (item.FindContent(regular, content, regFind, ref results) == false)
                     {
                         return false;
                     }
@@ -1379,7 +1373,7 @@ namespace PLCBuilder.Doc
             {
                 foreach (ScanModule item in this.ScanModuleFuncs)
                 {
-                    if (item.FindCurContent(regular, content, regFind, ref results) == false)
+                    if (item.FindContent(regular, content, regFind, ref results) == false)
                     {
                         return false;
                     }
@@ -1388,9 +1382,9 @@ namespace PLCBuilder.Doc
 
             if (this._extInterPrograms!=null)
             {
-                foreach(ExtInterNode item in this._extInterPrograms.InterPrograms)
+                foreach(ExtInterNode item in this._extInterPrograms.Programs)
                 {
-                    if (item.FindCurContent(regular, content, regFind, ref results) == false)
+                    if (item.FindContent(regular, content, regFind, ref results) == false)
                     {
                         return false;
                     }
@@ -1399,9 +1393,9 @@ namespace PLCBuilder.Doc
 
             if (this._timeInterPrograms != null)
             {
-                foreach (TimeInterNode item in this._timeInterPrograms.InterPrograms)
+                foreach (TimeInterNode item in this._timeInterPrograms.Programs)
                 {
-                    if (item.FindCurContent(regular, content, regFind, ref results) == false)
+                    if (item.FindContent(regular, content, regFind, ref results) == false)
                     {
                         return false;
                     }
@@ -1411,9 +1405,9 @@ namespace PLCBuilder.Doc
 
             if (this._highInterPrograms != null)
             {
-                foreach (HighCountNode item in this._highInterPrograms.InterPrograms)
+                foreach (HighCountInterNode item in this._highInterPrograms.Programs)
                 {
-                    if (item.FindCurContent(regular, content, regFind, ref results) == false)
+                    if (item.FindContent(regular, content, regFind, ref results) == false)
                     {
                         return false;
                     }
@@ -1422,7 +1416,7 @@ namespace PLCBuilder.Doc
 
             if (this._canopenInterProgram != null)
             {
-                if (this._canopenInterProgram.FindCurContent(regular, content, regFind, ref results) == false)
+                if (this._canopenInterProgram.FindContent(regular, content, regFind, ref results) == false)
                 {
                     return false;
                 }
@@ -1430,7 +1424,7 @@ namespace PLCBuilder.Doc
 
             if (this._etherCatInterprogram != null)
             {
-                if (this._etherCatInterprogram.FindCurContent(regular, content, regFind, ref results) == false)
+                if (this._etherCatInterprogram.FindContent(regular, content, regFind, ref results) == false)
                 {
                     return false;
                 }
@@ -1441,7 +1435,7 @@ namespace PLCBuilder.Doc
             {
                 foreach (CodeFuncNode item in this._cFuncPrograms)
                 {
-                    if (item.FindCurContent(regular, content, regFind, ref results) == false)
+                    if (item.FindContent(regular, content, regFind, ref results) == false)
                     {
                         return false;
                     }
@@ -1460,15 +1454,15 @@ namespace PLCBuilder.Doc
             string path = this.ProjectName + "\\";
 
             if (this._mainFunction == node)
-                return path + "Main\\" + this._mainFunction.ProgramName + ".fun";
+                return path + "Main\\" + this._mainFunction.ShowName + ".fun";
 
 
             if (this._subScanFunc != null)
             {
-                foreach (ScanNode item in this._subScanFunc.ScanNodes)
+                foreach (ScanNode item in this._subScanFunc.ScanFuncs)
                 {
                     if (item == node)
-                        return path + "共享扫描\\" + item.ProgramName + ".fun";
+                        return path + "共享扫描\\" + item.ShowName + ".fun";
                 }
             }
 
@@ -1477,35 +1471,35 @@ namespace PLCBuilder.Doc
                 foreach (ScanModule item in this._scanModuleFuncs)
                 {
                     if (item == node)
-                        return path + "扫描模式\\" + item.ProgramName + ".fun";
+                        return path + "扫描模式\\" + item.ShowName + ".fun";
                 }
             }
 
             if (this._extInterPrograms != null)
             {
-                foreach (ExtInterNode item in this._extInterPrograms.InterPrograms)
+                foreach (ExtInterNode item in this._extInterPrograms.Programs)
                 {
                     if (item == node)
-                        return path + "X通道中断\\" + item.Unit + "\\" + item.ProgramName + ".fun";
+                        return path + "X通道中断\\" + item.InterID + "\\" + item.ShowName + ".fun";
                 }
             }
 
             if (this._timeInterPrograms != null)
             {
-                foreach (TimeInterNode item in this._timeInterPrograms.InterPrograms)
+                foreach (TimeInterNode item in this._timeInterPrograms.Programs)
                 {
                     if (item == node)
-                        return path + "定时中断\\" + item.ProgramName + ".fun";
+                        return path + "定时中断\\" + item.ShowName + ".fun";
                 }
             }
 
 
             if (this._highInterPrograms != null)
             {
-                foreach (HighCountNode item in this._highInterPrograms.InterPrograms)
+                foreach (HighCountInterNode item in this._highInterPrograms.Programs)
                 {
                     if (item == node)
-                        return path + "高速计数中断\\" + item.ProgramName + ".fun";
+                        return path + "高速计数中断\\" + item.ShowName + ".fun";
                 }
             }
 
@@ -1522,7 +1516,7 @@ namespace PLCBuilder.Doc
                 foreach (CodeFuncNode item in this._cFuncPrograms)
                 {
                     if (item == node)
-                        return path + "C函数\\" + item.FuncHead + "\\" + item.ProgramName + ".cpp";
+                        return path + "C函数\\" + item.FuncName + "\\" + item.ShowName + ".cpp";
                 }
             }
                 
@@ -1541,7 +1535,7 @@ namespace PLCBuilder.Doc
 
             foreach(DataTracker item in this._dataTrackers)
             {
-                if (item.Name == title)
+                if (item.ShowName == title)
                     return item;
             }
 
@@ -1607,7 +1601,7 @@ namespace PLCBuilder.Doc
 
             if (this.SubScanFunc != null)
             {
-                foreach (ScanNode item in this.SubScanFunc.ScanNodes)
+                foreach (ScanNode item in this.SubScanFunc.ScanFuncs)
                 {
                     if (item.CollectUsedSoft(used) == false)
                     {
@@ -1629,7 +1623,7 @@ namespace PLCBuilder.Doc
 
             if (this._extInterPrograms != null)
             {
-                foreach (ExtInterNode item in this._extInterPrograms.InterPrograms)
+                foreach (ExtInterNode item in this._extInterPrograms.Programs)
                 {
                     if (item.CollectUsedSoft(used) == false)
                     {
@@ -1640,7 +1634,7 @@ namespace PLCBuilder.Doc
 
             if (this._timeInterPrograms != null)
             {
-                foreach (TimeInterNode item in this._timeInterPrograms.InterPrograms)
+                foreach (TimeInterNode item in this._timeInterPrograms.Programs)
                 {
                     if (item.CollectUsedSoft(used) == false)
                     {
@@ -1652,7 +1646,7 @@ namespace PLCBuilder.Doc
 
             if (this._highInterPrograms != null)
             {
-                foreach (HighCountNode item in this._highInterPrograms.InterPrograms)
+                foreach (HighCountInterNode item in this._highInterPrograms.Programs)
                 {
                     if (item.CollectUsedSoft(used) == false)
                     {
@@ -1816,12 +1810,12 @@ namespace PLCBuilder.Doc
         /// </summary>
         public VariableSet GetVariableGroup(string name)
         {
-            if (this._variables._name == name)
+            if (this._variables.ShowName == name)
                 return this._variables;
 
             foreach (VariableSet item in this._varSets)
             {
-                if (item._name == name)
+                if (item.ShowName == name)
                     return item;
             }
             return null;
@@ -1840,7 +1834,7 @@ namespace PLCBuilder.Doc
 
             if (this.SubScanFunc != null)
             {
-                foreach (ScanNode item in this.SubScanFunc.ScanNodes)
+                foreach (ScanNode item in this.SubScanFunc.ScanFuncs)
                 {
                     nodeset.Add(item);
                 }
@@ -1856,7 +1850,7 @@ namespace PLCBuilder.Doc
 
             if (this._extInterPrograms != null)
             {
-                foreach (ExtInterNode item in this._extInterPrograms.InterPrograms)
+                foreach (ExtInterNode item in this._extInterPrograms.Programs)
                 {
                     nodeset.Add(item);
                 }
@@ -1864,7 +1858,7 @@ namespace PLCBuilder.Doc
 
             if (this._timeInterPrograms != null)
             {
-                foreach (TimeInterNode item in this._timeInterPrograms.InterPrograms)
+                foreach (TimeInterNode item in this._timeInterPrograms.Programs)
                 {
                     nodeset.Add(item);
                 }
@@ -1873,7 +1867,7 @@ namespace PLCBuilder.Doc
 
             if (this._highInterPrograms != null)
             {
-                foreach (HighCountNode item in this._highInterPrograms.InterPrograms)
+                foreach (HighCountInterNode item in this._highInterPrograms.Programs)
                 {
                     nodeset.Add(item);
                 }

@@ -1,5 +1,4 @@
 using PLCBuilder.Doc.Data;
-using MCommon;
 
 namespace PLCBuilder.Doc
 {
@@ -8,6 +7,11 @@ namespace PLCBuilder.Doc
     /// </summary>
     public class PLCModel
     {
+        /// <summary>
+        /// 软件支持的型号，第一个为默认型号
+        /// </summary>
+        public static readonly System.Collections.Generic.List<PLCModel> Models = new System.Collections.Generic.List<PLCModel> { new PLCModel(PLCSeries.CurSeries, PLCSeries.CurModelID) };
+
         /// <summary>
         /// 系列
         /// </summary>

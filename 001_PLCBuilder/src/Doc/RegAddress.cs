@@ -43,13 +43,18 @@ namespace PLCBuilder.Doc
         }
 
         /// <summary>
+        /// 元件类型
+        /// </summary>
+        public string ElementType { get; set; }
+
+        /// <summary>
         /// The name is built from the numeric address, which MakeRegName rewrites in place for the
         /// register type.
         /// </summary>
         public override string ToString()
         {
             string s = add.ToString();
-            MotionController.MakeRegName(reg, ref s);
+            MotionController.RegTypeMap.MakeRegName(reg, ref s);
             return s;
         }
     }

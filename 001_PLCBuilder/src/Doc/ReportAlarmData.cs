@@ -23,6 +23,39 @@ namespace PLCBuilder.Doc
         public ReportAlarmData()
         {
         }
+
+        /// <summary>
+        /// 编译时生成的报警项
+        /// </summary>
+        public class ReportAlarm
+        {
+            public ReportAlarm(MonitorData m)
+            {
+                Monitor = m;
+            }
+
+            public ReportAlarm(uint address, string description)
+            {
+                Address = address;
+                Description = description;
+            }
+
+            public MonitorData Monitor { get; private set; }
+            public uint Address { get; private set; }
+            public string Description { get; private set; }
+        }
+
+        private ReportAlarm[] alarms;
+
+        public ReportAlarmData(ReportAlarm[] alarms)
+        {
+            this.alarms = alarms;
+        }
+
+        public ReportAlarm[] Alarms
+        {
+            get { return alarms; }
+        }
         
         [JsonProperty]
         public int IDMagic
@@ -77,8 +110,8 @@ namespace PLCBuilder.Doc
             BinaryWriter bw = new BinaryWriter(ms);
             bw.Write(0x201);
             bw.Write(data.IDMagic);
-            WriteReg(bw, data.Trigger);
-            bw.Write(data.Delay);
+            WriteReg(bw, data.TrigerCoil);
+            bw.Write(data.ReportPeriod);
             bw.Write(data.Flags);
             bw.Write(data.RegisterNum);
             bw.Write(data.CoilNum);

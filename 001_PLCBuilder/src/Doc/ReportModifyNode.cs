@@ -10,8 +10,37 @@ namespace PLCBuilder.Doc
     /// empty.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class ReportModifyNode
+    public class ReportModifyNode : IEnumerable<ReportModifyNode.VarNode>
     {
+        /// <summary>
+        /// 报表中的一个变量：所在程序、寄存器与比较标志号
+        /// </summary>
+        public class VarNode
+        {
+            public string Program { get; set; }
+            public MotionController.RegType Regitster { get; set; }
+            public int FlagNumber { get; set; }
+        }
+
+        private List<VarNode> varNodes = new List<VarNode>();
+
+        [JsonProperty]
+        public List<VarNode> VarNodes
+        {
+            get { return varNodes; }
+            set { varNodes = value; }
+        }
+
+        public IEnumerator<VarNode> GetEnumerator()
+        {
+            return varNodes.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
         private List<ReportModifyData> coils;
         private List<ReportModifyData> regs;
 

@@ -32,7 +32,7 @@ namespace PLCBuilder.Doc
 
         public virtual DockContent GetEditForm()
         {
-            var editForm = new SoftCommentsEdit(this);
+            DockContent editForm = null;
             return editForm;
         }
 

@@ -52,6 +52,25 @@ namespace PLCBuilder.Doc
         {
         }
 
+        /// <summary>
+        /// 刚由默认值生成
+        /// </summary>
+        public bool _freshDefalut;
+
+        /// <summary>
+        /// 按系列设定默认参数：第index个自定义参数（A1、B1…）
+        /// </summary>
+        public void Init(bool enable)
+        {
+            Init(enable, 0);
+        }
+
+        public void Init(bool enable, int index)
+        {
+            this.mName = (char)('A' + index) + "1";
+            this._freshDefalut = true;
+        }
+
         public string Name
         {
             get { return mName; }

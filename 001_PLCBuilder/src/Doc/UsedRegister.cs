@@ -52,11 +52,9 @@ namespace PLCBuilder.Doc
         /// </summary>
         public DockContent GetEditForm()
         {
-            if (editDocument == null)
-                editDocument = new FrmUesedRegister(this);
-            else
+            if (editDocument != null)
                 editDocument.Refresh();
-            return editDocument;
+            return editDocument as DockContent;
         }
 
         public void Refresh()

@@ -486,5 +486,33 @@ namespace PLCBuilder.Properties
         internal static string GetText218() => default;
 
         internal static string GetText219() => default;
+
+        internal static string PCU07D => default;
+
+        internal static string YbB218 => default;
+
+        internal static string EEA1AW => default;
+
+        internal static string YK67JI => default;
+
+        internal static string QrD654 => default;
+
+        internal static string AF08IC => default;
+
+        internal static string C8D9NC => default;
+
+        internal static string XBF88M => default;
+
+        internal static string NI5A79 => default;
+
+        internal static string V4797W => default;
+
+        internal static string F09A4X => default;
+
+        internal static string EF07PK => default;
+
+        internal static string FD4633 => default;
+
+        internal static string FC7DYQ => default;
     }
 }

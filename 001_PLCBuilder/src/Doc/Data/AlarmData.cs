@@ -7,11 +7,11 @@ namespace PLCBuilder.Doc.Data
 	/// </summary>
 	public class AlarmData
 	{
-		public PLCBuilder.Doc.Data.RegAddress TrigerCoil
+		public PLCBuilder.Doc.RegAddress TrigerCoil
 		{
 			get
 			{
-				return default(PLCBuilder.Doc.Data.RegAddress);
+				return default(PLCBuilder.Doc.RegAddress);
 			}
 			set
 			{
@@ -19,11 +19,11 @@ namespace PLCBuilder.Doc.Data
 				;
 			}
 		}
-		public PLCBuilder.Doc.Data.RegAddress ResetCoil
+		public PLCBuilder.Doc.RegAddress ResetCoil
 		{
 			get
 			{
-				return default(PLCBuilder.Doc.Data.RegAddress);
+				return default(PLCBuilder.Doc.RegAddress);
 			}
 			set
 			{
@@ -58,5 +58,15 @@ namespace PLCBuilder.Doc.Data
 		public AlarmData() : base()
 		{
 		}
+		//报警下载设定
+		public int IDMagic { get; set; }
+		public int AlarmMaxCount { get; set; }
+		public int RuleNum { get; set; }
+		public int MemoryType { get; set; }
+		public int AddressNum { get; set; }
+		public int ByteNum { get; set; }
+		public int IDCount { get; set; }
+		public int AlarmAddr { get; set; }
+		public System.Collections.Generic.List<PLCBuilder.Doc.RegAddress> RecordAddresses { get; set; } = new System.Collections.Generic.List<PLCBuilder.Doc.RegAddress>();
 	}
 }

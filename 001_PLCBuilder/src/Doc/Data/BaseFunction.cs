@@ -1,4 +1,3 @@
-using PLCBuilder.Doc.Utility;
 namespace PLCBuilder.Doc.Data
 {
 	/// <summary>
@@ -11,7 +10,7 @@ namespace PLCBuilder.Doc.Data
 		/// The generated C text is returned through ccode. The bool result reports whether
 		/// generation succeeded.
 		/// </summary>
-		public abstract bool GetCCode(PLCBuilder.Doc.Data.RegMapping regMaps, string funcName, PLCBuilder.Doc.Data.CodeParam codeParam, ref string ccode);
+		public abstract bool GetCCode(PLCBuilder.Doc.RegMapping regMaps, string funcName, PLCBuilder.Doc.CodeParam codeParam, ref string ccode);
 		protected BaseFunction() : base()
 		{
 		}

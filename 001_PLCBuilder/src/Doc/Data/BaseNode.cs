@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using PLCBuilder.Doc.Utility;
 using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Data
 {
@@ -10,42 +9,58 @@ namespace PLCBuilder.Doc.Data
 	/// </summary>
 	[System.Serializable]
 	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ScanNode))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ScanLibraryNode))]
 	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ScanModule))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.StInstance))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.LcInstance))]
 	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CodeFuncNode))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.HmiInterNode))]
 	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CanopenInterNode))]
 	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.EtherCatInterNode))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CodeLibraryNode))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.NormalDataLib))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CustomDataTypeLib))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.ModbusDataLib))]
-	[System.Xml.Serialization.XmlInclude(typeof(PLCBuilder.Doc.Data.CustomDataType))]
 	public abstract class BaseNode : PLCBuilder.Doc.Data.IEditNode
 	{
 		public abstract string FuncName
 		{
 			get;
 		}
+		private string _showName;
 		public virtual string ShowName
 		{
 			get
 			{
-				return default(string);
+				return _showName;
 			}
 			set
 			{
-				;
+				_showName = value;
 				;
 			}
 		}
-		public PLCBuilder.Doc.Data.RegMapping RegMaps
+		private static int s_maxUid;
+		private int _uid = ++s_maxUid;
+		/// <summary>
+		/// 节点编号，项目内唯一；读入的编号也计入，新节点不会重号
+		/// </summary>
+		public int Uid
+		{
+			get { return _uid; }
+			set { _uid = value; if (value > s_maxUid) s_maxUid = value; }
+		}
+		[System.Xml.Serialization.XmlIgnore]
+		public string StrID
+		{
+			get { return _uid.ToString(); }
+		}
+		/// <summary>
+		/// 所属的节点集
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public PLCBuilder.Doc.Data.NodeSet OwnerNode
+		{
+			get;
+			set;
+		}
+		public PLCBuilder.Doc.RegMapping RegMaps
 		{
 			get
 			{
-				return default(PLCBuilder.Doc.Data.RegMapping);
+				return default(PLCBuilder.Doc.RegMapping);
 			}
 			set
 			{
@@ -57,7 +72,7 @@ namespace PLCBuilder.Doc.Data
 		{
 			get;
 		}
-		public abstract PLCBuilder.NodeImageIndex ImageIndex
+		public abstract PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
 			get;
 		}
@@ -92,22 +107,22 @@ namespace PLCBuilder.Doc.Data
 		/// This collects the registers the node uses into used, so that register conflicts can be
 		/// checked across the project.
 		/// </summary>
-		public virtual bool CollectUsedSoft(PLCBuilder.Doc.Utility.UsedRegister used)
+		public virtual bool CollectUsedSoft(PLCBuilder.Doc.UsedRegister used)
 		{
 			return default(bool);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public bool WriteCodeToFile(string dir, PLCBuilder.Doc.Data.CodeParam codeParam)
+		public bool WriteCodeToFile(string dir, PLCBuilder.Doc.CodeParam codeParam)
 		{
 			return default(bool);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual bool FindContent(PLCBuilder.MatchRegular regular, string content, ref System.Collections.Generic.List<PLCBuilder.LadFindResult> results)
+		public virtual bool FindContent(PLCBuilder.Doc.MatchRegular regular, string content, ref System.Collections.Generic.List<PLCBuilder.Doc.LadFindResult> results)
 		{
 			return default(bool);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual bool FindContent(PLCBuilder.MatchRegular regular, string content, PLCBuilder.Doc.Data.ParamData regFind, ref System.Collections.Generic.List<PLCBuilder.LadFindResult> results)
+		public virtual bool FindContent(PLCBuilder.Doc.MatchRegular regular, string content, PLCBuilder.Doc.Data.ParamData regFind, ref System.Collections.Generic.List<PLCBuilder.Doc.LadFindResult> results)
 		{
 			return default(bool);
 		}

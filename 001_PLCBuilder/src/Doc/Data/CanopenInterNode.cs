@@ -6,9 +6,9 @@ namespace PLCBuilder.Doc.Data
 	/// </summary>
 	public class CanopenInterNode : PLCBuilder.Doc.Data.InterNode
 	{
-		public override PLCBuilder.NodeImageIndex ImageIndex
+		public override PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
-			get { return default(PLCBuilder.NodeImageIndex); }
+			get { return default(PLCBuilder.Doc.NodeImageIndex); }
 		}
 		public override string ShowName
 		{

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using PLCBuilder.Global;
 using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Data
 {
@@ -24,6 +23,14 @@ namespace PLCBuilder.Doc.Data
 				;
 			}
 		}
+		/// <summary>
+		/// 调用本函数的指令
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public System.Collections.Generic.List<PLCBuilder.Doc.Data.Instruct> Instructs
+		{
+			get;
+		} = new System.Collections.Generic.List<PLCBuilder.Doc.Data.Instruct>();
 		public override string FuncName
 		{
 			get { return default(string); }
@@ -80,9 +87,9 @@ namespace PLCBuilder.Doc.Data
 		{
 			get { return default(PLCBuilder.Doc.Data.BaseFunction); }
 		}
-		public override PLCBuilder.NodeImageIndex ImageIndex
+		public override PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
-			get { return default(PLCBuilder.NodeImageIndex); }
+			get { return default(PLCBuilder.Doc.NodeImageIndex); }
 		}
 		/// <summary>
 		/// This stores the password as bytes instead of plain text. IsPassword reports whether a

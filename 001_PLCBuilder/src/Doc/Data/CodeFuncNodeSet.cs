@@ -8,31 +8,28 @@ namespace PLCBuilder.Doc.Data
 	/// them to the shared NodeSet logic.
 	/// </summary>
 	[System.Serializable]
-	public class CodeFuncNodeSet : PLCBuilder.Doc.Data.NodeSet
+	public class CodeFuncNodeSet : PLCBuilder.Doc.Data.NodeSet, System.Collections.Generic.IEnumerable<PLCBuilder.Doc.Data.CodeFuncNode>
 	{
-		public System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeLibraryNode> CodeLibrarys
-		{
-			get
-			{
-				return default(System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeLibraryNode>);
-			}
-			set
-			{
-				;
-				;
-			}
-		}
+		private System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode> programs = new System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode>();
 		public System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode> Programs
 		{
 			get
 			{
-				return default(System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode>);
+				return programs;
 			}
 			set
 			{
-				;
+				programs = value;
 				;
 			}
+		}
+		public System.Collections.Generic.IEnumerator<PLCBuilder.Doc.Data.CodeFuncNode> GetEnumerator()
+		{
+			return programs.GetEnumerator();
+		}
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+		{
+			return GetEnumerator();
 		}
 		public CodeFuncNodeSet() : base()
 		{
@@ -40,7 +37,7 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override PLCBuilder.Doc.Data.BaseNode[] GetSubNodes()
 		{
-			return default(PLCBuilder.Doc.Data.BaseNode[]);
+			return programs.ToArray();
 		}
 		/// <summary>
 		/// Lookup is by function name, so names within Programs are expected to be unique.
@@ -48,12 +45,12 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public PLCBuilder.Doc.Data.CodeFuncNode GetNode(string name)
 		{
-			return default(PLCBuilder.Doc.Data.CodeFuncNode);
+			return programs.Find(p => p.FuncName == name);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override PLCBuilder.Doc.Data.BaseNode CreateChildProgram()
 		{
-			return default(PLCBuilder.Doc.Data.BaseNode);
+			return new PLCBuilder.Doc.Data.CodeFuncNode();
 		}
 		/// <summary>
 		/// Add returns an int, which reports where the program was placed or whether the add
@@ -62,12 +59,13 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override int Add(PLCBuilder.Doc.Data.BaseNode program)
 		{
-			return default(int);
+			programs.Add((PLCBuilder.Doc.Data.CodeFuncNode)program);
+			return programs.Count - 1;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Remove(PLCBuilder.Doc.Data.BaseNode program)
 		{
-			return default(bool);
+			return programs.Remove(program as PLCBuilder.Doc.Data.CodeFuncNode);
 		}
 	}
 }

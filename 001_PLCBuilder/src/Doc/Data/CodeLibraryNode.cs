@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using IEC._1131._3;
-using Modbus.Device;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace PLCBuilder.Doc.Data
@@ -78,7 +76,7 @@ namespace PLCBuilder.Doc.Data
 		{
 			get
 			{
-				return NodeImageIndex.Function_lib;
+				return NodeImageIndex.c_function;
 			}
 		}
 

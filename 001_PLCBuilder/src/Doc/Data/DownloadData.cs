@@ -8,6 +8,26 @@ namespace PLCBuilder.Doc.Data
         public DownloadData()
         {
         }
+
+        /// <summary>
+        /// 各类型的下载数据
+        /// </summary>
+        public System.Collections.Generic.Dictionary<DownloadDataType, System.Collections.Generic.List<byte>> DldData { get; } = new System.Collections.Generic.Dictionary<DownloadDataType, System.Collections.Generic.List<byte>>
+        {
+            { DownloadDataType.Type0x0201, new System.Collections.Generic.List<byte>() },
+            { DownloadDataType.Type0x0202, new System.Collections.Generic.List<byte>() },
+        };
+
+        /// <summary>
+        /// 生成进度（百分比）
+        /// </summary>
+        public static event System.Action<int> ProgressChanged;
+
+        public static void UpdataProgress(int percent)
+        {
+            if (ProgressChanged != null)
+                ProgressChanged(percent);
+        }
         public DownloadEnum DownType { get; set; }
 
         public byte[] HeadDatas { get; set; }

@@ -22,7 +22,7 @@ namespace PLCBuilder.Doc.Data
         {
             get
             {
-                return NodeImageIndex.ExtInter;
+                return NodeImageIndex.Inter_ladder;
             }
         }
 

@@ -19,7 +19,9 @@ namespace PLCBuilder.Doc.Data
 
         protected override BaseNode[] GetSubNodes()
         {
-            return Programs.ToArray();
+            if (Programs != null)
+                return Programs.ToArray();
+            return null;
         }
 
         public ExtInterNode GetProgram(InterSource interSource,ExtInterType interType)
@@ -37,17 +39,25 @@ namespace PLCBuilder.Doc.Data
 
         public override BaseNode CreateChildProgram()
         {
-            return null;
+            return new ExtInterNode();
         }
 
         public override int Add(BaseNode program)
         {
-            return 0;
+            if (this.Programs == null)
+                Programs = new List<ExtInterNode>();
+            Programs.Add((ExtInterNode)program);
+
+            return (Programs.Count - 1);
         }
 
         public override bool Remove(BaseNode program)
         {
-            return true;
+            if (program is ExtInterNode && Programs != null)
+            {
+                return Programs.Remove((ExtInterNode)program);
+            }
+            return false;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace PLCBuilder.Doc.Data
         {
             get
             {
-                return NodeImageIndex.TimeInter;
+                return NodeImageIndex.high_ladder;
             }
         }
 

@@ -32,22 +32,32 @@ namespace PLCBuilder.Doc.Data
 
         protected override BaseNode[] GetSubNodes()
         {
-            return Programs.ToArray();
+            if (Programs != null)
+                return Programs.ToArray();
+            return null;
         }
 
         public override BaseNode CreateChildProgram()
         {
-            return null;
+            return new HighCountInterNode();
         }
 
         public override int Add(BaseNode program)
         {
-            return 0;
+            if (this.Programs == null)
+                Programs = new List<HighCountInterNode>();
+            Programs.Add((HighCountInterNode)program);
+
+            return (Programs.Count - 1);
         }
 
         public override bool Remove(BaseNode program)
         {
-            return true;
+            if (program is HighCountInterNode && Programs != null)
+            {
+                return Programs.Remove((HighCountInterNode)program);
+            }
+            return false;
         }
     }
 }

@@ -9,6 +9,9 @@ namespace PLCBuilder.Doc.Data
         UP = 1, //上方向连接符
         DOWN = 2, //下方向连接符
         BOTH = 3, //上下方向都有连接符
+        HORIZONTAL, //水平
+        VERTICAL, //垂直
+        BRANCH_OR_MOVE, //分支或移动
     }
 
     /// <summary>
@@ -101,7 +104,7 @@ namespace PLCBuilder.Doc.Data
     /// <summary>
     /// Pairs a check result with the grid cell where it was found.
     /// </summary>
-    public struct ErrMsg
+    public partial struct ErrMsg
     {
         public ErrCode err;
         public int row;
@@ -135,6 +138,8 @@ namespace PLCBuilder.Doc.Data
     {
         RaiseEdge, //上升沿
         FalleEdge, //掉落沿
+        BaseTimer, //基准定时
+        PLCopen03, 
     }
 
     //本接口用于编辑窗体关闭时，编辑节点保存
@@ -188,6 +193,15 @@ namespace PLCBuilder.Doc.Data
         Param_Func, //函数名
         Param_Label, //跳转标号
         Param_Lad, //LAD
+        UNKOWN = Err, //未知
+        OP, //操作数
+        REF_BIT, 
+        REF_IN16, 
+        REF_UINT16, 
+        REF_INT24, 
+        REF_INT32, 
+        REF_LOG, 
+        REF_POS, 
         Param_Max,
     }
 
@@ -230,11 +244,14 @@ namespace PLCBuilder.Doc.Data
         InterruptCanopen = 700,
         InterruptEtherCat = 1000, 
         Max = 1001,
+        Specific = 1002, //指定
     };
 
     [Serializable]
-    public struct LadLineData
+    public class LadLineData
     {
+        public LadLineType type;
+        public string str;
         public string comment;
         public string region;
         public Instruct[] instructs;
@@ -244,7 +261,9 @@ namespace PLCBuilder.Doc.Data
     {
         None, //空
         Instruct, //指令
+        NORMAL = Instruct, //普通行
         STL, //顺控
+        STLE, //顺控结束
         Label, //标识
         Comment, //注释
         RegionStart, //区域开始
@@ -264,7 +283,12 @@ namespace PLCBuilder.Doc.Data
         STLE = 7, //顺控结束
         END = 8, //PLC表示扫描一次完成的特殊结束
         REGION = 9, //区域开始
-        Max
+        Max,
+        NODE_ALLONE, //独立单元
+        NODE_STA_TOP, //段开始
+        NODE_IN_SEG, //段中
+        NODE_END_TOP, //段结束(上)
+        NODE_END_BOTTOM, //段结束(下)
     }
     
 
@@ -293,7 +317,9 @@ namespace PLCBuilder.Doc.Data
     public enum ReadWriteMode
     {
         Read = 0x01,
+        READONLY = Read, //只读
         Write = 0x02,
+        WRITEONLY = Write, //只写
         /// <summary>
         /// ReadWrite is 3, both bits set, so testing either bit with &amp; succeeds for it.
         /// </summary>
@@ -304,6 +330,7 @@ namespace PLCBuilder.Doc.Data
     {
         Changed = 0,
         Alway = 1,
+        Specific = 2, //指定
     }
 
     public enum ScanPriority
@@ -321,22 +348,79 @@ namespace PLCBuilder.Doc.Data
         Dec,
         Uint,
         Float,
+        Currency, //当前
     }
 
     /// <summary>
     /// Serializable so variable tables can be saved with the project.
     /// </summary>
     [Serializable]
-    public struct VariableData
+    public class VariableData : ParamData
     {
         public string name;
         public VarFormat varFormat;
         public MotionController.RegType regType;
         public int address;
-        public InstParamType type;
-        public MotionController.RegType reg2;
-        public int add2;
-        public int k;
         public string comment;
+        public int defaultValue;
+        public int min;
+        public int max;
+
+        /// <summary>
+        /// 变量数据文件的后缀
+        /// </summary>
+        public const string sfx = ".var";
+
+        /// <summary>
+        /// 关联的CM变量名
+        /// </summary>
+        public string CMVarName { get; set; }
+
+        public VarFormat Format
+        {
+            get { return varFormat; }
+            set { varFormat = value; }
+        }
+
+        public string Comment
+        {
+            get { return comment; }
+            set { comment = value; }
+        }
+
+        public string DefaultValue { get; set; }
+        public string Min { get; set; }
+        public string Max { get; set; }
+
+        /// <summary>
+        /// 数值的寄存器文本
+        /// </summary>
+        public string GetRegXText(int value)
+        {
+            return value.ToString();
+        }
+
+        public void InitByParamData(ParamData pm)
+        {
+            type = pm.type;
+            reg1 = pm.reg1;
+            add1 = pm.add1;
+            reg2 = pm.reg2;
+            add2 = pm.add2;
+            k = pm.k;
+        }
+
+        public bool Save(string fileName, bool encry)
+        {
+            return XMLHelper.XmlSerializeToFile(this, fileName, new System.Type[0]);
+        }
+
+        /// <summary>
+        /// 文件不存在或不可读时返回null
+        /// </summary>
+        public static VariableData Load(string fileName)
+        {
+            return XMLHelper.XmlDeserializeFromFile<VariableData>(fileName, new System.Type[0]);
+        }
     }
 }

@@ -22,6 +22,24 @@ namespace PLCBuilder.Doc.Data
         {
         }
 
+        /// <summary>
+        /// 所属的程序节点
+        /// </summary>
+        [XmlIgnore]
+        public BaseNode OwnerNode { get; set; }
+
+        public bool ParamSetEnable { get; set; }
+
+        private int Uid
+        {
+            get { return OwnerNode == null ? 0 : OwnerNode.Uid; }
+        }
+
+        private void UpdateError(string msg)
+        {
+            BuildHelper.Instance.OutputMessage(MessageType.Error, msg);
+        }
+
         public int ColNum
         {
             get { return 0; }

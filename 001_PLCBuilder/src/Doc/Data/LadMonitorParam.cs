@@ -32,13 +32,13 @@ namespace PLCBuilder.Doc.Data
 
         public Instruct Ins { get { return null; } }
 
-        public MotionController.ParamData[] ParamDatas { get { return null; } }
+        public ParamData[] ParamDatas { get { return null; } }
 
         public MotionController.ReadParam[] ReadParams { get { return null; } }
 
         public MotionController.ShiftReadParam[] ShiftReadParams { get { return null; } }
 
-        public MotionController.ParamData GetParamData(int paramIndex)
+        public ParamData GetParamData(int paramIndex)
         {
             return null;
         }

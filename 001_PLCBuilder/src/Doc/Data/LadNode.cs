@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder.Doc.Widget;
 using PLCBuilder.Properties;
 
 namespace PLCBuilder.Doc.Data
@@ -27,6 +26,20 @@ namespace PLCBuilder.Doc.Data
             m_lad = new LadFunction();
             m_isChanged = false;
             m_undoList = new LadRecord();
+        }
+
+        public LadNode(string name) : this()
+        {
+            ShowName = name;
+        }
+
+        /// <summary>
+        /// 梯形图程序体
+        /// </summary>
+        [XmlIgnore]
+        public LadFunction Value
+        {
+            get { return m_lad; }
         }
 
         public byte[] Password

@@ -1,5 +1,4 @@
 using MotionController;
-using Device;
 using Newtonsoft.Json;
 
 namespace PLCBuilder.Doc.Data
@@ -21,9 +20,39 @@ namespace PLCBuilder.Doc.Data
         public NumberData()
         {
             m_address = null;
-            m_format = ParamDataFormat.NONE;
+            m_format = ParamDataFormat.None;
             m_dataBits = 0;
             m_dotBits = 0;
+        }
+
+        /// <summary>
+        /// 按数据类型设定格式与位数
+        /// </summary>
+        public NumberData(DataType type) : this()
+        {
+            switch (type)
+            {
+                case DataType.BoolType:
+                    m_format = ParamDataFormat.Bit;
+                    m_dataBits = 1;
+                    break;
+                case DataType.Int16Type:
+                    m_format = ParamDataFormat.INT16S;
+                    m_dataBits = 16;
+                    break;
+                case DataType.UInt16Type:
+                    m_format = ParamDataFormat.INT16U;
+                    m_dataBits = 16;
+                    break;
+                case DataType.Int24Type:
+                    m_format = ParamDataFormat.INT32S;
+                    m_dataBits = 24;
+                    break;
+                case DataType.Int32Type:
+                    m_format = ParamDataFormat.INT32S;
+                    m_dataBits = 32;
+                    break;
+            }
         }
 
         [JsonProperty]

@@ -4,7 +4,6 @@ using System.Text;
 using MotionController;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using Modbus.Data;
 
 namespace PLCBuilder.Doc.Data
 {
@@ -193,10 +192,7 @@ namespace PLCBuilder.Doc.Data
 
         public DockContent GetEditForm()
         {
-            MemoryEditForm frm = new MemoryEditForm();
-            frm.Init(this);
-
-            return frm;
+            return null;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace PLCBuilder.Doc.Data
     /// are serialized, so field order and types are part of the stored format.
     /// </summary>
     [Serializable]
-    public class ParamData
+    public partial class ParamData
     {
         public InstParamType type;
 
@@ -19,6 +19,11 @@ namespace PLCBuilder.Doc.Data
         public int k;
 
         public int reserve1, reserve2;
+
+        /// <summary>
+        /// 监控状态
+        /// </summary>
+        public bool status;
         /// <summary>
         /// A fresh operand has an unknown type and points at address 0 of the Variable region in
         /// both slots.

@@ -109,6 +109,32 @@ namespace PLCBuilder.Doc.Data
             set { reprotMode = value; }
         }
 
+        //下载设定
+        [JsonProperty]
+        public int IDMagic { get; set; }
+
+        [JsonProperty]
+        public int Flags { get; set; }
+
+        /// <summary>
+        /// 线圈对与寄存器对
+        /// </summary>
+        [JsonProperty]
+        public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<RegAddress, RegAddress>> CoilLines { get; set; } = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<RegAddress, RegAddress>>();
+
+        [JsonProperty]
+        public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<RegAddress, RegAddress>> RegisterLines { get; set; } = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<RegAddress, RegAddress>>();
+
+        public int CoilNum
+        {
+            get { return CoilLines.Count; }
+        }
+
+        public int RegisterNum
+        {
+            get { return RegisterLines.Count; }
+        }
+
         [JsonProperty]
         public bool SaveHistory
         {

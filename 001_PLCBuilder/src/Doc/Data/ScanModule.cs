@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Xml.Serialization;
-using PLCBuilder.Doc.Utility;
 using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Data
 {
@@ -59,6 +58,15 @@ namespace PLCBuilder.Doc.Data
 				;
 			}
 		}
+		/// <summary>
+		/// 扫描模块的IO映射
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public PLCBuilder.Doc.Data.IOMaps GetIOMaps
+		{
+			get;
+			set;
+		} = new PLCBuilder.Doc.Data.IOMaps();
 		public override string FuncName
 		{
 			get { return default(string); }
@@ -67,9 +75,9 @@ namespace PLCBuilder.Doc.Data
 		{
 			get { return default(PLCBuilder.Doc.Data.BaseFunction); }
 		}
-		public override PLCBuilder.NodeImageIndex ImageIndex
+		public override PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
-			get { return default(PLCBuilder.NodeImageIndex); }
+			get { return default(PLCBuilder.Doc.NodeImageIndex); }
 		}
 		public ScanModule() : base()
 		{

@@ -122,6 +122,14 @@ namespace PLCBuilder.Doc.Data
             set { scanFuncs = value; }
         }
 
+        /// <summary>
+        /// 在index处插入程序
+        /// </summary>
+        public void AddAt(int index, ScanNode program)
+        {
+            scanFuncs.Insert(index, program);
+        }
+
         public ScanNode FindProgram(string name)
         {
             int i = 0;

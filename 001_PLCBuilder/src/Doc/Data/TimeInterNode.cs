@@ -49,9 +49,11 @@ namespace PLCBuilder.Doc.Data
         {
             get
             {
-                return NodeImageIndex.TimeInterProgram;
+                return NodeImageIndex.time_ladder;
             }
         }
+
+        private const string Inter_Gap = "定时中断";
 
         public static string GetInterShowName(InterSource interID, int times)
         {

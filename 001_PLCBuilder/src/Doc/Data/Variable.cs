@@ -34,6 +34,88 @@ namespace PLCBuilder.Doc.Data
             set { srcVarText = value; }
         }
 
+        /// <summary>
+        /// 变量的操作数
+        /// </summary>
+        public ParamData ParamData { get; set; }
+
+        private void InitByVariableData(ParamData pm)
+        {
+            this.ParamData = pm;
+            if (this.varDataSrc == null)
+                this.varDataSrc = new VariableData();
+            this.varDataSrc.InitByParamData(pm);
+        }
+
+        /// <summary>
+        /// 关联变量的操作数指向CM链接
+        /// </summary>
+        private void InitParamData()
+        {
+            this.ParamData = new ParamData();
+            this.ParamData.reg1 = RegType.CMLink;
+        }
+
+        /// <summary>
+        /// 关联变量时，显示名与链接一致
+        /// </summary>
+        private void ForceUpdateLink()
+        {
+            if (this.varDataSrc != null && this.varDataSrc.CMVarName != null)
+                this.setCMLink(this.getCMLink());
+        }
+
+        //轴内部参数变量
+        public RegType RegisterType
+        {
+            get { return ParamData == null ? RegType.None : ParamData.reg1; }
+        }
+
+        public int Addr0
+        {
+            get { return ParamData == null ? 0 : ParamData.add1; }
+        }
+
+        public int LenorOffset
+        {
+            get { return ParamData == null ? 0 : ParamData.k; }
+        }
+
+        public byte[] VarNote
+        {
+            get { return System.Text.Encoding.Unicode.GetBytes(Comment ?? ""); }
+        }
+
+        public int[] VarArray { get; set; }
+
+        //变量文件中的一项
+        public string OffsetAddress { get; set; }
+
+        public string NameInCode
+        {
+            get { return Name; }
+        }
+
+        public string TypeName
+        {
+            get { return SrcVarText; }
+        }
+
+        public string InitialValue
+        {
+            get { return varDataSrc == null ? null : varDataSrc.DefaultValue; }
+        }
+
+        public string m_comment
+        {
+            get { return Comment; }
+        }
+
+        /// <summary>
+        /// 初始化程序立即执行
+        /// </summary>
+        public bool ForceExecInit { get; set; }
+
         public VariableData VarData
         {
             get { return varDataSrc; }
@@ -113,7 +195,7 @@ namespace PLCBuilder.Doc.Data
             get
             {
                 if(varDataSrc==null || varDataSrc.CMVarName==null)
-                    return NodeImageIndex.Variable;
+                    return NodeImageIndex.variable;
                 else
                     return NodeImageIndex.CMLink;
 
@@ -221,10 +303,7 @@ namespace PLCBuilder.Doc.Data
 
         public override WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm()
         {
-            VariableEditForm frm = new VariableEditForm();
-            frm.Init(this);
-
-            return frm;
+            return null;
         }
 
         public override bool CollectUsedSoft(UsedRegister used)

@@ -23,6 +23,38 @@ namespace PLCBuilder.Doc.Data
             ShowName = name;
         }
 
+        /// <summary>
+        /// 代码中的名字
+        /// </summary>
+        public string NameInCode { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// 变量加入本集合
+        /// </summary>
+        private void SetNode(BaseNode node)
+        {
+            node.OwnerNode = this;
+        }
+
+        /// <summary>
+        /// 变量离开本集合，清除其记录
+        /// </summary>
+        private void ClearNode(BaseNode node)
+        {
+            node.ClearRecord();
+        }
+
+        /// <summary>
+        /// 登记各变量使用的软元件
+        /// </summary>
+        public void CollectRegister(UsedRegister used)
+        {
+            foreach (Variable v in m_variables)
+                v.CollectUsedSoft(used);
+        }
+
         string m_name;
         /// <summary>
         /// 内存中完整名字，读程序时使用
@@ -93,7 +125,7 @@ namespace PLCBuilder.Doc.Data
         {
             get
             {
-                return NodeImageIndex.Variables;
+                return NodeImageIndex.variable;
             }
         }
 
@@ -220,7 +252,7 @@ namespace PLCBuilder.Doc.Data
         /// <returns>编辑窗体</returns>
         public DockContent GetEditForm()
         {
-            return new SubVarEditForm(this);
+            return null;
         }
         #endregion
     }

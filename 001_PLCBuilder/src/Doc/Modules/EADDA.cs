@@ -1,8 +1,6 @@
 using System.IO;
 using Modbus;
-using PLCBuilder.UIForms.View;
 using System.Windows.Forms;
-using PLCBuilder.Forms;
 
 namespace PLCBuilder.Doc.Modules
 {
@@ -18,7 +16,7 @@ namespace PLCBuilder.Doc.Modules
             {
                 Id = id,
                 Name = name,
-                Imageurl=img,
+                ShowImage=img,
                 Channels = new Chanel[ad],
                 ChanelDA = new DigitalRange[da],
             };
@@ -39,7 +37,7 @@ namespace PLCBuilder.Doc.Modules
         }
         public override System.Windows.Forms.Form GetEditForm()
         {
-            return new ViewEaddaForm(this);
+            return base.GetEditForm();
         }
         public override bool Write2Buffer(BinaryWriter writer)
         {

@@ -1,6 +1,5 @@
 using Modbus;
 using System.Windows.Forms;
-using PLCBuilder.Forms;
 
 namespace PLCBuilder.Doc.Modules
 {
@@ -15,7 +14,7 @@ namespace PLCBuilder.Doc.Modules
             {
                 Id = id,
                 Name = name,
-                Imageurl=img,
+                ShowImage=img,
                 Channels = new Chanel[input + output],
                 Input = input,
                 Output = output,

@@ -1,8 +1,6 @@
 using System.IO;
 using Modbus;
-using PLCBuilder.UIForms.View;
 using System.Windows.Forms;
-using PLCBuilder.Forms;
 
 namespace PLCBuilder.Doc.Modules
 {
@@ -20,7 +18,7 @@ namespace PLCBuilder.Doc.Modules
             {
                 Id = id,
                 Name = name,
-                Imageurl=img,
+                ShowImage=img,
                 Channels = new Chanel[channel],
                 ChannelType = new TCType[channel],
                 Filter = new int[channel]
@@ -42,7 +40,7 @@ namespace PLCBuilder.Doc.Modules
         }
         public override System.Windows.Forms.Form GetEditForm()
         {
-             return new ViewTemperatureCoupleForm(this);
+             return base.GetEditForm();
         }
         public override bool Write2Buffer(BinaryWriter writer)
         {

@@ -30,6 +30,10 @@ namespace PLCBuilder.Doc.Modules
 				;
 			}
 		}
+		public int ModuleCount
+		{
+			get { return Modules == null ? 0 : Modules.Length; }
+		}
 		public string ShowName
 		{
 			get
@@ -42,11 +46,11 @@ namespace PLCBuilder.Doc.Modules
 				;
 			}
 		}
-		public PLCBuilder.NodeImageIndex ImageIndex
+		public PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
 			get
 			{
-				return default(PLCBuilder.NodeImageIndex);
+				return default(PLCBuilder.Doc.NodeImageIndex);
 			}
 		}
 		public LocalBus() : base()

@@ -40,6 +40,39 @@ namespace PLCBuilder.Doc.Modules
 				;
 			}
 		}
+		/// <summary>
+		/// 通道
+		/// </summary>
+		public PLCBuilder.Doc.Modules.Chanel[] Channels
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 未配置的模块
+		/// </summary>
+		public bool IsNoConfigModule
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 所在页
+		/// </summary>
+		public int PageIndex
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 模块的IO映射
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public PLCBuilder.Doc.Data.IOMaps GetIOMaps
+		{
+			get;
+			set;
+		} = new PLCBuilder.Doc.Data.IOMaps();
 		public string Descript
 		{
 			get

@@ -35,3 +35,13 @@ namespace PLCBuilder.Doc.Modules
         TC_S =  7,
     }
 }
+
+namespace PLCBuilder.Doc.Modules
+{
+    /// <summary>
+    /// 模块的一个通道
+    /// </summary>
+    public class Chanel
+    {
+    }
+}

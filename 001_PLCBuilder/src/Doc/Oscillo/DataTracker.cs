@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PLCBuilder.Doc.Data;
 using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder.UIForms.Oscillo;
 using System.Xml.Serialization;
 using System.Drawing;
 
@@ -88,6 +87,24 @@ namespace PLCBuilder.Doc.Oscillo
         /// <summary>
         /// 触发地址
         /// </summary>
+        /// <summary>
+        /// 登记触发地址与各曲线的寄存器
+        /// </summary>
+        public bool CollectUsedSoft(UsedRegister used)
+        {
+            if (mTriggerAddress != null)
+                used.AddSoft(mTriggerAddress.regType, mTriggerAddress.address);
+            if (mPickGraphs != null)
+            {
+                foreach (OscilloGraph g in mPickGraphs)
+                {
+                    if (g.Reg != null)
+                        used.AddSoft(g.Reg.regType, g.Reg.address);
+                }
+            }
+            return true;
+        }
+
         public RegAddress TriggerAddress
         {
             get { return this.mTriggerAddress; }
@@ -143,7 +160,7 @@ namespace PLCBuilder.Doc.Oscillo
         }
         public DockContent GetEditForm()
         {
-            return new TrackerEditForm(this);
+            return null;
         }
 
         #endregion
@@ -194,7 +211,7 @@ namespace PLCBuilder.Doc.Oscillo
                 Name = name,
                 CrCurve = Color.Red,
                 IsShow = true,
-                Reg =new RegAddress(){ RegType = MotionController.RegType.M,Address=0},
+                Reg =new RegAddress(){ regType = MotionController.RegType.M,address=0},
                 DataType = PickDataType.B0
             };
             return g;

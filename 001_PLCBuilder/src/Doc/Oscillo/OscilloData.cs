@@ -34,6 +34,15 @@ namespace PLCBuilder.Doc.Oscillo
         Int32s,
         Int32u,
         Float32,
+        B0, 
+        B1, 
+        B2, 
+        C0, 
+        C1, 
+        C2, 
+        D0, 
+        D1, 
+        D2, 
         Max,
     }
 
