@@ -16,7 +16,7 @@ namespace PLCBuilder.Doc
     /// <summary>
     /// 编译工具
     /// </summary>
-    public class CodeBuildTool
+    public partial class CodeBuildTool
     {
         /// <summary>
         /// Single instance; cmdRes and CmdErr are shared by every call and never cleared, so output
@@ -26,27 +26,6 @@ namespace PLCBuilder.Doc
 
         StringBuilder cmdRes;
         StringBuilder CmdErr;
-
-        /// <summary>
-        /// 编译模式
-        /// </summary>
-        public enum BuildMode
-        {
-            /// <summary>
-            /// 在线方式,可调试
-            /// </summary>
-            Online,
-
-            /// <summary>
-            /// 离线方式,不可调试
-            /// </summary>
-            Offline,
-
-            /// <summary>
-            /// 库方式,用于离线方式的PLC程序转库.直接返回过程库名,由工具负责命名处理
-            /// </summary>
-            Library,
-        }
 
 
         public static CodeBuildTool Instance

@@ -79,6 +79,7 @@ namespace PLCBuilder.Doc
         INT32U, //unsigned int
         F32,  //float
         None, //无
+        F4, //4字节浮点数
         /// <summary>
         /// MAX marks the number of formats, so new formats must go above it.
         /// </summary>
@@ -237,6 +238,14 @@ namespace PLCBuilder.Doc
         Binary, //二进制
         Bit, //位
         Value, //值
+        Oct, //八进制
+        Int32, //32位整数
+        UInt32, //32位无符号
+        Double, //双精度
+        TL, //64位
+        Byte, //字节
+        Word, //字
+        DoubleWord, //双字
     }
 
     public enum MonitorType
@@ -244,6 +253,11 @@ namespace PLCBuilder.Doc
         Bit,
         Word,
         DWord,
+        Register, //寄存器
+        PLCRegister, //PLC寄存器
+        Input, //输入
+        Output, //输出
+        Memory, //存储区
     }
 
     //左侧项目管理图标数组  --- 注意顺序不能变，需与资源顺序一致

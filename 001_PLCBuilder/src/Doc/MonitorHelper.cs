@@ -19,9 +19,61 @@ namespace PLCBuilder.Doc
         /// </summary>
         List<ShiftReadParam> readShiftList;
         
+        /// <summary>
+        /// 站点的设备（仿真器）
+        /// </summary>
+        DeviceSimulator.Simulator device;
+
+        /// <summary>
+        /// 监控对象
+        /// </summary>
+        List<ParamData> monitorObjects = new List<ParamData>();
+
         public MonitorHelper()
         {
 
+        }
+
+        /// <summary>
+        /// 得到站点的监控帮助工具；站点没有打开的设备时为null
+        /// </summary>
+        public static MonitorHelper GetStationMonitorHelper(int stationNum)
+        {
+            DeviceSimulator.Simulator dev = DeviceSimulator.Simulator.GetStation(stationNum);
+            if (dev == null)
+                return null;
+            MonitorHelper mh = new MonitorHelper();
+            mh.device = dev;
+            return mh;
+        }
+
+        /// <summary>
+        /// 清除所有监控对象
+        /// </summary>
+        public void ClearMonitorObjectArray()
+        {
+            monitorObjects.Clear();
+        }
+
+        /// <summary>
+        /// 添加监控对象；没有寄存器的行不监控
+        /// </summary>
+        public void AddMonitorObject(ParamData pm)
+        {
+            if (pm != null)
+                monitorObjects.Add(pm);
+        }
+
+        /// <summary>
+        /// 同步读取：把设备中的值读入pm
+        /// </summary>
+        public bool SyncReadObject(ParamData pm)
+        {
+            long raw;
+            if (pm == null || device == null || !device.Read((int)pm.reg1, pm.add1, pm.WordCount, out raw))
+                return false;
+            pm.SetRawValue(raw);
+            return true;
         }
 
         /// <summary>

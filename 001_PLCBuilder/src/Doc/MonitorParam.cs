@@ -52,6 +52,62 @@ namespace PLCBuilder.Doc
 		}
 
 		/// <summary>
+		/// 监视值：the value as the row shows it.
+		/// </summary>
+		public string num = "";
+
+		/// <summary>
+		/// 序号：the row's place in its list.
+		/// </summary>
+		public int Ordinal;
+
+		/// <summary>
+		/// An empty row (no register) at place ordinal.
+		/// </summary>
+		public MonitorParam(int ordinal)
+		{
+			Ordinal = ordinal;
+		}
+
+		/// <summary>
+		/// A row at place ordinal holding a register of the given data type.
+		/// </summary>
+		public MonitorParam(int ordinal, Type dataType)
+			: this(ordinal)
+		{
+			mParamReg = new ParamData(ordinal);
+			mParamReg.DataType = dataType;
+		}
+
+		/// <summary>
+		/// A copy with its own register, so editing the copy leaves this row as it is.
+		/// </summary>
+		public MonitorParam Clone()
+		{
+			MonitorParam mp = (MonitorParam)MemberwiseClone();
+			if (mParamReg != null)
+				mp.mParamReg = mParamReg.Clone();
+			return mp;
+		}
+
+		/// <summary>
+		/// The display format that fits a data type, e.g. Bit for bool and INT32S for int.
+		/// </summary>
+		public static ParamDataFormat GetDefalutDataFormat(Type dataType)
+		{
+			switch (Type.GetTypeCode(dataType))
+			{
+				case TypeCode.Boolean: return ParamDataFormat.Bit;
+				case TypeCode.Int16: return ParamDataFormat.INT16S;
+				case TypeCode.UInt16: return ParamDataFormat.INT16U;
+				case TypeCode.Int32: return ParamDataFormat.INT32S;
+				case TypeCode.UInt32: return ParamDataFormat.INT32U;
+				case TypeCode.Single: return ParamDataFormat.F32;
+				default: return ParamDataFormat.Normal;
+			}
+		}
+
+		/// <summary>
 		/// Null while the shared list is null; otherwise a fresh array, so changes to it do not
 		/// reach the list.
 		/// </summary>
@@ -79,6 +135,7 @@ namespace PLCBuilder.Doc
 		/// RegType and Address pass straight through to ParamReg, so both throw if ParamReg is
 		/// null.
 		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public RegType RegType
 		{
 			get
@@ -91,6 +148,7 @@ namespace PLCBuilder.Doc
 			}
 		}
 
+		[System.Xml.Serialization.XmlIgnore]
 		public int Address
 		{
 			get

@@ -7,14 +7,10 @@ using MotionController;
 using MotionController.firmware;
 using MotionController.Device;
 using System.IO;
-using PLCBuilder.Resource;
-using PLCBuilder.Doc.CodeBuildTool;
+using static PLCBuilder.Doc.CodeBuildTool;
 using DotNet.Utilities;
 using System.Threading;
-using PLCBuilder.Doc.Compiler;
-using PLCBuilder.Tools;
 using PLCBuilder.Doc.Data;
-using PLCBuilder.Tools.BigFileProcess;
 
 namespace PLCBuilder.UI
 {

@@ -125,7 +125,10 @@ namespace PLCBuilder.UI
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView1.Location = new System.Drawing.Point(0, 25);
             this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(48, 48, 48);
+            this.dataGridView1.DefaultCellStyle.ForeColor = System.Drawing.Color.White;
             this.dataGridView1.RowHeadersVisible = false;
+            this.dataGridView1.RowTemplate.DefaultCellStyle.BackColor = System.Drawing.Color.FromArgb(48, 48, 48);
             this.dataGridView1.RowTemplate.Height = 23;
             this.dataGridView1.Size = new System.Drawing.Size(683, 395);
             this.dataGridView1.TabIndex = 1;

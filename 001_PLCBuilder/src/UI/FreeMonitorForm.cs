@@ -141,7 +141,7 @@ namespace PLCBuilder.UI
 
         void FreeMonitorForm_Load(object sender, EventArgs e)
         {
-            toolStripButton2_Click(toolStripButton2, new EventArgs());
+            btnEdit_Click(toolStripButton2, new EventArgs());
 
             this.Text = "监视" + (formIndex + 1);
             switch (formIndex)
@@ -984,6 +984,7 @@ namespace PLCBuilder.UI
             mp.ParamReg = pd;
             mp.num = "";
             ResetMonitorParamIndex();
+            ShowMonitorParams();
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace PLCBuilder.UI
         {
             if (activeMonitor == frm)
                 activeMonitor = null;
-            frm.Hide();
+            ((System.Windows.Forms.Form)frm).Hide();
         }
     }
 }

@@ -73,6 +73,7 @@ namespace PLCBuilder.UI
             menuProgram.Items.Add("重命名", null, (s, e) => { if (treeProject.SelectedNode != null) treeProject.SelectedNode.BeginEdit(); });
             menuProgram.Items.Add("删除", null, OnRemoveProgram);
             PLCBuilder.Doc.Program.ThisApp.NodeUpdated = n => LoadProjectTree();
+            InitMonitor();
 
             OnNewProject(this, EventArgs.Empty);
         }

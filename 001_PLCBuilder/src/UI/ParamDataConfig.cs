@@ -39,10 +39,10 @@ namespace PLCBuilder.UI
             cbType.Items.AddRange(dataTypeNames);
 
             paramData = pd;
-            cbReg.SelectedItem = pd != null ? pd.RegType : RegType.D;
+            cbReg.SelectedItem = pd != null ? pd.reg1 : RegType.D;
             if (cbReg.SelectedIndex < 0)
                 cbReg.SelectedItem = RegType.D;
-            numAddress.Value = pd != null ? Math.Max(0, pd.Address) : 0;
+            numAddress.Value = pd != null ? Math.Max(0, pd.add1) : 0;
             int t = pd != null ? Array.IndexOf(dataTypes, pd.DataType) : -1;
             cbType.SelectedIndex = t < 0 ? 1 : t;
         }
@@ -61,7 +61,7 @@ namespace PLCBuilder.UI
         private void btnOK_Click(object sender, EventArgs e)
         {
             paramData = new ParamData((int)numAddress.Value);
-            paramData.RegType = (RegType)cbReg.SelectedItem;
+            paramData.reg1 = (RegType)cbReg.SelectedItem;
             paramData.DataType = dataTypes[cbType.SelectedIndex];
             DialogResult = DialogResult.OK;
         }

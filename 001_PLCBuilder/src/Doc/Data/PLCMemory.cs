@@ -192,7 +192,10 @@ namespace PLCBuilder.Doc.Data
 
         public DockContent GetEditForm()
         {
-            return null;
+            PLCBuilder.UI.PLCMemoryForm frm = new PLCBuilder.UI.PLCMemoryForm(this);
+            frm.Init(this);
+
+            return frm;
         }
 
         /// <summary>

@@ -50,7 +50,7 @@ namespace PLCBuilder.UI.Ctl
         public void LoadGridData(Register reg, RegisterSeg seg)
         {
             this.firstReg = reg;
-            LoadGridData(reg, 0, seg.RegCount - 1, seg.Format);
+            LoadGridData(reg, 0, seg.RegCount - 1, (MonitorFormat)seg.Format);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace PLCBuilder.UI.Ctl
             this.monitorFormat = monitorFmt;
             if (reg.Seg == RegisterSeg.DY)
             {
-                if (monitorFmt == MonitorFormat.Bin)
+                if (monitorFmt == MonitorFormat.Binary)
                 {
                     // DY in Bin: 9 columns, with two rows per register, one per byte.
                     this.GridColumnNum = (16 / 2) + 1;    //初始化列数//
@@ -93,7 +93,7 @@ namespace PLCBuilder.UI.Ctl
             }
             else if (reg.Seg == RegisterSeg.MD)
             {
-                if (monitorFmt == MonitorFormat.Bin)
+                if (monitorFmt == MonitorFormat.Binary)
                 {
                     this.GridColumnNum = (32 / 2) + 1;       //双寄存器模式//    
                     this.GridRowNum = (end - start + 1) * 2; //初始化行数//
@@ -107,7 +107,7 @@ namespace PLCBuilder.UI.Ctl
             }
             else
             {
-                if (monitorFmt == MonitorFormat.Bin)
+                if (monitorFmt == MonitorFormat.Binary)
                 {
                     this.GridColumnNum = (16 / 2) + 1;
                     this.GridRowNum = (end - start + 1);  //初始化行数//
@@ -140,7 +140,7 @@ namespace PLCBuilder.UI.Ctl
             //初始化行首//
             if (reg.Seg == RegisterSeg.DY)
             {
-                if (monitorFormat == MonitorFormat.Bin)
+                if (monitorFormat == MonitorFormat.Binary)
                 {
                     //行首默认前缀[各进制]//
                     for (int i = 0; i < GridRowNum; i++)
@@ -163,7 +163,7 @@ namespace PLCBuilder.UI.Ctl
             }
             else
             {
-                if (monitorFormat == MonitorFormat.Bin)
+                if (monitorFormat == MonitorFormat.Binary)
                 {
                     for (int i = 0; i < GridRowNum; i++)
                     {
@@ -222,7 +222,7 @@ namespace PLCBuilder.UI.Ctl
         public void RefreshGridData(ushort[] regs, MonitorFormat format, int step)
         {
             int i;
-            if (format == MonitorFormat.Bin)
+            if (format == MonitorFormat.Binary)
             {
                 for (i = 0; i < regs.Length; i++)
                 {
@@ -324,7 +324,7 @@ namespace PLCBuilder.UI.Ctl
                         strValue.Append(Convert.ToString(ival, cindex));
                         // Hex text is left-padded with zeros to the register's HexFormatStrLength.
                         while(strValue.Length < firstReg.HexFormatStrLength)
-                            strValue.Insert(0, '0', 1);
+                            strValue.Insert(0, "0", 1);
                     }
                     else if (format == MonitorFormat.Dec)
                     {

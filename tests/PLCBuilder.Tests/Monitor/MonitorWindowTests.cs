@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using MotionController;
+using PLCBuilder.Doc;
+using PLCBuilder.Doc.Data;
+using PLCBuilder.UI;
+using Xunit;
+
+namespace PLCBuilder.Tests.Monitor
+{
+    /// <summary>
+    /// A monitor window of the main window: its watch rows, values forced to the simulator and read
+    /// back, and the rows kept in the project when the window is closed and opened again.
+    /// </summary>
+    [Collection("WinForms")]
+    public class MonitorWindowTests
+    {
+        static object Call(FreeMonitorForm frm, string name, params object[] args)
+        {
+            return typeof(FreeMonitorForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(frm, args);
+        }
+
+        static ParamData Reg(RegType reg, int add, Type t)
+        {
+            ParamData pm = new ParamData(add);
+            pm.reg1 = reg;
+            pm.DataType = t;
+            return pm;
+        }
+
+        static void AddRow(FreeMonitorForm frm, ParamData pm)
+        {
+            Call(frm, "AddMonitorRegister", pm, MonitorParam.GetDefalutDataFormat(pm.DataType));
+        }
+
+        [Fact]
+        public void RowsAreForcedToTheSimulatorReadBackAndKeptInTheProject()
+        {
+            MainForm main = MainForm.Instance;
+            PLC plc = main.CurrentScheme;
+            FreeMonitorForm frm = main.OpenMonitor(1);
+            Application.DoEvents();
+            List<MonitorParam> rows = frm.MonitorParams;
+            Assert.Same(plc.MonitorParams1, rows);
+            int first = rows.Count;
+
+            AddRow(frm, Reg(RegType.M, 0, typeof(bool)));
+            AddRow(frm, Reg(RegType.D, 300, typeof(short)));
+            AddRow(frm, Reg(RegType.D, 300, typeof(int)));
+            Assert.Equal(first + 3, rows.Count);
+
+            Assert.True(main.OpenSimulator());
+            try
+            {
+                rows[first + 2].num = "70000";
+                rows[first].num = "1";
+                Call(frm, "GetMonitorParam", first + 2);
+                Call(frm, "GetMonitorParam", first);
+                foreach (MonitorParam mp in rows)
+                    mp.num = "";
+
+                Call(frm, "UpdateMonitorValue", 0);
+                Assert.Equal("1", rows[first].num);
+                Assert.Equal("4464", rows[first + 1].num);
+                Assert.Equal("70000", rows[first + 2].num);
+            }
+            finally
+            {
+                main.CloseSimulator();
+            }
+
+            frm.Close();
+            Application.DoEvents();
+            Assert.False(frm.Visible);
+            Assert.Same(frm, FreeMonitorForm.Instance1);
+
+            FreeMonitorForm again = main.OpenMonitor(1);
+            Assert.Same(frm, again);
+            Assert.True(again.Visible);
+            Assert.Equal("D300", plc.MonitorParams1[first + 2].ParamReg.StrView);
+            again.Close();
+        }
+
+        [Fact]
+        public void ValuesAreNotReadWhileTheSimulatorIsClosed()
+        {
+            MainForm main = MainForm.Instance;
+            FreeMonitorForm frm = main.OpenMonitor(2);
+            Application.DoEvents();
+            AddRow(frm, Reg(RegType.D, 10, typeof(short)));
+            MonitorParam row = frm.MonitorParams[frm.MonitorParams.Count - 1];
+            row.num = "5";
+            Call(frm, "UpdateMonitorValue", 0);
+            Assert.Equal("5", row.num);
+            Assert.False((bool)Call(frm, "ReloadMonitorParams"));
+            frm.Close();
+        }
+    }
+}
