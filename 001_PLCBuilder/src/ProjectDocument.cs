@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MotionController;
+using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;
 
 namespace PLCBuilder
@@ -55,7 +56,7 @@ namespace PLCBuilder
         /// 当前项目的扫描模块
         /// </summary>
         public List<ScanModule> ScanModules {
-            get { return PLCBuilder.UI.MainForm.Instance.CurrentPLC.ScanModuleFuncs; }
+            get { return BuildHelper.Instance.PLC.ScanModuleFuncs; }
         }
 
         /// <summary>

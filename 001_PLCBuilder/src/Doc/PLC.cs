@@ -248,12 +248,6 @@ namespace PLCBuilder.Doc
         }
 
         /// <summary>
-        /// 编译生成的数据区大小（不存入工程文件）
-        /// </summary>
-        [System.Xml.Serialization.XmlIgnore]
-        public int ModGenerateDataSize { get; set; }
-
-        /// <summary>
         /// 下载后是否对上载的数据进行校验
         /// </summary>
         private bool _isCheckDownload;
@@ -346,6 +340,22 @@ namespace PLCBuilder.Doc
             set
             {
                 _scanModuleFuncs = value;
+            }
+        }
+
+        /// <summary>
+        /// 寄存器映射（名称及其数据类型），随工程保存
+        /// </summary>
+        private RegMapping _regMaps = new RegMapping();
+        public RegMapping RegMaps
+        {
+            get
+            {
+                return _regMaps;
+            }
+            set
+            {
+                _regMaps = value;
             }
         }
 

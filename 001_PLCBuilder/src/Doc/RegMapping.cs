@@ -24,6 +24,36 @@ namespace PLCBuilder.Doc
             get { return maps; }
         }
 
+        private List<RegisterMap> registerMaps = new List<RegisterMap>();
+
+        /// <summary>
+        /// 寄存器名称及其数据类型
+        /// </summary>
+        public List<RegisterMap> RegisterMaps
+        {
+            set { registerMaps = value; }
+            get { return registerMaps; }
+        }
+
+        /// <summary>
+        /// 逐项给出（名称, 数据类型）
+        /// </summary>
+        public IEnumerator<Tuple<string, DataType>> GetEnumerator()
+        {
+            foreach (RegisterMap map in registerMaps)
+                yield return Tuple.Create(map.Name, map.Type);
+        }
+
+        public void Clear()
+        {
+            registerMaps.Clear();
+        }
+
+        public void AddMap(RegisterMap map)
+        {
+            registerMaps.Add(map);
+        }
+
         /// <summary>
         /// Index order is fixed and read by GetMapAddress: 0 coil start, 1 axis block, 2 word, 3
         /// dword, 4 word variable, 5 dword variable.

@@ -46,8 +46,11 @@ namespace PLCBuilder.UI
 
         private void OnRegMapConfig(object sender, EventArgs e)
         {
-            using (RegMapConfigForm form = new RegMapConfigForm(CurrentRegMapping))
-                form.ShowDialog(this);
+            using (RegMapConfigForm form = new RegMapConfigForm(BuildHelper.Instance.PLC.RegMaps))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK)
+                    IsDocumentModified = true;
+            }
         }
 
         private void OnScanModules(object sender, EventArgs e)
@@ -80,7 +83,7 @@ namespace PLCBuilder.UI
         private void OnPLCParam(object sender, EventArgs e)
         {
             PLCParamForm form = new PLCParamForm();
-            form.PLCParam2UI(CurrentPLC);
+            form.PLCParam2UI(BuildHelper.Instance.PLC);
             form.ShowDialog(this);
         }
 

@@ -73,7 +73,7 @@ namespace PLCBuilder.UI
             menuProgram.Items.Add("重命名", null, (s, e) => { if (treeProject.SelectedNode != null) treeProject.SelectedNode.BeginEdit(); });
             menuProgram.Items.Add("删除", null, OnRemoveProgram);
             PLCBuilder.Doc.Program.ThisApp.NodeUpdated = n => LoadProjectTree();
-            InitMonitor();
+            InitToolsMenu();
 
             OnNewProject(this, EventArgs.Empty);
         }

@@ -65,8 +65,8 @@ namespace PLCBuilder.UI {
 
             int sum = 0;
             // Checksum is the low byte of the sum of the ASCII codes of the hex text, not of the
-            // byte values. For "100" + "00", the characters '1','0','0','0','0' sum to 289, giving
-            // 0x21.
+            // byte values. For "100" + "00", the characters '1','0','0','0','0' sum to 241, giving
+            // 0xF1.
             foreach (byte iiByte in Encoding.ASCII.GetBytes(s)) {
                 sum += iiByte;
             }

@@ -4,6 +4,7 @@ namespace PLCBuilder.UI {
     using System.Windows.Forms;
     using PLCBuilder.Doc;
     using PLCBuilder.Doc.Data;
+    using DataType = PLCBuilder.Doc.DataType;
 
     public class RegMapConfigForm : Dialog {
         private RegMapping regMapping;

@@ -203,6 +203,24 @@ namespace PLCBuilder.Doc.Data
         REF_LOG, 
         REF_POS, 
         Param_Max,
+
+        //指令帮助（InstructHelpForm）中参数的类型
+        BitProperty, //BP
+        BitCoil, //BC
+        BitOutput, //BO
+        BitNegInput, //BN
+        BitPosInput, //BD
+        BitInput, //BI
+        FloatConstant, //FC
+        FloatRegister, //F
+        Long32HexConstant, //LH
+        Long32Constant, //LD
+        Long32BitRegister, //LB
+        Long32Register, //L
+        Int16HexConstant, //WH
+        StringConstant, //S
+        StationNumber, //SN
+        Int16Constant, //W
     }
 
     //源头枚举

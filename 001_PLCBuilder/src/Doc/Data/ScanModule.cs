@@ -10,17 +10,58 @@ namespace PLCBuilder.Doc.Data
 	[System.Serializable]
 	public class ScanModule : PLCBuilder.Doc.Data.BaseNode
 	{
+		private System.Drawing.Point location;
 		public System.Drawing.Point Location
 		{
 			get
 			{
-				return default(System.Drawing.Point);
+				return location;
 			}
 			set
 			{
-				;
+				location = value;
 				;
 			}
+		}
+		/// <summary>
+		/// 模块编码，显示在扫描模块图的模块框中
+		/// </summary>
+		public string Code
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 模块的总线类型
+		/// </summary>
+		public PLCBuilder.Doc.Data.ModuleType Type
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 站号
+		/// </summary>
+		public int StationNo
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 模块的配置串（模块属性中修改）
+		/// </summary>
+		public string ConfigValue
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// 模块的默认配置串
+		/// </summary>
+		public string DefaultValue
+		{
+			get;
+			set;
 		}
 		/// <summary>
 		/// RegionSize has no setter, so it is not written by XmlSerializer.
@@ -104,12 +145,13 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Save(string dir, bool encry)
 		{
-			return default(bool);
+			// 模块的编码、类型、站号、配置和位置随工程文件保存，模块没有自己的文件
+			return true;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Load(string dir)
 		{
-			return default(bool);
+			return true;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool IsChanged()
