@@ -248,6 +248,12 @@ namespace PLCBuilder.Doc
         }
 
         /// <summary>
+        /// 编译生成的数据区大小（不存入工程文件）
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public int ModGenerateDataSize { get; set; }
+
+        /// <summary>
         /// 下载后是否对上载的数据进行校验
         /// </summary>
         private bool _isCheckDownload;

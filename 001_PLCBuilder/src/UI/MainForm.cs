@@ -74,6 +74,7 @@ namespace PLCBuilder.UI
             menuProgram.Items.Add("删除", null, OnRemoveProgram);
             PLCBuilder.Doc.Program.ThisApp.NodeUpdated = n => LoadProjectTree();
             InitToolsMenu();
+            InitMonitor();
 
             OnNewProject(this, EventArgs.Empty);
         }
