@@ -636,6 +636,7 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearOutMessage()
         {
+            PLCBuilder.UI.OutputForm.Instance.ClearMessage();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -653,6 +654,9 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OutputMessage(MessageType msgType, string msg, bool erase = false)
         {
+            if (erase)
+                PLCBuilder.UI.OutputForm.Instance.ClearMessage();
+            PLCBuilder.UI.OutputForm.Instance.OutputMessage(msgType, msg);
         }
 
         /// <summary>
@@ -661,6 +665,7 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearErrMessage()
         {
+            PLCBuilder.UI.ErrMessageForm.Instance.ClearErrMsg();
         }
 
         /// <summary>
@@ -670,6 +675,7 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OutErrMessage(LadFunction lad, ErrMsg err, string msg)
         {
+            PLCBuilder.UI.ErrMessageForm.Instance.OutErrMsg(lad, err, msg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace PLCBuilder.Doc
@@ -17,6 +18,25 @@ namespace PLCBuilder.Doc
 
         static public RegAddress Create(MotionController.RegType reg, int add)
         {
+            return new RegAddress(reg, add);
+        }
+
+        /// <summary>
+        /// 由寄存器文本（元件名加地址，如 "D100"，即 ToString 的写法）得到地址；不是寄存器文本时返回null
+        /// </summary>
+        static public RegAddress Parse(string text)
+        {
+            if (text == null)
+                return null;
+            text = text.Trim();
+            int i = 0;
+            while (i < text.Length && char.IsLetter(text[i]))
+                i++;
+            MotionController.RegType reg;
+            int add;
+            if (i == 0 || !Enum.TryParse(text.Substring(0, i), false, out reg) || !Enum.IsDefined(typeof(MotionController.RegType), reg)
+                || !int.TryParse(text.Substring(i), System.Globalization.NumberStyles.None, null, out add))
+                return null;
             return new RegAddress(reg, add);
         }
 

@@ -64,11 +64,13 @@ namespace PLCBuilder.Doc
         }
 
         /// <summary>
-        /// No edit form exists for this node, so callers get null and must check for it.
+        /// The report form edits this node's rows; it is one window shared by the nodes.
         /// </summary>
         public DockContent GetEditForm()
         {
-            return null;
+            PLCBuilder.UI.ReportModifyForm form = PLCBuilder.UI.ReportModifyForm.Instance;
+            form.ReportModify = this;
+            return form;
         }
     }
 }

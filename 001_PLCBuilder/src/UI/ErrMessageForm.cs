@@ -47,14 +47,14 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// Adds one row per error; the row number shown is one-based while lad.Index is zero-based,
-        /// so index 4 shows as 5.
+        /// Adds one row per error; the row number shown is one-based while err.row is zero-based,
+        /// so row 4 shows as 5.
         /// </summary>
         public void OutErrMsg(LadFunction lad, ErrMsg err, string curMsg)
         {
             int rowIndex = dataGridView1.Rows.Add();
             DataGridViewRow row = this.dataGridView1.Rows[rowIndex];
-            row.Cells[0].Value = lad.Index + 1;
+            row.Cells[0].Value = err.row + 1;
             // The caller's own text is prefixed with a "; " only when it differs from the English
             // message, so the same text never appears twice.
             row.Cells[1].Value = (curMsg == err.EngMsg ? "" : curMsg + "; ") + (System.Globalization.CultureInfo.CurrentUICulture.Name == "zh-CN" ? err.CnMsg : err.EngMsg);

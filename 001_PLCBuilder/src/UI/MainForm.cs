@@ -73,6 +73,7 @@ namespace PLCBuilder.UI
             menuProgram.Items.Add("重命名", null, (s, e) => { if (treeProject.SelectedNode != null) treeProject.SelectedNode.BeginEdit(); });
             menuProgram.Items.Add("删除", null, OnRemoveProgram);
             PLCBuilder.Doc.Program.ThisApp.NodeUpdated = n => LoadProjectTree();
+            InitEditors();
             InitToolsMenu();
             InitMonitor();
 
@@ -109,6 +110,7 @@ namespace PLCBuilder.UI
             AddGroup("定时中断", plc.TimeInterPrograms);
             AddGroup("高速计数中断", plc.HighInterPrograms);
             AddGroup("C函数", plc.CFuncPrograms);
+            AddReportNode(plc);
             treeProject.ExpandAll();
             treeProject.EndUpdate();
         }

@@ -5,20 +5,21 @@ namespace PLCBuilder.UI {
     using WeifenLuo.WinFormsUI.Docking;
     using PLCBuilder.Doc;
     using PLCBuilder.Doc.Data;
+    using DataWriteType = PLCBuilder.Doc.DataType;
 
     public class ReportModifyForm : DockContent {
         private static ReportModifyForm instance;
 
         private ReportModifyNode reportModify;
         // 可写的寄存器类型
-        private ParamDataFormat[] regType = new ParamDataFormat[] {
-            ParamDataFormat.X, ParamDataFormat.Y, 
-            ParamDataFormat.M, ParamDataFormat.MP,
-            ParamDataFormat.T, ParamDataFormat.C, ParamDataFormat.D,
-            ParamDataFormat.R, ParamDataFormat.RW,
-            ParamDataFormat.W, ParamDataFormat.MW,
-            ParamDataFormat.DW,
-            ParamDataFormat.FW, ParamDataFormat.SW
+        private DataWriteType[] regType = new DataWriteType[] {
+            DataWriteType.X, DataWriteType.Y, 
+            DataWriteType.M, DataWriteType.MP,
+            DataWriteType.T, DataWriteType.C, DataWriteType.D,
+            DataWriteType.R, DataWriteType.RW,
+            DataWriteType.W, DataWriteType.MW,
+            DataWriteType.DW,
+            DataWriteType.FW, DataWriteType.SW
         };
         private String[] regTypeText;
         private readonly String[] readWriteText = { "只读", "读写" };
@@ -88,13 +89,13 @@ namespace PLCBuilder.UI {
                 return;
 
             DataGridViewRow row;
-            foreach (var iiData in this.reportModify.SimpleData) {
+            foreach (var iiData in this.reportModify.Coils) {
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvSimple);
                 this.modifyDataFromRow(row, iiData);
                 this.dgvSimple.Rows.Add(row);
             }
-            foreach (var iiData in this.reportModify.GroupData) {
+            foreach (var iiData in this.reportModify.Registers) {
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvGroup);
                 this.modifyDataFromRow(row, iiData);
@@ -103,11 +104,11 @@ namespace PLCBuilder.UI {
         }
 
         private void modifyDataFromRow(DataGridViewRow row, ReportModifyData data) {
-            row.Cells[0].Value = data.Title;
+            row.Cells[0].Value = data.Descript;
             row.Cells[1].Value = this.GetAddressText(data.Address);
             row.Cells[2].Value = this.regTypeText[this.getRegTypeIndex(data.DataFormat)];
-            row.Cells[3].Value = readWriteText[this.getReadWriteIndex(data.ReadWrite)];
-            row.Cells[3].ToolTipText = readWriteRemark[this.getReadWriteIndex(data.ReadWrite)];
+            row.Cells[3].Value = readWriteText[this.getReadWriteIndex(data.RWMode)];
+            row.Cells[3].ToolTipText = readWriteRemark[this.getReadWriteIndex(data.RWMode)];
             row.Tag = data;
         }
 
@@ -126,7 +127,7 @@ namespace PLCBuilder.UI {
             this.reportModify = null;
         }
 
-        private int getRegTypeIndex(ParamDataFormat a) {
+        private int getRegTypeIndex(DataWriteType a) {
             int index = Array.IndexOf(this.regType, a);
             return index < 0 ? 0 : index;
         }
@@ -151,14 +152,13 @@ namespace PLCBuilder.UI {
         }
 
         private String GetAddressText(RegAddress a) {
-            // Prefix table is indexed by the address's register type value; types 0 and 1 have no
-            // prefix.
-            String[] buf = { "", "", "V", "Z", "B" };
-            return buf[(int)a.RegType] + a.Index;
+            // The register text, as RegAddress.Parse reads it back; a row without address shows
+            // nothing.
+            return a == null ? "" : a.ToString();
         }
 
         private void modifyRowToData(DataGridViewRow row, ReportModifyData data) {
-            data.Title = row.Cells[0].Value as String;
+            data.Descript = row.Cells[0].Value as String;
 
             String address = row.Cells[1].Value as String;
             // An empty address keeps the previous value rather than clearing it.
@@ -171,7 +171,7 @@ namespace PLCBuilder.UI {
 
             index = Array.IndexOf(this.readWriteText, row.Cells[3].Value as String);
             if (index >= 0) {
-                data.ReadWrite = this.getReadWriteMode(index);
+                data.RWMode = this.getReadWriteMode(index);
                 row.Cells[3].ToolTipText = readWriteRemark[index];
             }
         }
@@ -203,7 +203,7 @@ namespace PLCBuilder.UI {
             if (data == null) {
                 data = new ReportModifyData();
                 row.Tag = data;
-                this.reportModify.SimpleData.Add(data);
+                this.reportModify.Coils.Add(data);
             }
             this.modifyRowToData(row, data);
         }
@@ -221,7 +221,7 @@ namespace PLCBuilder.UI {
             if (data == null) {
                 data = new ReportModifyData();
                 row.Tag = data;
-                this.reportModify.GroupData.Add(data);
+                this.reportModify.Registers.Add(data);
             }
             this.modifyRowToData(row, data);
         }
@@ -282,13 +282,13 @@ namespace PLCBuilder.UI {
         private void dgvSimple_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e) {
             if (this.reportModify == null)
                 return;
-            this.showContextMenu(this.dgvSimple, e, this.ContextSimple, this.reportModify.SimpleData);
+            this.showContextMenu(this.dgvSimple, e, this.ContextSimple, this.reportModify.Coils);
         }
 
         private void dgvGroup_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e) {
             if (this.reportModify == null)
                 return;
-            this.showContextMenu(this.dgvGroup, e, this.ContextGroup, this.reportModify.GroupData);
+            this.showContextMenu(this.dgvGroup, e, this.ContextGroup, this.reportModify.Registers);
         }
 
         protected override void Dispose(bool disposing) {

@@ -85,7 +85,16 @@ namespace PLCBuilder.Doc.Data
 		}
 		public override PLCBuilder.Doc.Data.BaseFunction Function
 		{
-			get { return default(PLCBuilder.Doc.Data.BaseFunction); }
+			get { return cfuncBody; }
+		}
+		private PLCBuilder.Doc.Data.CodeFunction cfuncBody = new PLCBuilder.Doc.Data.CodeFunction();
+		/// <summary>
+		/// 函数体：编辑器中的C代码，存在节点自己的文件中
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public PLCBuilder.Doc.Data.CodeFunction CfuncBody
+		{
+			get { return cfuncBody; }
 		}
 		public override PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
@@ -171,17 +180,18 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool IsChanged()
 		{
-			return default(bool);
+			return cfuncBody.IsModified;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool ClearRecord()
 		{
-			return default(bool);
+			cfuncBody.IsModified = false;
+			return true;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm()
 		{
-			return default(WeifenLuo.WinFormsUI.Docking.DockContent);
+			return new PLCBuilder.UI.TextEditor.CodeEditorForm(this);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool OnProperty()
@@ -191,13 +201,20 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Save(string dir, bool encry)
 		{
-			return default(bool);
+			System.IO.File.WriteAllText(dir + StrID + CFileSuffix, cfuncBody.CfuncContent ?? "", System.Text.Encoding.GetEncoding(936));
+			return true;
 		}
+		/// <summary>
+		/// 读入节点文件中的C代码；没有文件时保留原有内容
+		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Load(string dir)
 		{
-			return default(bool);
+			if (System.IO.File.Exists(dir + StrID + CFileSuffix))
+				cfuncBody.CfuncContent = System.IO.File.ReadAllText(dir + StrID + CFileSuffix, System.Text.Encoding.GetEncoding(936));
+			return true;
 		}
+		private const string CFileSuffix = ".c";
 		/// <summary>
 		/// GenerateHeader writes the function's prototype to headerPath. It returns false on
 		/// failure.

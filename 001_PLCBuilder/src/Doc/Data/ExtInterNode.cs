@@ -57,8 +57,10 @@ namespace PLCBuilder.Doc.Data
 
         public override bool OnProperty()
         {
-
-            return true;
+            using (PLCBuilder.UI.ExtInterForm form = new PLCBuilder.UI.ExtInterForm(this))
+            {
+                return form.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            }
         }
     }
 }

@@ -47,8 +47,10 @@ namespace PLCBuilder.Doc.Data
 
         public override bool OnProperty()
         {
-
-            return true;
+            using (PLCBuilder.UI.HighCountInterForm form = new PLCBuilder.UI.HighCountInterForm(this))
+            {
+                return form.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            }
         }
     }
 }

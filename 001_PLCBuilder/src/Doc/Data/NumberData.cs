@@ -56,7 +56,7 @@ namespace PLCBuilder.Doc.Data
         }
 
         [JsonProperty]
-        public RegAddress Address { get { return null; } set { } }
+        public RegAddress Address { get { return m_address; } set { m_address = value; } }
 
         [JsonProperty]
         public ParamDataFormat Format { get { return m_format; } set { } }

@@ -95,6 +95,26 @@ namespace PLCBuilder.Doc.Data
             set { _data = value; }
         }
 
+        /// <summary>
+        /// 上报数据的寄存器地址，存于Data中
+        /// </summary>
+        public RegAddress Address
+        {
+            get { return _data == null ? null : _data.Address; }
+            set
+            {
+                if (_data == null)
+                    _data = new NumberData();
+                _data.Address = value;
+            }
+        }
+
+        /// <summary>
+        /// 上报数据的数据类型（可写的寄存器类型）
+        /// </summary>
+        [JsonProperty]
+        public PLCBuilder.Doc.DataType DataFormat { get; set; }
+
         [JsonProperty]
         public ReadWriteMode RWMode //读写模式
         {

@@ -76,7 +76,7 @@ namespace PLCBuilder.UI.TextEditor
 
             cfNode = cfuncNode;
             this.cfunc = this.cfNode.CfuncBody;
-            this.Text = cfNode.Text;
+            this.Text = cfNode.ShowName;
             // Content is loaded before the TextChanged handler is attached, so loading does not
             // mark the program modified.
             strEditor.Text = cfunc.CfuncContent;
