@@ -10,7 +10,7 @@ namespace PLCBuilder.Doc
     /// 报警节点：项目中所有报警设定
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class AlarmNode : IEnumerable<AlarmNode.AlarmInfo>
+    public class AlarmNode
     {
         /// <summary>
         /// 一条报警：报警地址、IO号与描述
@@ -52,14 +52,9 @@ namespace PLCBuilder.Doc
             get { return alarms == null ? 0 : alarms.Count; }
         }
 
-        public IEnumerator<AlarmInfo> GetEnumerator()
+        public List<AlarmInfo>.Enumerator GetEnumerator()
         {
             return alarms.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

@@ -537,6 +537,10 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool XmlSerialize<T>(T obj, string path)
         {
+            using (System.IO.StreamWriter sw = new System.IO.StreamWriter(path))
+            {
+                new XmlSerializer(typeof(T)).Serialize(sw, obj);
+            }
             return true;
         }
 
@@ -547,7 +551,19 @@ namespace PLCBuilder.Doc
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T XmlDeserialize<T>(string path)
         {
-            return default;
+            if (!System.IO.File.Exists(path))
+                return default;
+            try
+            {
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(path))
+                {
+                    return (T)new XmlSerializer(typeof(T)).Deserialize(sr);
+                }
+            }
+            catch (System.InvalidOperationException)
+            {
+                return default;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -155,7 +155,7 @@ namespace PLCBuilder.Doc
             _alarm = new AlarmNode();
             _softComments = new SoftComments();
             _plcMemorys = new PLCMemorySet();
-            _param = new PLCParam();
+            _param = new PLCParam(true);
             _posParams = new InnerPosParam(MonitorParam.MsgMode.Position);
             _posParams2 = new InnerPosParam(MonitorParam.MsgMode.SecondPosition);
             _portParams = new PLCSerialParam[] { new PLCSerialParam(), new PLCSerialParam() };
@@ -1824,6 +1824,14 @@ namespace PLCBuilder.Doc
         /// </summary>
         public bool Load(string dir)
         {
+            // The common C function is always the first entry in CFuncPrograms.
+            if (_cFuncPrograms != null && _cFuncPrograms.Programs.Count > 0)
+                _comCFuncProgram = _cFuncPrograms.Programs[0];
+            foreach (BaseNode node in GetAllFuncNodes())
+            {
+                if (!node.Load(dir))
+                    return false;
+            }
             return true;
         }
 

@@ -19,7 +19,6 @@ namespace PLCBuilder.Doc
         public PLCParam()
         {
             this._softElems = new List<SoftElemParam>();
-            this.Init(ref this._softElems);
         }
 
         public PLCParam(Boolean init)

@@ -10,7 +10,7 @@ namespace PLCBuilder.Doc
     /// empty.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public class ReportModifyNode : IEnumerable<ReportModifyNode.VarNode>
+    public class ReportModifyNode
     {
         /// <summary>
         /// 报表中的一个变量：所在程序、寄存器与比较标志号
@@ -31,14 +31,9 @@ namespace PLCBuilder.Doc
             set { varNodes = value; }
         }
 
-        public IEnumerator<VarNode> GetEnumerator()
+        public List<VarNode>.Enumerator GetEnumerator()
         {
             return varNodes.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
 
         private List<ReportModifyData> coils;

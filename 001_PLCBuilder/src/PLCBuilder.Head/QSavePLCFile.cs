@@ -40,10 +40,7 @@ namespace PLCBuilder.Head
             Directory.CreateDirectory(dir);
             string nodeDir = dir + Path.DirectorySeparatorChar;
 
-            using (StreamWriter sw = new StreamWriter(GetProjectFile(dir, plc)))
-            {
-                new XmlSerializer(typeof(PLC)).Serialize(sw, plc);
-            }
+            BuildHelper.XmlSerialize(plc, GetProjectFile(dir, plc));
 
             foreach (BaseNode node in plc.GetAllFuncNodes())
             {
@@ -60,10 +57,7 @@ namespace PLCBuilder.Head
             }
             if (plc.Canopen != null && plc.Canopen.Canopen != null)
             {
-                using (StreamWriter sw = new StreamWriter(nodeDir + QLoadProject.CanopenFile))
-                {
-                    new XmlSerializer(typeof(CanopenConfig.Doc.Canopen)).Serialize(sw, plc.Canopen.Canopen);
-                }
+                BuildHelper.XmlSerialize(plc.Canopen.Canopen, nodeDir + QLoadProject.CanopenFile);
             }
             if (plc.EtherCat != null && plc.EtherCat.EtherCatInstance != null)
             {
@@ -117,27 +111,13 @@ namespace PLCBuilder.Head
         /// </summary>
         public bool LoadFromFile()
         {
-            if (!File.Exists(fileName))
+            PLC plc = BuildHelper.XmlDeserialize<PLC>(fileName);
+            if (plc == null)
                 return false;
-            PLC plc;
-            try
-            {
-                using (StreamReader sr = new StreamReader(fileName))
-                {
-                    plc = (PLC)new XmlSerializer(typeof(PLC)).Deserialize(sr);
-                }
-            }
-            catch (InvalidOperationException)
-            {
-                return false;
-            }
 
             string nodeDir = Path.GetDirectoryName(Path.GetFullPath(fileName)) + Path.DirectorySeparatorChar;
-            foreach (BaseNode node in plc.GetAllFuncNodes())
-            {
-                if (!node.Load(nodeDir))
-                    return false;
-            }
+            if (!plc.Load(nodeDir))
+                return false;
             foreach (VariableSet set in QSavePLCFile.AllVariableSets(plc))
             {
                 foreach (Variable v in set.Variables)
@@ -145,10 +125,7 @@ namespace PLCBuilder.Head
             }
             if (File.Exists(nodeDir + CanopenFile))
             {
-                using (StreamReader sr = new StreamReader(nodeDir + CanopenFile))
-                {
-                    Canopen = (CanopenConfig.Doc.Canopen)new XmlSerializer(typeof(CanopenConfig.Doc.Canopen)).Deserialize(sr);
-                }
+                Canopen = BuildHelper.XmlDeserialize<CanopenConfig.Doc.Canopen>(nodeDir + CanopenFile);
             }
             if (File.Exists(nodeDir + EtherCatFile))
             {

@@ -8,7 +8,7 @@ namespace PLCBuilder.Doc.Data
 	/// them to the shared NodeSet logic.
 	/// </summary>
 	[System.Serializable]
-	public class CodeFuncNodeSet : PLCBuilder.Doc.Data.NodeSet, System.Collections.Generic.IEnumerable<PLCBuilder.Doc.Data.CodeFuncNode>
+	public class CodeFuncNodeSet : PLCBuilder.Doc.Data.NodeSet
 	{
 		private System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode> programs = new System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode>();
 		public System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode> Programs
@@ -23,13 +23,9 @@ namespace PLCBuilder.Doc.Data
 				;
 			}
 		}
-		public System.Collections.Generic.IEnumerator<PLCBuilder.Doc.Data.CodeFuncNode> GetEnumerator()
+		public System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode>.Enumerator GetEnumerator()
 		{
 			return programs.GetEnumerator();
-		}
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
 		}
 		public CodeFuncNodeSet() : base()
 		{

@@ -10,7 +10,7 @@ namespace PLCBuilder.Doc.Data
     {
         public ExtInterNodeSet()
         {
-            
+            Programs = new List<ExtInterNode>();
         }
 
         public List<ExtInterNode> Programs { get; set; }

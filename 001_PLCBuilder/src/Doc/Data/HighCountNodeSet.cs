@@ -10,7 +10,7 @@ namespace PLCBuilder.Doc.Data
     {
         public HighCountNodeSet()
         {
-           
+            Programs = new List<HighCountInterNode>();
         }
 
         public List<HighCountInterNode> Programs { get; set; }

@@ -116,10 +116,21 @@ namespace PLCBuilder.Doc.Data
             this.AddAt(0, new ScanNode(StringHelper.MainFuncName, true));
         }
 
+        [System.Xml.Serialization.XmlIgnore]
         public List<ScanNode> ScanFuncs
         {
             get { return scanFuncs; }
             set { scanFuncs = value; }
+        }
+
+        /// <summary>
+        /// 项目文件中的程序表：读入时整体替换构造时加入的主程序
+        /// </summary>
+        [System.Xml.Serialization.XmlArray("ScanFuncs")]
+        public ScanNode[] ScanFuncArray
+        {
+            get { return scanFuncs.ToArray(); }
+            set { scanFuncs = new List<ScanNode>(value); }
         }
 
         /// <summary>

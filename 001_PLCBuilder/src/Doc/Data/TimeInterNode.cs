@@ -107,6 +107,7 @@ namespace PLCBuilder.Doc.Data
         public TimeInterNodeSet()
             : base()
         {
+            programs = new List<TimeInterNode>();
         }
 
         public List<TimeInterNode> Programs
