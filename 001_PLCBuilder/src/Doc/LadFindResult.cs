@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using PLCBuilder.Doc.Data;
 
 namespace PLCBuilder.Doc
@@ -7,7 +8,7 @@ namespace PLCBuilder.Doc
     /// </summary>
     public class LadFindResult
     {
-        LadNode node;
+        BaseNode node;
 
         /// <summary>
         /// 源行
@@ -31,7 +32,7 @@ namespace PLCBuilder.Doc
         {
         }
 
-        public LadFindResult(LadNode node,int row,int col,object item)
+        public LadFindResult(BaseNode node,int row,int col,object item)
         {
             this.node = node;
             this.rowIndex = row;
@@ -39,7 +40,7 @@ namespace PLCBuilder.Doc
             this.item = item;
         }
 
-        public LadNode Node
+        public BaseNode Node
         {
             get
             {
@@ -69,6 +70,23 @@ namespace PLCBuilder.Doc
             {
                 return item;
             }
+        }
+
+        /// <summary>
+        /// 在text中查找content，返回所在列，未找到返回-1。RegMatch时content为正则表达式，
+        /// WholeWorld时只匹配整个单词。
+        /// </summary>
+        public static int IndexOf(MatchRegular regular, string content, string text)
+        {
+            if (string.IsNullOrEmpty(content) || text == null)
+                return -1;
+            if ((regular & (MatchRegular.RegMatch | MatchRegular.WholeWorld)) == 0)
+                return text.IndexOf(content, System.StringComparison.Ordinal);
+            string pattern = (regular & MatchRegular.RegMatch) != 0 ? content : Regex.Escape(content);
+            if ((regular & MatchRegular.WholeWorld) != 0)
+                pattern = @"(?<!\w)(?:" + pattern + @")(?!\w)";
+            Match m = Regex.Match(text, pattern);
+            return m.Success ? m.Index : -1;
         }
     }
 }

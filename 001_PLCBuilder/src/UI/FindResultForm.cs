@@ -49,7 +49,7 @@ namespace PLCBuilder.UI {
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvFindResult);
                 // Row index is stored zero-based, so one is added for display.
-                row.SetValues(iiValueItem.Node.ShowName, isValid, iiValueItem.Row + 1, Convert.ToString(iiValueItem.FindItem));
+                row.SetValues(iiValueItem.Node.ShowName, isValid, iiValueItem.Row + 1, iiValueItem.FindItem is PLCBuilder.Doc.Data.Instruct ins ? ins.Para0 + " " + ins.Parameter : Convert.ToString(iiValueItem.FindItem));
                 row.Tag = iiValueItem;
                 this.dgvFindResult.Rows.Add(row);
             }

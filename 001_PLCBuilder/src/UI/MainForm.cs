@@ -76,6 +76,7 @@ namespace PLCBuilder.UI
             InitEditors();
             InitToolsMenu();
             InitMonitor();
+            InitFindMenu();
 
             OnNewProject(this, EventArgs.Empty);
         }

@@ -119,12 +119,28 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool FindContent(PLCBuilder.Doc.MatchRegular regular, string content, ref System.Collections.Generic.List<PLCBuilder.Doc.LadFindResult> results)
 		{
-			return default(bool);
+			// 文本程序（C函数）逐行查找，每处命中记下行、列和该行文字
+			PLCBuilder.Doc.Data.CodeFunction code = this.Function as PLCBuilder.Doc.Data.CodeFunction;
+			if (code == null || code.CfuncContent == null)
+			{
+				return true;
+			}
+			string[] lines = code.CfuncContent.Split('\n');
+			for (int r = 0; r < lines.Length; r++)
+			{
+				string line = lines[r].TrimEnd('\r');
+				int c = PLCBuilder.Doc.LadFindResult.IndexOf(regular, content, line);
+				if (c >= 0)
+				{
+					results.Add(new PLCBuilder.Doc.LadFindResult(this, r, c, line.Trim()));
+				}
+			}
+			return true;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool FindContent(PLCBuilder.Doc.MatchRegular regular, string content, PLCBuilder.Doc.Data.ParamData regFind, ref System.Collections.Generic.List<PLCBuilder.Doc.LadFindResult> results)
 		{
-			return default(bool);
+			return FindContent(regular, content, ref results);
 		}
 	}
 }

@@ -157,14 +157,24 @@ namespace PLCBuilder.Doc.Data
             return true;
         }
 
+        /// <summary>
+        /// 单元格指令的参数中有与pmData相同的软元件时为真
+        /// </summary>
         public bool Find(RegMapping regMaps, int r, int c, MatchRegular regular, ParamData pmData)
         {
-            return true;
+            Instruct ins = GetInstruct(r, c);
+            return ins != null && ins.paramDatas != null
+                && Array.Exists(ins.paramDatas, pm => pm != null && pm.reg1 == pmData.reg1 && pm.add1 == pmData.add1);
         }
 
+        /// <summary>
+        /// 单元格指令的指令名或参数中有content时为真，连线等虚单元不算
+        /// </summary>
         public bool Find(RegMapping regMaps, int r, int c, MatchRegular regular, string content)
         {
-            return true;
+            Instruct ins = GetInstruct(r, c);
+            return ins != null && !ins.IsVirtual()
+                && (LadFindResult.IndexOf(regular, content, ins.Para0) >= 0 || LadFindResult.IndexOf(regular, content, ins.Parameter) >= 0);
         }
 
         public class InsData_c

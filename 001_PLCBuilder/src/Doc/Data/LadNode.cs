@@ -75,7 +75,7 @@ namespace PLCBuilder.Doc.Data
             return false;
         }
 
-        protected LadFunction Lad { get { return null; } set { } }
+        protected LadFunction Lad { get { return m_lad; } set { m_lad = value; } }
 
         #region 收集软元件使用情况
 
@@ -129,8 +129,18 @@ namespace PLCBuilder.Doc.Data
         public override bool FindContent(MatchRegular regular, string content,
             ParamData regFind, ref List<LadFindResult> results)
         {
-            results = null;
-            return false;
+            // 逐个单元格查找，regFind不为空时按软元件查找
+            for (int r = 0; r < Lad.RowNum; r++)
+            {
+                for (int c = 0; c < Lad.ColNum; c++)
+                {
+                    if (regFind != null ? Lad.Find(RegMaps, r, c, regular, regFind) : Lad.Find(RegMaps, r, c, regular, content))
+                    {
+                        results.Add(new LadFindResult(this, r, c, Lad.GetInstruct(r, c)));
+                    }
+                }
+            }
+            return true;
         }
 
         public virtual bool CanUndo()
