@@ -85,7 +85,7 @@ namespace PLCBuilder.Doc.Data
 		/// </summary>
 		public virtual string GetFileName()
 		{
-			return default(string);
+			return FuncName + "_" + StrID;
 		}
 		public virtual bool OnProperty()
 		{

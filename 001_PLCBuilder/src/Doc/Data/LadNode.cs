@@ -24,6 +24,7 @@ namespace PLCBuilder.Doc.Data
         public LadNode() : base()
         {
             m_lad = new LadFunction();
+            m_lad.OwnerNode = this;
             m_isChanged = false;
             m_undoList = new LadRecord();
         }
@@ -113,17 +114,44 @@ namespace PLCBuilder.Doc.Data
 
         public override bool Save(string dir, bool encry)
         {
-            return false;
+            System.IO.StringWriter sw = new System.IO.StringWriter();
+            new XmlSerializer(typeof(LadFunction)).Serialize(sw, m_lad);
+            if (encry)
+                return BuildHelper.Instance.RC4SaveString(sw.ToString(), dir + GetFileName());
+            System.IO.File.WriteAllText(dir + GetFileName(), sw.ToString());
+            return true;
         }
 
+        /// <summary>
+        /// 文件不存在或不是梯形图时返回null
+        /// </summary>
         protected LadFunction LoadLadFromDir(string dir)
         {
-            return null;
+            string fileName = dir + GetFileName();
+            if (!System.IO.File.Exists(fileName))
+                return null;
+            try
+            {
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(fileName))
+                {
+                    return (LadFunction)new XmlSerializer(typeof(LadFunction)).Deserialize(sr);
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
 
         public override bool Load(string dir)
         {
-            return false;
+            LadFunction lad = LoadLadFromDir(dir);
+            if (lad == null)
+                return false;
+            m_lad = lad;
+            m_lad.OwnerNode = this;
+            m_isChanged = false;
+            return true;
         }
 
         public override bool FindContent(MatchRegular regular, string content,
