@@ -936,18 +936,21 @@ namespace PLCBuilder.UI
             {
                 frm.monitorParams = projectParams;
                 frm.startIndex = 0;
+                frm.verticalScrollBar1.Value = 0;
+                if (projectParams.Count > 16)
+                    frm.verticalScrollBar1.Maximum = projectParams.Count - 16 - 1;
                 frm.ShowMonitorParams();
             }
             return frm;
         }
 
         /// <summary>
-        /// Fills the 16 grid lines from the rows at startIndex onward; lines past the end of the
-        /// list stay blank.
+        /// Fills the 16 grid lines from the row the scroll bar stands at; lines past the end of
+        /// the list stay blank.
         /// </summary>
         void ShowMonitorParams()
         {
-            int start = startIndex;
+            int start = verticalScrollBar1.Value;
             if (dataGridView1.RowCount != 16)
                 dataGridView1.RowCount = 16;
             for (int r = 0; r < 16; ++r)
@@ -1015,11 +1018,12 @@ namespace PLCBuilder.UI
         /// </summary>
         void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != monitorDataValue.Index || startIndex + e.RowIndex >= monitorParams.Count)
+            if (e.ColumnIndex != monitorDataValue.Index || verticalScrollBar1.Value + e.RowIndex >= monitorParams.Count)
                 return;
+            startIndex = verticalScrollBar1.Value + e.RowIndex;
             object v = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            monitorParams[startIndex + e.RowIndex].num = v == null ? "" : v.ToString();
-            GetMonitorParam(e.RowIndex);
+            monitorParams[startIndex].num = v == null ? "" : v.ToString();
+            GetMonitorParam(0);
             ShowMonitorParams();
         }
     }

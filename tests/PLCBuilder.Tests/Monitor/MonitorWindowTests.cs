@@ -84,6 +84,38 @@ namespace PLCBuilder.Tests.Monitor
         }
 
         [Fact]
+        public void RowsAreSavedWithTheProjectAndOpenedAgain()
+        {
+            MainForm main = MainForm.Instance;
+            FreeMonitorForm frm = main.OpenMonitor(3);
+            Application.DoEvents();
+            AddRow(frm, Reg(RegType.M, 7, typeof(bool)));
+            AddRow(frm, Reg(RegType.D, 20, typeof(int)));
+            int count = frm.MonitorParams.Count;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "plcmon_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                string file = System.IO.Path.Combine(dir, "mon." + PLC.Suffix);
+                Assert.True(main.SaveProject(file));
+                Assert.True(main.OpenProject(file));
+
+                FreeMonitorForm again = main.OpenMonitor(3);
+                List<MonitorParam> rows = again.MonitorParams;
+                Assert.Same(main.CurrentScheme.MonitorParams3, rows);
+                Assert.Equal(count, rows.Count);
+                Assert.Equal("M7", rows[count - 2].ParamReg.StrView);
+                Assert.Equal(typeof(bool), rows[count - 2].ParamReg.DataType);
+                Assert.Equal(ParamDataFormat.INT32S, rows[count - 1].ParamReg.DataFormat);
+                again.Close();
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void ValuesAreNotReadWhileTheSimulatorIsClosed()
         {
             MainForm main = MainForm.Instance;
