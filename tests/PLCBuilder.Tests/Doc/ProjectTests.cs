@@ -11,6 +11,7 @@ namespace PLCBuilder.Tests.Doc
     /// The project document as the main window uses it: a new project, its program groups,
     /// editing them, and saving to a folder and opening again.
     /// </summary>
+    [Collection("WinForms")]
     public class ProjectTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "plcdoc_" + Guid.NewGuid().ToString("N"));
