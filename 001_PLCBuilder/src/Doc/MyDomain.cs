@@ -9,14 +9,14 @@ namespace PLCBuilder.Doc
     public static class MyDomain
     {
         /// <summary>
-        /// 存储区数据目录：当前项目目录下的PLCData
+        /// 存储区数据目录：当前项目目录（未保存的项目为临时目录）下的PLCData
         /// </summary>
         public static string PLCDataDir
         {
             get
             {
                 ProjectLocation cur = BuildHelper.Instance.CurProject;
-                string dir = cur == null ? BuildHelper.Instance.AppTempPath : Path.GetDirectoryName(cur.Path);
+                string dir = cur == null ? Path.GetTempPath() : Path.GetDirectoryName(cur.Path);
                 return Path.Combine(dir, "PLCData") + Path.DirectorySeparatorChar;
             }
         }
