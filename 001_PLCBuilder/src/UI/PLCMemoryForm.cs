@@ -66,6 +66,7 @@ namespace PLCBuilder.UI
         {
             mem = plcMemory;
             Text = TabText = mem.ShowName;
+            updataMemory();
         }
 
         int ITableSize
@@ -85,9 +86,20 @@ namespace PLCBuilder.UI
         {
         }
 
+        /// <summary>
+        /// Shows the block in the grid: one line per address with its name, and the first word of
+        /// each address in the display format.
+        /// </summary>
         private void updataMemory()
         {
-           
+            MotionController.Register reg = mem.GetRegister();
+            if (reg == null)
+                return;
+            int rows = mem.End - mem.Start + 1;
+            dataGridView.LoadGridData(reg, mem.Start, mem.End, Format);
+            ushort[] values = null;
+            if (mem.GetValues(0, Math.Min(rows, mem.Datas.IntSize), ref values))
+                dataGridView.RefreshGridData(values, Format, dataGridView.GetAddStep(reg, 0, Format));
         }
 
         /// <summary>
