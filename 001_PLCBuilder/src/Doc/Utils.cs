@@ -31,17 +31,11 @@ namespace PLCBuilder.Doc
         }
 
         /// <summary>
-        /// 新建数组，字符串数组的元素为空字符串
+        /// 新建数组
         /// </summary>
         public static T[] NewArray<T>(int length)
         {
-            T[] arr = new T[length];
-            if (typeof(T) == typeof(string))
-            {
-                for (int i = 0; i < length; i++)
-                    arr[i] = (T)(object)"";
-            }
-            return arr;
+            return new T[length];
         }
 
         /// <summary>
