@@ -154,6 +154,7 @@ namespace PLCBuilder.Tests.Tools
         [Fact]
         public void ScanModules_ClickSelectsModuleAndShowsItsConfig_EmptySpaceClears()
         {
+            BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
             var modules = ProjectDocument.Instance.ScanModules;
             modules.Clear();
             PLCBuilder.Doc.Data.ScanModule rtu = new PLCBuilder.Doc.Data.ScanModule();
