@@ -268,7 +268,7 @@ namespace PLCBuilder.UI
             {
                 ok = plc.Save(Path.GetDirectoryName(Path.GetFullPath(fileName)), false, BuildHelper.Instance.IsEncryProject);
             }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
             {
                 ok = false;
             }
