@@ -21,10 +21,7 @@ namespace PLCBuilder
 		
         public static InsParamHelp Create(string name, string comment)
         {
-            InsParamHelp help = new InsParamHelp();
-            help.paramName = name;
-            help.paramComment = comment;
-            return help;
+            return null;
         }
 
 		static InsParamHelp()
@@ -50,10 +47,7 @@ namespace PLCBuilder
 
         public static InstructHelp Create(string insName, string comment)
         {
-            InstructHelp help = new InstructHelp();
-            help.insName = insName;
-            help.insComment = comment;
-            return help;
+            return null;
         }
 
         public string InsName
@@ -120,11 +114,10 @@ namespace PLCBuilder
 
         public override string ToString()
         {
-            return insName;
+            return null;
         }
         public void AddParamHelp(InsParamHelp paramHelp)
         {
-            ParamHelps.Add(paramHelp);
         }
 
         public InstructFormat[] GetInstructFormat()
