@@ -22,7 +22,7 @@ namespace PLCBuilder.Tests.Editors
         }
 
         [Fact]
-        public void ExtInterBinding_IsStoredInTheNodeAndKeptAfterReopen()
+        public void InterruptBindings_AreStoredInTheNodesAndKeptAfterReopen()
         {
             string dir = Path.Combine(Path.GetTempPath(), "editors_ext_" + Guid.NewGuid().ToString("N"));
             try
@@ -47,12 +47,22 @@ namespace PLCBuilder.Tests.Editors
                 }
                 Assert.Equal("InVar", node.InterType);
                 Assert.Equal("Speed.DT", node.StrVarBind);
+                HighCountInterNode high = (HighCountInterNode)plc.HighInterPrograms.CreateChildProgram();
+                plc.HighInterPrograms.Add(high);
+                using (HighCountInterForm form = new HighCountInterForm(high))
+                {
+                    form.Show();
+                    Find<Button>(form, "btnOk").PerformClick();
+                }
+                Assert.Equal("OutVar", high.InterType);
+                Assert.Equal("Speed.DT", high.StrVarBind);
 
                 Assert.True(plc.Save(dir, true, false));
                 Assert.True(BuildHelper.Instance.LoadPLCFromFile(Path.Combine(dir, "ext." + PLC.Suffix)));
                 ExtInterNode back = BuildHelper.Instance.PLC.ExtInterPrograms.Programs.Find(n => n.Uid == node.Uid);
                 Assert.Equal("InVar", back.InterType);
                 Assert.Equal("Speed.DT", back.StrVarBind);
+                Assert.Equal("OutVar", BuildHelper.Instance.PLC.HighInterPrograms.Programs.Find(n => n.Uid == high.Uid).InterType);
                 using (ExtInterForm form = new ExtInterForm(back))
                 {
                     Assert.True(Find<RadioButton>(form, "radioIn").Checked);
