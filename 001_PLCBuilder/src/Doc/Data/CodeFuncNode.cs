@@ -11,15 +11,16 @@ namespace PLCBuilder.Doc.Data
 	[System.Serializable]
 	public class CodeFuncNode : PLCBuilder.Doc.Data.BaseNode, PLCBuilder.Doc.Data.IPassword
 	{
+		private string name;
 		public string Name
 		{
 			get
 			{
-				return default(string);
+				return name;
 			}
 			set
 			{
-				;
+				name = value;
 				;
 			}
 		}
@@ -33,7 +34,7 @@ namespace PLCBuilder.Doc.Data
 		} = new System.Collections.Generic.List<PLCBuilder.Doc.Data.Instruct>();
 		public override string FuncName
 		{
-			get { return default(string); }
+			get { return Name; }
 		}
 		public string Author
 		{
@@ -98,7 +99,7 @@ namespace PLCBuilder.Doc.Data
 		}
 		public override PLCBuilder.Doc.NodeImageIndex ImageIndex
 		{
-			get { return default(PLCBuilder.Doc.NodeImageIndex); }
+			get { return PLCBuilder.Doc.NodeImageIndex.c_function; }
 		}
 		/// <summary>
 		/// This stores the password as bytes instead of plain text. IsPassword reports whether a
