@@ -1,10 +1,12 @@
+// Stand-in for the PLC simulator's memory, as the program's variable code writes it (the simulator
+// program cannot be had here): values written are kept; nothing is simulated.
 using System.Collections.Generic;
 
 namespace PCASM
 {
     /// <summary>
     /// Stand-in for the PLC simulator's memory (the real simulator is not part of this build):
-    /// values written are kept and can be read back.
+    /// values written are kept.
     /// </summary>
     public class M0st
     {
@@ -28,12 +30,6 @@ namespace PCASM
             {
                 for (int i = 0; i < count; i++)
                     mem[address + i] = value;
-            }
-
-            public int ReadMem(int address)
-            {
-                int v;
-                return mem.TryGetValue(address, out v) ? v : 0;
             }
         }
     }
