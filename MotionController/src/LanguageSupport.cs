@@ -32,15 +32,4 @@ namespace MotionController
             return table.Find(key) ?? defaultText;
         }
     }
-
-    /// <summary>
-    /// 文本资源：与 LanguageSupport 共用译文表
-    /// </summary>
-    public static class StringMan
-    {
-        public static string GetStr(string key, string defaultText)
-        {
-            return LanguageSupport.Instance.GetTran(key, defaultText);
-        }
-    }
 }
