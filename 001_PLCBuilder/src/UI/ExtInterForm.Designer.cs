@@ -96,6 +96,7 @@ namespace PLCBuilder.UI
             // 
             // comboBoxVar
             // 
+            this.comboBoxVar.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxVar.Location = new System.Drawing.Point(20, 22);
             this.comboBoxVar.Name = "comboBoxVar";
             this.comboBoxVar.Size = new System.Drawing.Size(280, 20);

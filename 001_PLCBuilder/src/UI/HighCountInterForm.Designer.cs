@@ -83,6 +83,7 @@ namespace PLCBuilder.UI
             // 
             // comboBoxVar
             // 
+            this.comboBoxVar.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxVar.Location = new System.Drawing.Point(12, 96);
             this.comboBoxVar.Name = "comboBoxVar";
             this.comboBoxVar.Size = new System.Drawing.Size(320, 20);
