@@ -86,7 +86,7 @@ namespace EtherCatExample
                 Console.WriteLine("  " + kind + " 0x" + EtherCatHelper.IndexString2Index(pdo.Index.Value).ToString("X4") + " " + pdo.Name[0].Value);
                 foreach (PdoTypeEntry entry in pdo.Entry)
                     Console.WriteLine("    0x" + EtherCatHelper.IndexString2Index(entry.Index.Value).ToString("X4") + ":"
-                        + EtherCatHelper.IndexString2Index(entry.SubIndex) + " " + entry.Name[0].Value + " " + entry.BitLen + " bit");
+                        + EtherCatHelper.IndexString2Index(entry.SubIndex) + " " + (entry.Name == null ? "" : entry.Name[0].Value) + " " + entry.BitLen + " bit");
             }
         }
 

@@ -100,7 +100,7 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public static int IndexString2Index(string strIndex)
         {
-            return (int)EsiUtilities.ParseHexDecString(strIndex);
+            return strIndex == null ? 0 : (int)EsiUtilities.ParseHexDecString(strIndex);
         }
 
         /// <summary>

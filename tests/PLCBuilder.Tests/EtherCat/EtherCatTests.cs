@@ -93,6 +93,14 @@ namespace PLCBuilder.Tests.EtherCat
         }
 
         [Fact]
+        public void AddDefaultItems_GapEntryWithoutSubIndexOrName_MapsAsIndex0()
+        {
+            PDOMapItem gap = MappedSlave().TPDOs[0].Items[2];
+
+            Assert.Equal(new object[] { 0, 0, "", 8 }, new object[] { gap.CobID, gap.SubID, gap.Name, gap.BitSize });
+        }
+
+        [Fact]
         public void EtherCat_SaveLoad_RoundTrip()
         {
             EtherCatConfig.Doc.EtherCat cat = new EtherCatConfig.Doc.EtherCat();
