@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using EtherCatConfig.Doc;
 
@@ -40,7 +41,8 @@ namespace EtherCatExample
             cat.Bus.PtEnd = new Point(400, 40);
             cat.Slaves = new List<EtherCatSlave>();
 
-            EtherCatSlave slave = new EtherCatSlave("EtherCatExample.xml", 0);
+            string esiFile = EsiUtilities.EnumerateFiles(esiDir, "*.xml", SearchOption.AllDirectories).First(f => EsiUtilities.LoadEsiByPath(f) == info);
+            EtherCatSlave slave = new EtherCatSlave(Path.GetFileName(esiFile), 0);
             slave.Name = device.Type.Value;
             slave.Rect = new Rectangle(20, 60, 80, 40);
             slave.IsEnable = true;
