@@ -112,8 +112,8 @@ namespace PLCBuilder.Doc
     }
 
     /// <summary>
-    /// The parameterless constructor starts with one default axis. The int constructor leaves
-    /// AxisParams null.
+    /// The parameterless constructor (the project file reader's) starts with no axis, so the
+    /// axes read are the saved ones. The int constructor leaves AxisParams null.
     /// </summary>
     public class InnerPosParam
     {
@@ -121,7 +121,7 @@ namespace PLCBuilder.Doc
 
         public InnerPosParam()
         {
-            axisParams = new List<InnerAxisParam> { new InnerAxisParam() };
+            axisParams = new List<InnerAxisParam>();
         }
 
         public InnerPosParam(int x)
