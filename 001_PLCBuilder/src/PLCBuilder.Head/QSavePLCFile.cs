@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
+using Newtonsoft.Json;
 using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;
 
@@ -55,6 +56,10 @@ namespace PLCBuilder.Head
                         return false;
                 }
             }
+            if (plc.ReportModify != null)
+            {
+                File.WriteAllText(nodeDir + QLoadProject.ReportModifyFile, JsonConvert.SerializeObject(plc.ReportModify));
+            }
             if (plc.Canopen != null && plc.Canopen.Canopen != null)
             {
                 BuildHelper.XmlSerialize(plc.Canopen.Canopen, nodeDir + QLoadProject.CanopenFile);
@@ -92,6 +97,7 @@ namespace PLCBuilder.Head
     {
         internal const string CanopenFile = "Canopen.xml";
         internal const string EtherCatFile = "EtherCat.xml";
+        internal const string ReportModifyFile = "ReportModify.json";
 
         private readonly string fileName;
 
@@ -122,6 +128,10 @@ namespace PLCBuilder.Head
             {
                 foreach (Variable v in set.Variables)
                     v.Load(nodeDir + v.StrID);
+            }
+            if (File.Exists(nodeDir + ReportModifyFile))
+            {
+                plc.ReportModify = JsonConvert.DeserializeObject<ReportModifyNode>(File.ReadAllText(nodeDir + ReportModifyFile));
             }
             if (File.Exists(nodeDir + CanopenFile))
             {
