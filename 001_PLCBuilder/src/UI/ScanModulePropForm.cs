@@ -18,8 +18,9 @@ namespace PLCBuilder.UI {
         public ScanModulePropForm(ScanModule scanModule) {
             InitializeComponent();
 
-            // The module's config string is shown for editing and written back only on OK.
-            tbValue.Text = (String)scanModule.ConfigValue.Clone();
+            // The module's config string (empty when it has none) is shown for editing and written
+            // back only on OK.
+            tbValue.Text = (String)scanModule.ConfigValue?.Clone();
             this.scanModule = scanModule;
         }
 

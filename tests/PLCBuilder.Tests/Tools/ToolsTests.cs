@@ -197,7 +197,7 @@ namespace PLCBuilder.Tests.Tools
         }
 
         [Fact]
-        public void ScanModuleProp_KeepsPartFromSeparator_AndSeparatorKeyPastesFormat()
+        public void ScanModuleProp_KeepsPartFromSeparator_AndSeparatorKeyPastesFormat_AndNoConfigShowsEmpty()
         {
             PLCBuilder.Doc.Data.ScanModule module = new PLCBuilder.Doc.Data.ScanModule();
             module.ConfigValue = "old";
@@ -220,6 +220,8 @@ namespace PLCBuilder.Tests.Tools
                 Assert.True((bool)Call(form, "OnOk", form, EventArgs.Empty));
             }
             Assert.Equal(ProjectDocument.StrModbusRTUFormat, module.ConfigValue);
+            using (ScanModulePropForm form = new ScanModulePropForm(new PLCBuilder.Doc.Data.ScanModule()))
+                Assert.Equal("", Field<TextBox>(form, "tbValue").Text);
         }
 
         [Fact]
