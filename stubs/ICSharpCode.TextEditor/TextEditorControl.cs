@@ -43,6 +43,7 @@ namespace ICSharpCode.TextEditor
             document.DocumentChanged += (sender, e) => OnTextChanged(EventArgs.Empty);
             Controls.Add(textAreaControl);
             Encoding = Encoding.UTF8;
+            Font = new Font(FontFamily.GenericMonospace, 10f);
         }
 
         public IDocument Document
@@ -183,7 +184,6 @@ namespace ICSharpCode.TextEditor
             WordWrap = false;
             HideSelection = false;
             ScrollBars = ScrollBars.Both;
-            Font = new Font(FontFamily.GenericMonospace, 10f);
             caret = new Caret(this);
             selectionManager = new SelectionManager(this);
         }

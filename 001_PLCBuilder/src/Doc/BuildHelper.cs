@@ -300,7 +300,7 @@ namespace PLCBuilder.Doc
             return true;
         }
 
-        public DocFormManager DocForms { [MethodImpl(MethodImplOptions.NoInlining)] get => null; }
+        public DocFormManager DocForms { [MethodImpl(MethodImplOptions.NoInlining)] get => _docForms ?? (_docForms = new DocFormManager()); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private MotionDevice CreateMotion()
@@ -1007,10 +1007,21 @@ namespace PLCBuilder.Doc
             return true;
         }
 
+        /// <summary>
+        /// 节点的编辑窗口：一个节点只有一个，已打开的直接返回，关闭了的由节点重新建立
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object OpenDocForm(object doc)
         {
-            return null;
+            Form form = DocForms.GetProgramForm(doc) as Form;
+            if (form == null || form.IsDisposed)
+            {
+                DocForms.CloseDocForm(doc);
+                form = doc is IEditNode ? ((IEditNode)doc).GetEditForm() : null;
+                if (form != null)
+                    DocForms.AddDocForm(doc, form);
+            }
+            return form;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -925,7 +925,9 @@ namespace PLCBuilder.UI
 
         /// <summary>
         /// The window of slot i (0 to 3), made when it does not exist yet. Its rows are the
-        /// project's list for that slot, so they are kept and saved with the project.
+        /// project's list for that slot, so they are kept and saved with the project; like the
+        /// window's own list, it holds at least 16 rows, and an empty one starts with the default
+        /// register.
         /// </summary>
         public static FreeMonitorForm GetInstance(int i, List<MonitorParam> projectParams)
         {
@@ -935,6 +937,10 @@ namespace PLCBuilder.UI
             if (projectParams != null && projectParams != frm.monitorParams)
             {
                 frm.monitorParams = projectParams;
+                if (projectParams.Count == 0)
+                    frm.AddMonitorRegister(new ParamData(300), ParamDataFormat.F4);
+                while (projectParams.Count < 16)
+                    projectParams.Add(new MonitorParam(projectParams.Count));
                 frm.startIndex = 0;
                 frm.verticalScrollBar1.Value = 0;
                 if (projectParams.Count > 16)
@@ -968,12 +974,13 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// Puts the register into the first row that has none, or appends a row; the list is
-        /// capped at 256 rows like tsmiAdd_Click.
+        /// Puts the register, read as the format's type, into the first row that has none, or
+        /// appends a row; the list is capped at 256 rows like tsmiAdd_Click.
         /// </summary>
         void AddMonitorRegister(ParamData pd, ParamDataFormat format)
         {
             pd.DataFormat = format;
+            pd.DataType = ParamData.FormatType(format, pd.DataType);
             MonitorParam mp = monitorParams.Find(p => p.ParamReg == null);
             if (mp == null)
             {

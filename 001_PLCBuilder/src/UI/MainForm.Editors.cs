@@ -66,13 +66,13 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// 打开节点的编辑窗口（程序节点或上报数据），作为主窗口的从属窗口显示
+        /// 打开节点的编辑窗口（程序节点、存储区或上报数据），作为主窗口的从属窗口显示
         /// </summary>
         public DockContent ShowEditForm(object node)
         {
             DockContent form = null;
-            if (node is BaseNode)
-                form = ((BaseNode)node).GetEditForm();
+            if (node is IEditNode)
+                form = BuildHelper.Instance.OpenDocForm(node) as DockContent;
             else if (node is ReportModifyNode)
                 form = ((ReportModifyNode)node).GetEditForm();
             if (form == null)
@@ -101,6 +101,39 @@ namespace PLCBuilder.UI
         {
             if (plc.ReportModify != null)
                 treeProject.Nodes.Add(new TreeNode("上报数据") { Tag = plc.ReportModify });
+        }
+
+        /// <summary>
+        /// 项目树中的存储区，各块一项
+        /// </summary>
+        private void AddMemoryNodes(PLC plc)
+        {
+            if (plc.PlcMemorys == null || plc.PlcMemorys.PlcMemorys == null)
+                return;
+            foreach (PLCMemory mem in plc.PlcMemorys.PlcMemorys)
+                treeProject.Nodes.Add(new TreeNode(mem.ShowName) { Tag = mem, ImageIndex = (int)mem.ImageIndex, SelectedImageIndex = (int)mem.ImageIndex });
+        }
+
+        /// <summary>
+        /// 新建或打开工程后，窗口不再显示旧工程：节点的编辑窗口关闭，监视窗口、上报数据和查找结果换成新工程的
+        /// </summary>
+        private void FollowProject()
+        {
+            DocFormManager docForms = BuildHelper.Instance.DocForms;
+            foreach (Form form in docForms.AllOpenedForms())
+            {
+                if (form != null && !form.IsDisposed)
+                    form.Close();
+            }
+            docForms.DocForms.Clear();
+            FreeMonitorForm[] monitors = { FreeMonitorForm.Instance0, FreeMonitorForm.Instance1, FreeMonitorForm.Instance2, FreeMonitorForm.Instance3 };
+            for (int i = 0; i < monitors.Length; ++i)
+            {
+                if (monitors[i] != null && !monitors[i].IsDisposed)
+                    FreeMonitorForm.GetInstance(i, MonitorParamsOf(i));
+            }
+            ReportModifyForm.Instance.ReportModify = CurrentScheme.ReportModify;
+            FindResultForm.Instance.ClearFindResult();
         }
 
         /// <summary>

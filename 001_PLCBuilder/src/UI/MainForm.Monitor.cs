@@ -156,7 +156,7 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// 新建存储区：added to the project and opened in its editor.
+        /// 新建存储区：added to the project and its tree, and opened in its editor.
         /// </summary>
         private void NewMemory()
         {
@@ -171,7 +171,8 @@ namespace PLCBuilder.UI
             }
             plc.PlcMemorys.PlcMemorys.Add(mem);
             IsDocumentModified = true;
-            ((Form)mem.GetEditForm()).Show(this);
+            LoadProjectTree();
+            ShowEditForm(mem);
         }
     }
 

@@ -112,6 +112,7 @@ namespace PLCBuilder.UI
             AddGroup("高速计数中断", plc.HighInterPrograms);
             AddGroup("C函数", plc.CFuncPrograms);
             AddReportNode(plc);
+            AddMemoryNodes(plc);
             treeProject.ExpandAll();
             treeProject.EndUpdate();
         }
@@ -199,6 +200,7 @@ namespace PLCBuilder.UI
         private void OnNewProject(object sender, EventArgs e)
         {
             BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+            FollowProject();
             LoadProjectTree();
             IsDocumentModified = false;
             SetStatusText("新工程");
@@ -233,6 +235,7 @@ namespace PLCBuilder.UI
                 MessageBox.Show(this, "无法打开工程文件\"" + fileName + "\"", "打开工程", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            FollowProject();
             LoadProjectTree();
             IsDocumentModified = false;
             SetStatusText(fileName);

@@ -70,5 +70,33 @@ namespace PLCBuilder.Tests.Doc
             Assert.Contains("Feed", Programs(ProjectTree(main), "共享扫描"));
             Assert.Equal("PLCBuilder - ProjA", main.Text);
         }
+
+        [Fact]
+        public void ProjectOpenedAndSavedAgain_WritesTheSameFile_WithItsReportRowsAndMemoryBlocks()
+        {
+            MainForm main = MainForm.Instance;
+            PLC plc = BuildHelper.Instance.PLC;
+            plc.ReportModify.Coils.Add(new PLCBuilder.Doc.Data.ReportModifyData { Descript = "Temp", Address = RegAddress.Parse("D100") });
+            PLCBuilder.Doc.Data.PLCMemory mem = plc.PlcMemorys.CreateNew();
+            mem.ShowName = "Mem1";
+            plc.PlcMemorys.PlcMemorys.Add(mem);
+            string file = Path.Combine(dir, "ProjB." + PLC.Suffix);
+            Assert.True(main.SaveProject(file));
+            Assert.True(main.OpenProject(file));
+            Assert.True(main.SaveProject(file));
+            string saved = File.ReadAllText(file);
+
+            Assert.True(main.OpenProject(file));
+            Assert.True(main.SaveProject(file));
+            Assert.Equal(saved, File.ReadAllText(file));
+            Assert.True(main.OpenProject(file));
+            PLCBuilder.Doc.Data.ReportModifyData row = BuildHelper.Instance.PLC.ReportModify.Coils.Single();
+            Assert.Equal("Temp", row.Descript);
+            Assert.Equal("D100", row.Address.ToString());
+            TreeNode memNode = ProjectTree(main).Nodes.Cast<TreeNode>().Single(n => n.Text == "Mem1");
+            Form memForm = main.ShowEditForm(memNode.Tag);
+            Assert.IsType<PLCMemoryForm>(memForm);
+            memForm.Close();
+        }
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;
+using PLCBuilder.UI;
 using PLCBuilder.UI.TextEditor;
 using Xunit;
 
@@ -80,6 +82,33 @@ namespace PLCBuilder.Tests.Editors
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void OneEditorAProgram_ToolbarUndoRedo_FontReachesTheText_NewProjectClosesIt()
+        {
+            MainForm main = MainForm.Instance;
+            ToolStripMenuItem newProject = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(m => m.Text == "文件").DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == "新建");
+            newProject.PerformClick();
+            CodeFuncNode node = BuildHelper.Instance.PLC.ComCFuncProgram;
+            CodeEditorForm form = (CodeEditorForm)main.ShowEditForm(node);
+            Assert.Same(form, main.ShowEditForm(node));
+
+            TextEditorControl editor = EditorOf(form);
+            TextArea area = editor.ActiveTextAreaControl.TextArea;
+            area.Select(area.TextLength, 0);
+            area.InsertString("int gamma;");
+            ToolStrip toolbar = form.Controls.OfType<ToolStrip>().First(t => !(t is MenuStrip));
+            toolbar.Items.Cast<ToolStripItem>().First(i => i.Text == "撤销").PerformClick();
+            Assert.DoesNotContain("gamma", node.CfuncBody.CfuncContent);
+            toolbar.Items.Cast<ToolStripItem>().First(i => i.Text == "重做").PerformClick();
+            Assert.Contains("gamma", node.CfuncBody.CfuncContent);
+
+            editor.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 20f);
+            Assert.Equal(20f, area.Font.Size);
+
+            newProject.PerformClick();
+            Assert.True(form.IsDisposed);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MotionController;
@@ -30,9 +31,43 @@ namespace PLCBuilder.Tests.Monitor
             return pm;
         }
 
-        static void AddRow(FreeMonitorForm frm, ParamData pm)
+        static int AddRow(FreeMonitorForm frm, ParamData pm)
         {
             Call(frm, "AddMonitorRegister", pm, MonitorParam.GetDefalutDataFormat(pm.DataType));
+            return frm.MonitorParams.FindIndex(p => p.ParamReg == pm);
+        }
+
+        [Fact]
+        public void NewProjectsWindowHas16Rows_ItsDefaultRowHoldsAValue_AndFollowsTheNextProject()
+        {
+            MainForm main = MainForm.Instance;
+            ToolStripMenuItem newProject = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(m => m.Text == "文件").DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == "新建");
+            newProject.PerformClick();
+            FreeMonitorForm frm = main.OpenMonitor(0);
+            Application.DoEvents();
+            Assert.Equal(16, frm.MonitorParams.Count);
+            Call(frm, "notExchange_Click", frm, EventArgs.Empty);
+
+            MonitorParam row = frm.MonitorParams[0];
+            Assert.Equal(ParamDataFormat.F4, row.ParamReg.DataFormat);
+            Assert.True(main.OpenSimulator());
+            try
+            {
+                row.num = "5";
+                Call(frm, "GetMonitorParam", 0);
+                row.num = "";
+                Call(frm, "UpdateMonitorValue", 0);
+                Assert.Equal("5", row.num);
+            }
+            finally
+            {
+                main.CloseSimulator();
+            }
+
+            newProject.PerformClick();
+            Assert.Same(main.CurrentScheme.MonitorParams, frm.MonitorParams);
+            Assert.Equal("", frm.MonitorParams[0].num);
+            frm.Close();
         }
 
         [Fact]
@@ -44,12 +79,9 @@ namespace PLCBuilder.Tests.Monitor
             Application.DoEvents();
             List<MonitorParam> rows = frm.MonitorParams;
             Assert.Same(plc.MonitorParams1, rows);
-            int first = rows.Count;
-
-            AddRow(frm, Reg(RegType.M, 0, typeof(bool)));
-            AddRow(frm, Reg(RegType.D, 300, typeof(short)));
-            AddRow(frm, Reg(RegType.D, 300, typeof(int)));
-            Assert.Equal(first + 3, rows.Count);
+            int first = AddRow(frm, Reg(RegType.M, 0, typeof(bool)));
+            Assert.Equal(first + 1, AddRow(frm, Reg(RegType.D, 300, typeof(short))));
+            Assert.Equal(first + 2, AddRow(frm, Reg(RegType.D, 300, typeof(int))));
 
             Assert.True(main.OpenSimulator());
             try
@@ -89,8 +121,8 @@ namespace PLCBuilder.Tests.Monitor
             MainForm main = MainForm.Instance;
             FreeMonitorForm frm = main.OpenMonitor(3);
             Application.DoEvents();
-            AddRow(frm, Reg(RegType.M, 7, typeof(bool)));
-            AddRow(frm, Reg(RegType.D, 20, typeof(int)));
+            int bit = AddRow(frm, Reg(RegType.M, 7, typeof(bool)));
+            int dword = AddRow(frm, Reg(RegType.D, 20, typeof(int)));
             int count = frm.MonitorParams.Count;
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "plcmon_" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(dir);
@@ -104,9 +136,9 @@ namespace PLCBuilder.Tests.Monitor
                 List<MonitorParam> rows = again.MonitorParams;
                 Assert.Same(main.CurrentScheme.MonitorParams3, rows);
                 Assert.Equal(count, rows.Count);
-                Assert.Equal("M7", rows[count - 2].ParamReg.StrView);
-                Assert.Equal(typeof(bool), rows[count - 2].ParamReg.DataType);
-                Assert.Equal(ParamDataFormat.INT32S, rows[count - 1].ParamReg.DataFormat);
+                Assert.Equal("M7", rows[bit].ParamReg.StrView);
+                Assert.Equal(typeof(bool), rows[bit].ParamReg.DataType);
+                Assert.Equal(ParamDataFormat.INT32S, rows[dword].ParamReg.DataFormat);
                 again.Close();
             }
             finally
@@ -121,8 +153,7 @@ namespace PLCBuilder.Tests.Monitor
             MainForm main = MainForm.Instance;
             FreeMonitorForm frm = main.OpenMonitor(2);
             Application.DoEvents();
-            AddRow(frm, Reg(RegType.D, 10, typeof(short)));
-            MonitorParam row = frm.MonitorParams[frm.MonitorParams.Count - 1];
+            MonitorParam row = frm.MonitorParams[AddRow(frm, Reg(RegType.D, 10, typeof(short)))];
             row.num = "5";
             Call(frm, "UpdateMonitorValue", 0);
             Assert.Equal("5", row.num);

@@ -216,7 +216,7 @@ namespace PLCBuilder.Doc.Data
             return mp.ParamReg.GetValueString(mp.ParamReg.DataFormat);
         }
 
-        static Type FormatType(ParamDataFormat fmt, Type t)
+        internal static Type FormatType(ParamDataFormat fmt, Type t)
         {
             switch (fmt)
             {

@@ -457,18 +457,22 @@ namespace PLCBuilder.UI.TextEditor
 
         private void saveFileMenuItem_Click(object sender, System.EventArgs e)
         {
+            Save();
         }
 
         private void saveToolItem_Click(object sender, System.EventArgs e)
         {    
+            Save();
         }
 
         private void undoToolItem_Click(object sender, System.EventArgs e)
         {
+            undoMenuItem_Click(this, new EventArgs());
         }
 
         private void redoToolItem_Click(object sender, System.EventArgs e)
         {
+            redoMenuItem_Click(this, new EventArgs());
         }
 
         private void strEditor_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
