@@ -95,7 +95,7 @@ namespace EtherCatConfig.Doc
         }
 
         /// <summary>
-        /// 转为16进制数字
+        /// 转为16进制数字；没有的（填充项的SubIndex）为0
         /// </summary>
         /// <returns></returns>
         public static int IndexString2Index(string strIndex)
@@ -122,7 +122,7 @@ namespace EtherCatConfig.Doc
                         PDOObjItem item = new PDOObjItem();
                         item.Index = IndexString2Index(entry.Index.Value);
                         // 填充项（Index为0）没有SubIndex和Name
-                        item.SubIndex = entry.SubIndex == null ? 0 : IndexString2Index(entry.SubIndex);
+                        item.SubIndex = IndexString2Index(entry.SubIndex);
                         item.Name = entry.Name == null ? "" : entry.Name[0].Value;
                         item.BitLen = entry.BitLen;
                         items.Add(item);
