@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;
@@ -132,8 +133,10 @@ namespace PLCBuilder.UI
                 if (monitors[i] != null && !monitors[i].IsDisposed)
                     FreeMonitorForm.GetInstance(i, MonitorParamsOf(i));
             }
-            ReportModifyForm.Instance.ReportModify = CurrentScheme.ReportModify;
-            FindResultForm.Instance.ClearFindResult();
+            foreach (ReportModifyForm report in Application.OpenForms.OfType<ReportModifyForm>())
+                report.ReportModify = CurrentScheme.ReportModify;
+            foreach (FindResultForm find in Application.OpenForms.OfType<FindResultForm>())
+                find.ClearFindResult();
         }
 
         /// <summary>
