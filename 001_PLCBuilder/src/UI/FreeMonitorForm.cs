@@ -548,11 +548,11 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// Expects 16 rows from startIndex onward; fewer rows than that throws.
+        /// Shows again the value of up to 16 rows from startIndex onward, stopping at the end of the list.
         /// </summary>
         void notExchange_Click(object sender, EventArgs e)
         {
-            for (int n = 0; n < 16; ++n)
+            for (int n = 0; n < 16 && startIndex + n < MonitorParams.Count; ++n)
             {
                 MonitorParams[startIndex + n].num = MonitorParams[startIndex + n].ParamReg == null ? "" : ParamData.GetValueString(ParamData.ConvertParamDataToValue(ParamData.GetValueString(MonitorParams[startIndex + n].ParamReg.DataValue, MonitorParams[startIndex + n].ParamReg.DataType), MonitorParams[startIndex + n].ParamReg.DataType), MonitorParams[startIndex + n].ParamReg.DataType, MonitorParams[startIndex + n].ParamReg.DataFormat);
             }

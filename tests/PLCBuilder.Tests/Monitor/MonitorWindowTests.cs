@@ -71,6 +71,20 @@ namespace PLCBuilder.Tests.Monitor
         }
 
         [Fact]
+        public void RefreshWithALowerCurrentRowStopsAtTheEndOfTheList()
+        {
+            FreeMonitorForm frm = MainForm.Instance.OpenMonitor(2);
+            Application.DoEvents();
+            DataGridView grid = (DataGridView)typeof(FreeMonitorForm).GetField("dataGridView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+            grid.CurrentCell = grid.Rows[3].Cells[1];
+            grid.Rows[3].Cells[7].Value = "note";
+            frm.MonitorParams[15].num = "stale";
+            Call(frm, "notExchange_Click", frm, EventArgs.Empty);
+            Assert.Equal("", frm.MonitorParams[15].num);
+            frm.Close();
+        }
+
+        [Fact]
         public void RowsAreForcedToTheSimulatorReadBackAndKeptInTheProject()
         {
             MainForm main = MainForm.Instance;
