@@ -53,8 +53,9 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         }
 
         /// <summary>
-        /// True if pt3 lies within 2 pixels of the box around pt1 and pt2. A segment spanning fewer
-        /// than 3 pixels on an axis counts as a line for any point in that band.
+        /// True if pt3 lies within 2 pixels of the box around pt1 and pt2 and within 3 pixels of the
+        /// line through them. A segment spanning fewer than 3 pixels on an axis counts as a line for
+        /// any point in that band.
         /// </summary>
         public static bool IsNearLine(Point pt1, Point pt2, Point pt3)
         {
@@ -101,13 +102,14 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             }
             if (num > num2)
             {
-                // Integer division makes each term a whole ratio. Both branches run the same test.
-                if ((((pt3.X - pt1.X) / num) - ((pt3.Y - pt1.Y) / num2)) > 3)
+                // Off the line by more than 3 pixels fails: measured along Y for a wide segment,
+                // along X for a tall one.
+                if (Math.Abs((pt3.Y - pt1.Y) - ((pt3.X - pt1.X) * (pt2.Y - pt1.Y) / (pt2.X - pt1.X))) > 3)
                 {
                     return false;
                 }
             }
-            else if ((((pt3.X - pt1.X) / num) - ((pt3.Y - pt1.Y) / num2)) > 3)
+            else if (Math.Abs((pt3.X - pt1.X) - ((pt3.Y - pt1.Y) * (pt2.X - pt1.X) / (pt2.Y - pt1.Y))) > 3)
             {
                 return false;
             }
@@ -200,8 +202,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
         /// <summary>
         /// Stretches the polyline so its first point lands on (l,t) and its last on (r,b), scaling
-        /// the inner points in proportion. If the first and last share an X or Y, the divide by
-        /// zero gives an infinity.
+        /// the inner points in proportion. If the first and last share an X or Y, the inner points
+        /// keep their offset from the first point on that axis.
         /// </summary>
         public static void MovePoints(int l, int t, int r, int b, List<Point> points)
         {
@@ -215,6 +217,14 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                 num2 = b - t;
                 num3 = points[points.Count - 1].X - points[0].X;
                 num4 = points[points.Count - 1].Y - points[0].Y;
+                if (num3 == 0)
+                {
+                    num = num3 = 1;
+                }
+                if (num4 == 0)
+                {
+                    num2 = num4 = 1;
+                }
             }
             if (points.Count >= 2)
             {

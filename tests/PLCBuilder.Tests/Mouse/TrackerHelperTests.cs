@@ -23,6 +23,10 @@ namespace PLCBuilder.Tests.Mouse
 
             Assert.True(TrackerHelper.IsNearLine(a, b, new Point(60, 35)));
             Assert.False(TrackerHelper.IsNearLine(a, b, new Point(60, 70)));
+            // Inside the box but off the line, for a wide and a tall segment.
+            Assert.False(TrackerHelper.IsNearLine(a, b, new Point(60, 55)));
+            Assert.True(TrackerHelper.IsNearLine(new Point(10, 10), new Point(60, 110), new Point(35, 60)));
+            Assert.False(TrackerHelper.IsNearLine(new Point(10, 10), new Point(60, 110), new Point(55, 60)));
         }
 
         [Fact]
@@ -33,6 +37,12 @@ namespace PLCBuilder.Tests.Mouse
             TrackerHelper.MovePoints(10, 10, 210, 90, points);
 
             Assert.Equal(new[] { new Point(10, 10), new Point(110, 50), new Point(210, 90) }, points);
+
+            // First and last share an X: the inner point keeps its X offset.
+            points = new List<Point> { new Point(0, 0), new Point(50, 20), new Point(0, 40) };
+            TrackerHelper.MovePoints(10, 10, 10, 90, points);
+
+            Assert.Equal(new[] { new Point(10, 10), new Point(60, 50), new Point(10, 90) }, points);
         }
 
         [Fact]
