@@ -164,7 +164,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
                 if (Math.Abs((int)(num2 - ptTracker.Y)) <= Tracker.min_space)
                 {
-                    if (ptOld.Y < num2)
+                    if (ptOld.Y > num2)
                     {
                         num3 = point.X;
                         // The point is pushed min_space + 1 pixels away from ptOld, giving 11
@@ -252,10 +252,10 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             }
             if (this._oldPoints.Count >= 2)
             {
-                // The old preview is erased, the point is recorded, then the new one is drawn. The
-                // order matters for XOR drawing.
+                // The old preview is erased, the open end takes the point, then the new one is
+                // drawn. The order matters for XOR drawing.
                 this.TrackerDraw(ctl.Handle, true, false);
-                this._oldPoints.Add(point);
+                this._oldPoints[this._oldPoints.Count - 1] = point;
                 this.GenerateDrawPoints();
                 this.TrackerDraw(ctl.Handle, false, false);
             }

@@ -119,9 +119,9 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 				case Focus.eFocusContent:
 					Size sz1 = new System.Drawing.Size(ptCurrent.X - m_ptEnd.X, ptCurrent.Y - m_ptEnd.Y);
 
-					// Point is a value type, so these calls get copies of the fields.
-					MovePointSize(sz, this.m_ptStart);
-					MovePointSize(sz1, this.m_ptEnd);
+					// Point is a value type, so the moved points are stored back.
+					this.m_ptStart = MovePointSize(sz, this.m_ptStart);
+					this.m_ptEnd = MovePointSize(sz1, this.m_ptEnd);
 					break;
 
 				case Focus.eFocusCorner:

@@ -52,6 +52,17 @@ namespace PLCBuilder.Tests.Mouse
         }
 
         [Fact]
+        public void TrackerLine_ContentMoveStoresTheMovedPoints()
+        {
+            LineProbe line = new LineProbe(new Point(20, 20), new Point(120, 80));
+
+            line.MoveContent(new Point(130, 90), new Size(10, 10));
+
+            Assert.Equal(new Point(30, 30), line.StartPoint);
+            Assert.Equal(new Point(130, 90), line.EndPoint);
+        }
+
+        [Fact]
         public void TrackerMove_SetsTheCursorForTheHandleUnderTheMouse()
         {
             using (Form form = ShowForm())
@@ -124,6 +135,33 @@ namespace PLCBuilder.Tests.Mouse
             Assert.Equal(new Point(90, 10), poly.Snap(new Point(90, 11), new Point(10, 10), new Point(10, 10)));
         }
 
+        [Fact]
+        public void TrackerCrossPoly_SnapKeepsThePointOnTheCursorSideOfThePrevious()
+        {
+            CrossPolyProbe poly = new CrossPolyProbe();
+
+            // Near-horizontal, previous point above the cursor: pushed below it.
+            Assert.Equal(new Point(10, 13), poly.Snap(new Point(50, 8), new Point(10, 2), Point.Empty));
+            // Near-vertical, previous point left of the cursor: pushed right of it.
+            Assert.Equal(new Point(13, 10), poly.Snap(new Point(8, 50), new Point(2, 10), Point.Empty));
+        }
+
+        [Fact]
+        public void TrackerCrossPoly_MouseMoveDuringCreationMovesTheOpenEnd()
+        {
+            using (Form form = ShowForm())
+            {
+                CrossPolyProbe poly = new CrossPolyProbe();
+                poly.Create = true;
+                poly.Press(new Point(20, 20));
+
+                poly.TrackerMove(form, new Point(60, 25), Tracker.Focus.eFocusContent);
+                poly.TrackerMove(form, new Point(90, 30), Tracker.Focus.eFocusContent);
+
+                Assert.Equal(new[] { new Point(20, 20), new Point(90, 30) }, poly.OldPoints);
+            }
+        }
+
         private class CrossPolyProbe : TrackerCrossPoly
         {
             public CrossPolyProbe()
@@ -131,9 +169,37 @@ namespace PLCBuilder.Tests.Mouse
             {
             }
 
+            public bool Create
+            {
+                set { this._isCreate = value; }
+            }
+
+            public List<Point> OldPoints
+            {
+                get { return this._oldPoints; }
+            }
+
             public Point Snap(Point ptOwner, Point ptOld, Point ptTracker)
             {
                 return this.GenerateCrossPoint(ptOwner, ptOld, ptTracker);
+            }
+
+            public void Press(Point point)
+            {
+                this.OnMouseDown(point);
+            }
+        }
+
+        private class LineProbe : TrackerLine
+        {
+            public LineProbe(Point ptStart, Point ptEnd)
+                : base(ptStart, ptEnd)
+            {
+            }
+
+            public void MoveContent(Point ptCurrent, Size sz)
+            {
+                this.Move(ptCurrent, sz, Focus.eFocusContent);
             }
         }
     }
