@@ -146,14 +146,14 @@ namespace App.NativeInterop
         [DllImport("user32", EntryPoint="GetMessage")]
         public static extern int GetMessage(out NativeMethods.Msg p0, IntPtr p1, uint p2, uint p3);
 
-        [DllImport("user32 ", EntryPoint="DispatchMessage")]
+        [DllImport("user32", EntryPoint="DispatchMessage")]
         public static extern int DispatchMessage(ref NativeMethods.Msg p0);
 
         /// <summary>
         /// Call this before DispatchMessage so key messages produce their character messages before
         /// the window procedure sees them.
         /// </summary>
-        [DllImport("user32 ", EntryPoint="TranslateMessage")]
+        [DllImport("user32", EntryPoint="TranslateMessage")]
         public static extern int TranslateMessage(ref NativeMethods.Msg p0);
 
         /// <summary>
