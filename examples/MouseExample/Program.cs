@@ -32,8 +32,14 @@ namespace MouseExample
             List<Point> points = new List<Point> { line.EndPoint, new Point(60, 210), line.StartPoint };
             Console.WriteLine("bounding rect: " + TrackerHelper.GetRect(points));
             Console.WriteLine("(110,85) near line: " + TrackerHelper.IsNearLine(line.StartPoint, line.EndPoint, new Point(110, 85)));
+            Console.WriteLine("(110,140) near line: " + TrackerHelper.IsNearLine(line.StartPoint, line.EndPoint, new Point(110, 140)));
             TrackerHelper.MovePoints(0, 0, 100, 100, points);
             Console.WriteLine("stretched to (0,0)-(100,100): " + string.Join(" ", points));
+
+            // A polyline whose first and last points share an X, moved 10 to the right.
+            List<Point> bend = new List<Point> { new Point(20, 20), new Point(60, 40), new Point(20, 80) };
+            TrackerHelper.MovePoints(30, 20, 30, 80, bend);
+            Console.WriteLine("bend moved to x=30: " + string.Join(" ", bend));
 
             form.Close();
         }
