@@ -49,8 +49,7 @@ namespace CanopenConfig.Doc
         /// </summary>
         public uint SyncTime
         {
-            // Returns 0, not the stored value, so a sync time that was set is not read back here.
-            get { return 0; }
+            get { return this.m_sync; }
             set { this.m_sync = value; }
         }
 
@@ -59,9 +58,7 @@ namespace CanopenConfig.Doc
         /// </summary>
         public uint HeartTime
         {
-            // Returns 0, not the stored value, so a heartbeat time that was set is not read back
-            // here.
-            get { return 0; }
+            get { return this.m_heart; }
             set { this.m_heart = value; }
         }
     }
