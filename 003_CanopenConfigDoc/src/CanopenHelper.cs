@@ -81,9 +81,7 @@ namespace CanopenConfig.Doc
         {
             get
             {
-                // The getter always reports true whatever was assigned, so callers see the
-                // configuration as changed even right after a save sets it to false.
-                return  true;
+                return this.m_IsChanged;
             }
             set
             {
