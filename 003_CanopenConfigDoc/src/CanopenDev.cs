@@ -90,7 +90,9 @@ namespace CanopenConfig.Doc
         /// <returns></returns>
         public bool MoveTo(Rectangle rect)
         {
-            return m_rc != rect;
+            bool moved = m_rc != rect;
+            m_rc = rect;
+            return moved;
         }
 
         /// <summary>

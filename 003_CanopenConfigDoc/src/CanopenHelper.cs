@@ -271,14 +271,13 @@ namespace CanopenConfig.Doc
 
                 if(s1 == "RPM")
                 {
-                    // Always takes exactly four characters after the prefix, so "|RPM305292" reads
-                    // 3052 and the rest is dropped; fewer than four remaining digits throws, and a
-                    // value above 65535 overflows UInt16 and throws.
-                    outStr = Reg2String(RegType.RegRPM,(int)Convert.ToUInt16(str.Substring(4,4)));
+                    // Takes all the digits after the prefix, so "|RPM305292" reads 305292 and
+                    // "|RPM5" reads 5.
+                    outStr = Reg2String(RegType.RegRPM,Convert.ToInt32(str.Substring(4)));
                 }
                 else if(s1 == "WPM")
                 {
-                    outStr = Reg2String(RegType.RegWPM,(int)Convert.ToUInt16(str.Substring(4,4)));
+                    outStr = Reg2String(RegType.RegWPM,Convert.ToInt32(str.Substring(4)));
                 }
                 else
                 {
