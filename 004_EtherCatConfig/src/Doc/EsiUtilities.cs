@@ -164,11 +164,11 @@ namespace EtherCatConfig.Doc
                                          .Replace("*", ".*?");
             // An empty pattern gives a null regex, and then every file is returned. A null pattern
             // throws at the first Replace.
-            var regex = string.IsNullOrEmpty(expression) ? null : new Regex(expression, RegexOptions.Compiled | RegexOptions.IgnoreCase);
-            // The regex has no anchors and is tested against the full path. So "*.xml" also
-            // matches "C:\x\a.xml.bak" and folder names. The filtering is lazy and runs only while
-            // the result is enumerated.
-            var files=Directory.EnumerateFiles(directoryPath, "*", searchOption).Where<string>(x => regex == null || regex.IsMatch(x));
+            var regex = string.IsNullOrEmpty(expression) ? null : new Regex("^" + expression + "$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            // The regex is anchored and tested against the file name alone, so "*.xml" matches
+            // neither "a.xml.bak" nor a file in a folder named "b.xml". The filtering is lazy and
+            // runs only while the result is enumerated.
+            var files=Directory.EnumerateFiles(directoryPath, "*", searchOption).Where<string>(x => regex == null || regex.IsMatch(Path.GetFileName(x)));
 
             return files;
         }

@@ -104,9 +104,11 @@ namespace EtherCatConfig.Doc
         /// <returns></returns>
         public bool MoveTo(Rectangle rect)
         {
-            // Reports true only when the target rectangle differs from the current one. Rect
-            // itself is not changed here.
-            return m_rc != rect;
+            // Reports true only when the target rectangle differs from the current one; Rect
+            // takes the target rectangle either way.
+            bool moved = m_rc != rect;
+            m_rc = rect;
+            return moved;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using EtherCatConfig.Doc;
@@ -45,6 +46,17 @@ namespace PLCBuilder.Tests.EtherCat
         public void LoadEsiByPath_NotEsi_ReturnsNull()
         {
             Assert.Null(EsiUtilities.LoadEsiByPath(Path.Combine(DataDir(), "NotEsi.xml")));
+        }
+
+        [Fact]
+        public void EnumerateFiles_MatchesTheWholeFileName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ecat_enum");
+            Directory.CreateDirectory(Path.Combine(dir, "b.xml"));
+            foreach (string f in new[] { "a.xml", "a.xml.bak", "b.xml/c.txt" })
+                File.WriteAllText(Path.Combine(dir, f), "");
+
+            Assert.Equal(new[] { "a.xml" }, EsiUtilities.EnumerateFiles(dir, "*.xml", SearchOption.AllDirectories).Select(Path.GetFileName));
         }
 
         [Theory]
@@ -98,6 +110,17 @@ namespace PLCBuilder.Tests.EtherCat
             PDOMapItem gap = MappedSlave().TPDOs[0].Items[2];
 
             Assert.Equal(new object[] { 0, 0, "", 8 }, new object[] { gap.CobID, gap.SubID, gap.Name, gap.BitSize });
+        }
+
+        [Fact]
+        public void MoveTo_TakesTheNewRectangle()
+        {
+            EtherCatSlave slave = new EtherCatSlave("TestEsi.xml", 0);
+            System.Drawing.Rectangle rc = new System.Drawing.Rectangle(20, 60, 80, 40);
+
+            Assert.True(slave.MoveTo(rc));
+            Assert.Equal(rc, slave.Rect);
+            Assert.False(slave.MoveTo(rc));
         }
 
         [Fact]
