@@ -56,11 +56,7 @@ namespace EtherCatConfig.Doc
             item.m_subID = this.m_subID;
             item.m_bitLen = this.m_bitLen;
             item.m_sdoType = this.m_sdoType;
-
-            // A clone does not keep ItemValue. It becomes 0 for property items and 125 for all
-            // others.
-            item.m_itemValue = this.m_sdoType == SDOItemType.sdoTypeProperty ? 0 : 125;  
-
+            item.m_itemValue = this.m_itemValue;
             item.m_regType = this.m_regType;
             item.m_address = this.m_address;
             return item;
