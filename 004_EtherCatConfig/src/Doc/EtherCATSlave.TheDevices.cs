@@ -139,8 +139,8 @@ namespace EtherCatConfig.Doc
 
 
         /// <summary>
-        /// When the slot has no device type in the description file, only a title is drawn. Throws
-        /// if no description file is loaded.
+        /// When the slot has no device type in the description file, only a title is drawn, else
+        /// the PDO labels of its sync managers. Throws if no description file is loaded.
         /// </summary>
         public override void Draw(Graphics gp)
         {
@@ -184,6 +184,7 @@ namespace EtherCatConfig.Doc
 
                     }
                 }
+                gp.DrawString(str, EtherCatPara.font_slave_title, Brushes.Black, this.Left + left, 12 + (this.Top-5-10)/2 );
             }
         }
 
