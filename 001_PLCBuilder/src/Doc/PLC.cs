@@ -2431,8 +2431,11 @@ namespace PLCBuilder.Doc
                 /*--- 写入Flash ID ---*/
                 try
                 {
-                    // These fields come from a freshly constructed SoftElems, not from the stream;
-                    // the struct bytes themselves are skipped further down.
+                    // The fields come from the struct bytes in the stream, read here in place;
+                    // the reader skips them further down.
+                    GCHandle handle = GCHandle.Alloc(param, GCHandleType.Pinned);
+                    Marshal.PtrToStructure(handle.AddrOfPinnedObject() + (int)ms.Position, se);
+                    handle.Free();
                     plcMemorys.Port1Mtype = (byte)se.snmive0_Mpolarity.b;
                     plcMemorys.Port1Stype = (byte)se.snmive0_Spolarity.b;
                     plcMemorys.Port2Mtype = (byte)se.snmive1_Mpolarity.b;
@@ -2463,17 +2466,24 @@ namespace PLCBuilder.Doc
                 br.ReadBytes(sSize);
 
                 // The two EtherCAT bytes were only added from PLC_141 on; reading them from an
-                // older block would misalign every field after it.
+                // older block would misalign every field after it. The mode tells how many
+                // address ints follow the memory size.
+                byte ecatMode = 0;
                 if (plcVersion >= MotionController.Information.Variable.PLC_141)
                 {
-                    byte ecatMode = br.ReadByte(); //直接丢掉
+                    ecatMode = br.ReadByte();
                     byte ecatIndex = br.ReadByte();//
                 }
                 /*--- 写入系统PLC内存 ---*/
                 int size = br.ReadInt32();
-                // Only one address int is consumed, which matches the layout of modes 0 and 1 with
-                // a nonzero address.
-                if (size > 0)
+                // The addresses as ParamDatas wrote them: three ints in mode 2, one in modes 0 and
+                // 1 only when that mode's address is positive.
+                MotionController.PLCAPI.PLCAPI apis = MotionController.PLCAPI.PLCAPIFactory.Instance();
+                if (ecatMode == 2)
+                {
+                    br.ReadBytes(12);
+                }
+                else if ((ecatMode == 0 && apis._spmcPlcAddr > 0) || (ecatMode == 1 && apis._canopenPlcAddr > 0))
                 {
                     UInt32 value1 = (uint)br.ReadInt32();
                 }
