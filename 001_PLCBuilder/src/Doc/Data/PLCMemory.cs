@@ -168,13 +168,13 @@ namespace PLCBuilder.Doc.Data
         }
 
         /// <summary>
-        /// Uses the datas field directly, not the Datas property, so calling this before the buffer
-        /// exists passes a null to GetType.
+        /// Goes through the Datas property, so a block whose buffer was never used saves an empty
+        /// buffer of its size.
         /// </summary>
         public bool Save(string dir, bool encry)
         {
-            Type[] types = new Type[] { datas.GetType() };
-            return XMLHelper.XmlSerializeToFile(datas, dir + ".xml", types);
+            Type[] types = new Type[] { Datas.GetType() };
+            return XMLHelper.XmlSerializeToFile(Datas, dir + ".xml", types);
         }
 
         public bool Load(string dir)
@@ -336,8 +336,9 @@ namespace PLCBuilder.Doc.Data
 
         /// <summary>
         /// Sends each named address and its value to the controller. The "123" string gets the
-        /// name, and the "120" string collects the values. If the buffer was never created, nothing
-        /// is sent and true is returned. Any exception is swallowed and reported only as false.
+        /// name and its value, and the "120" string the value. If the buffer was never created,
+        /// nothing is sent and true is returned. Any exception is swallowed and reported only as
+        /// false.
         /// </summary>
         public bool WriteToPLC()
         {
@@ -356,10 +357,10 @@ namespace PLCBuilder.Doc.Data
                                 string name = CMConfig.GetSoftRegName(this.reg, i);
                                 if (string.IsNullOrEmpty(name))
                                     continue;
-                                sb += name + ",";
-                                // sb always ends with "," right after a name is appended, so this
-                                // branch sends and resets the strings for every address. The Flag
-                                // case and the default case do the same thing.
+                                sb += name;
+                                // sb ends with "," only once the value follows the name, so the
+                                // strings are sent and reset below, once for every address. The
+                                // Flag case and the default case do the same thing.
                                 if (sb.EndsWith(","))
                                 {
                                     MotionController.CMConfig.WriteToPLC(sb);
@@ -370,7 +371,7 @@ namespace PLCBuilder.Doc.Data
 
                                 // The buffer index is taken relative to start. For start = 100,
                                 // address 103 reads datas[3].
-                                sb += this.datas[i - this.start];
+                                sb += "," + this.datas[i - this.start] + ",";
                                 sb0 += this.datas[i - this.start] + ",";
                                 if (sb.EndsWith(","))
                                 {
@@ -387,7 +388,7 @@ namespace PLCBuilder.Doc.Data
                                 string name = CMConfig.GetSoftRegName(this.reg, i);
                                 if (string.IsNullOrEmpty(name))
                                     continue;
-                                sb += name + ",";
+                                sb += name;
                                 if (sb.EndsWith(","))
                                 {
                                     MotionController.CMConfig.WriteToPLC(sb);
@@ -396,7 +397,7 @@ namespace PLCBuilder.Doc.Data
                                     sb0 = key + ",120,1,";
                                 }
 
-                                sb += this.datas[i - this.start];
+                                sb += "," + this.datas[i - this.start] + ",";
                                 sb0 += this.datas[i - this.start] + ",";
                                 if (sb.EndsWith(","))
                                 {

@@ -163,8 +163,7 @@ namespace PLCBuilder.Doc.Data
             if (!plcMemorys.Remove(m))
                 return false;
 
-            // The removed memory's data is saved to the data directory after removal. If the
-            // buffer was never created, this call hits the null datas in Save.
+            // The removed memory's data is saved to the data directory after removal.
             m.Save(MyDomain.PLCDataDir + m.ShowName, false);
 
             return true;

@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using MotionController;
+using PLCBuilder.Doc;
+using PLCBuilder.Doc.Data;
+using Xunit;
+
+namespace PLCBuilder.Tests.Doc
+{
+    /// <summary>
+    /// Pieces of the project document: memory blocks, operands, variables, comments, C code,
+    /// network parameters and the external tool runner.
+    /// </summary>
+    [Collection("WinForms")]
+    public class DocDataTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "plcdata_" + Guid.NewGuid().ToString("N"));
+
+        public DocDataTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void MemoryBlockSendsEachNameWithItsValue()
+        {
+            MotionDevice old = CMConfig.Device;
+            CMConfig.Device = new MotionDevice("CM");
+            try
+            {
+                PLCMemory mem = new PLCMemory();
+                mem.Set(RegType.Flag, 3, 4);
+                mem.Datas[0] = 7;
+                mem.Datas[1] = 9;
+
+                Assert.True(mem.WriteToPLC());
+
+                Assert.Equal(new[] { "FLAG,123,1,FLAG3,7,", "FLAG,120,1,7,", "FLAG,123,1,FLAG4,9,", "FLAG,120,1,9," },
+                    CMConfig.Device.Commands);
+            }
+            finally
+            {
+                CMConfig.Device = old;
+            }
+        }
+
+        [Fact]
+        public void UnusedMemoryBlockSavesAndLoads()
+        {
+            PLCMemory mem = new PLCMemory();
+            mem.Set(RegType.Flag, 0, 9);
+            string file = Path.Combine(dir, "块1");
+
+            Assert.True(mem.Save(file, false));
+
+            PLCMemory back = new PLCMemory();
+            Assert.True(back.Load(file));
+            Assert.Equal(20, back.DataCount);
+        }
+    }
+}
