@@ -63,5 +63,17 @@ namespace PLCBuilder.Tests.Doc
             Assert.True(back.Load(file));
             Assert.Equal(20, back.DataCount);
         }
+
+        [Fact]
+        public void FieldBusOperandIsWrittenToTheLadderLines()
+        {
+            ParamData pm = new ParamData { add1 = 25, add2 = 0, k = 0 };
+            CodeBuilder codes = new CodeBuilder();
+
+            Assert.True(pm.WriteParam(codes, 0, new CurFieldBus("BUS"), "MOV _$i1", InstParamType.REF_INT24));
+            Assert.Contains("MOV BUS.1.P2E.IL1__IO", codes.lad);
+
+            Assert.False(new ParamData { add1 = 25 }.WriteParam(new CodeBuilder(), 0, new MotionDevice("X"), "MOV _$i1", InstParamType.REF_INT24));
+        }
     }
 }

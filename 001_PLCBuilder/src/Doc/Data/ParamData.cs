@@ -308,10 +308,9 @@ namespace PLCBuilder.Doc.Data
             return true;
         }
         /// <summary>
-        /// Used only for CurFieldBus devices. Lines 289 to 326 build names directly from the device
-        /// name and do not call FindSoftRegName. Always returns true, even when the device is of
-        /// another type or nothing resolved, so WriteParam never reports failure after this point.
-        /// The edited param is never written to codes.lad, and only codes.softs changes.
+        /// Used only for CurFieldBus devices. Areas 25 and 26 build names directly from the device
+        /// name and do not call FindSoftRegName. The edited param is added to codes.lad when a
+        /// name resolved; otherwise, or for a device of another type, false is returned.
         /// </summary>
         public bool WriteParam_Cur(CodeBuilder codes, int i, MotionController.MotionDevice motion, string param, InstParamType insParamType)
         {
@@ -388,8 +387,13 @@ namespace PLCBuilder.Doc.Data
                         codes.softs.Add(ret);
                     }
                 }
+                if (null != ret)
+                {
+                    codes.lad.Add(param);
+                    return true;
+                }
             }
-            return true;
+            return false;
         }
 
         /// <summary>
