@@ -75,5 +75,17 @@ namespace PLCBuilder.Tests.Doc
 
             Assert.False(new ParamData { add1 = 25 }.WriteParam(new CodeBuilder(), 0, new MotionDevice("X"), "MOV _$i1", InstParamType.REF_INT24));
         }
+
+        [Fact]
+        public void VariableWithoutFileKeepsItsOperandData()
+        {
+            Variable v = new Variable();
+            v.ParamData = new VariableData { comment = "主轴速度", defaultValue = 5 };
+
+            Assert.True(v.Load(Path.Combine(dir, "none")));
+
+            Assert.Equal("主轴速度", v.Comment);
+            Assert.Equal(5, v.VarData.defaultValue);
+        }
     }
 }

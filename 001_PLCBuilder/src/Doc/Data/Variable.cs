@@ -269,14 +269,14 @@ namespace PLCBuilder.Doc.Data
             if (this.varDataSrc == null)
                 this.varDataSrc = VariableData.Load(dir + VariableData.sfx);
 
-            // This only builds data from ParamData when no saved file loaded. The Equals call
-            // compares and does not copy, so in that branch the new data keeps its defaults.
+            // This only builds data from ParamData when no saved file loaded. Operand data that
+            // already is VariableData is taken as it is.
             if (null == this.varDataSrc && null != this.ParamData)
             {
                 this.varDataSrc = new VariableData();
                 if (ParamData is VariableData)
                 {
-                    varDataSrc.Equals(this.ParamData);
+                    varDataSrc = (VariableData)this.ParamData;
                 }
                 else
                 {
