@@ -87,5 +87,16 @@ namespace PLCBuilder.Tests.Doc
             Assert.Equal("主轴速度", v.Comment);
             Assert.Equal(5, v.VarData.defaultValue);
         }
+
+        [Fact]
+        public void CCodeKeepsItsLines()
+        {
+            CodeFunction f = new CodeFunction();
+            f.CfuncContent = "int a; // 计数\r\nint b;\r\n";
+            string code = null;
+
+            Assert.True(f.GetCCode(null, "f", null, ref code));
+            Assert.Equal(new[] { "int a; // 计数", "int b;" }, code.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace PLCBuilder.Doc.Data
 				this.code = value;
 				if (value != null)
 				{
-					this.code = this.code.Replace(" ", " ").Replace("\t", " ").Replace("\n", " ").Replace("\r", " ");
+					this.code = this.code.Replace(" ", " ").Replace("\t", " ");
 				}
 			}
 		}
