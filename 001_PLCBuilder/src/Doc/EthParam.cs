@@ -84,11 +84,11 @@ namespace PLCBuilder.Doc {
         }
 
         /// <summary>
-        /// IPAddress takes the value in network byte order, so this is not the inverse of IP2Value
-        /// on little-endian hosts.
+        /// IPAddress takes the value in network byte order, so the host-order value of IP2Value is
+        /// turned back first.
         /// </summary>
         public static string Value2IP(uint v) {
-            IPAddress ipAddress = new IPAddress(v);
+            IPAddress ipAddress = new IPAddress((uint)IPAddress.HostToNetworkOrder((int)v));
             return ipAddress.ToString();
         }
 

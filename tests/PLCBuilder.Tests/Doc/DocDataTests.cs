@@ -77,6 +77,12 @@ namespace PLCBuilder.Tests.Doc
         }
 
         [Fact]
+        public void IPValueConvertsBackToTheSameText()
+        {
+            Assert.Equal("192.168.1.20", EthParam.Value2IP(EthParam.IP2Value("192.168.1.20")));
+        }
+
+        [Fact]
         public void VariableWithoutFileKeepsItsOperandData()
         {
             Variable v = new Variable();
