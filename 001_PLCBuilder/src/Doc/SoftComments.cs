@@ -176,11 +176,11 @@ namespace PLCBuilder.Doc
                 while (this.mComments.Length < length)
                     length /= 10;
                 var newArr = Utils.NewArray<string>(length * 2);
-                // startAdd is rounded down to a multiple of length, while the copy begins at the
-                // address's own offset.
-                startAdd = (address / length) * length;
-                Array.Copy(this.mComments, offset, newArr, 0,
-                    Math.Min(2 * length, this.mComments.Length - offset));
+                // startAdd is rounded down to a multiple of length from Start, and the copy begins
+                // at startAdd, so the address's comment is newArr[address - startAdd].
+                startAdd = address - offset % length;
+                Array.Copy(this.mComments, startAdd - param.Start, newArr, 0,
+                    Math.Min(2 * length, this.mComments.Length - (startAdd - param.Start)));
                 commnets = newArr;
                 isReadOnly = true;
             }

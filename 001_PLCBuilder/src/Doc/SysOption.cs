@@ -58,8 +58,8 @@ namespace PLCBuilder.Doc
         }
 
         /// <summary>
-        /// Returns a 256-entry window from the M comments for M and from the D comments for every
-        /// other type.
+        /// Returns the 256-entry window that holds the address, from the M comments for M and from
+        /// the D comments for every other type.
         /// </summary>
         public string[] GetComments(RegType reg, int address)
         {
@@ -71,9 +71,9 @@ namespace PLCBuilder.Doc
                 comments = this.mComments_D8000;
             int mod = address % 256;
             int ad = address - mod;
-            // For example, address 600 rounds down to 512 and the copy starts at 256; any address
-            // below 256 starts at 0.
-            address = ad != 0 ? ad - 256 : 0;
+            // For example, address 600 rounds down to 512 and the copy starts there, so the
+            // comment of 600 is entry 600 % 256; any address below 256 starts at 0.
+            address = ad;
             // Throws if the chosen array is null or holds fewer than start + 256 entries.
             Array.Copy(comments, address, result, 0, 256);
             return result;

@@ -83,6 +83,27 @@ namespace PLCBuilder.Tests.Doc
         }
 
         [Fact]
+        public void CommentWindowsHoldTheRequestedAddress()
+        {
+            SysSoftElemComment sys = new SysSoftElemComment();
+            sys.M8000Comments = Enumerable.Range(0, 1024).Select(i => "M" + i).ToArray();
+            Assert.Equal("M600", sys.GetComments(RegType.M, 600)[600 % 256]);
+
+            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+            PLC plc = BuildHelper.Instance.PLC;
+            plc.Param.SoftElems.Add(SoftElemParam.Create("D", RegType.D, DataFormat.Word, 0, 0, 7999, true, 0, 499, 500, 7999));
+            Assert.True(plc.SoftComments.SetSoftElemComment(RegType.D, 600, "速度"));
+            plc.SoftComments.GetElemComment(RegType.D).Comments[123] = "急停";
+            int start = 0;
+            string[] comments = null;
+            bool readOnly = false;
+
+            Assert.True(plc.SoftComments.GetElemComment(RegType.D).GetComment(123, ref start, ref comments, ref readOnly));
+            Assert.True(readOnly);
+            Assert.Equal("急停", comments[123 - start]);
+        }
+
+        [Fact]
         public void VariableWithoutFileKeepsItsOperandData()
         {
             Variable v = new Variable();
