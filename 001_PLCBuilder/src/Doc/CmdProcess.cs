@@ -23,6 +23,7 @@ namespace PLCBuilder.Doc
         StringBuilder Error = new StringBuilder();
         StringBuilder Output = new StringBuilder();
         string strOutPut;
+        bool reading;
 
         #region 构造函数
         // 构造函数
@@ -63,8 +64,11 @@ namespace PLCBuilder.Doc
             // 接受命令行输出信息，发生在Process.BeginOutputReadLine() 被调用之后
             if (e.Data!=null)
             {
-                cMD.Output.Append(e.Data);
-                cMD.Output.Append("\r\n");
+                lock (cMD.Output)
+                {
+                    cMD.Output.Append(e.Data);
+                    cMD.Output.Append("\r\n");
+                }
             }
         }
         #endregion
@@ -119,9 +123,10 @@ namespace PLCBuilder.Doc
 
         /// <summary>
         /// Starts a new process only when none exists or the last one has exited; otherwise the
-        /// parameter is written to the running process's standard input.
+        /// parameter is written to the running process's standard input. Returns false when the
+        /// tool cannot be started.
         /// </summary>
-        public static void Start(string dir, string exe, string Param)
+        public static bool Start(string dir, string exe, string Param)
         {
             if (cMD == null || cMD.process.HasExited == true)
             {
@@ -135,7 +140,8 @@ namespace PLCBuilder.Doc
                 }
                 catch
                 {
-
+                    cMD = null;
+                    return false;
                 }
             }
             else
@@ -145,6 +151,7 @@ namespace PLCBuilder.Doc
                 // the next input line.
                 cMD.process.StandardInput.WriteLine(cMD.strOutPut + Param);
             }
+            return true;
         }
 
         public static string GetAllOutput()
@@ -152,26 +159,37 @@ namespace PLCBuilder.Doc
             if (cMD == null)
                 return string.Empty;
 
-            return cMD.Output.ToString();
+            lock (cMD.Output)
+                return cMD.Output.ToString();
         }
 
         /// <summary>
         /// Output and Error are cleared before reading begins, so they hold only this run's lines.
+        /// Reading is begun once for each process.
         /// </summary>
         private void ReadOutputAndWait()
         {
             Output.Length = 0;
             Error.Length = 0;
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
+            if (!reading)
+            {
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
+                reading = true;
+            }
             // Waits at most 10 seconds; on timeout the user is told, but the process is not
-            // stopped.
+            // stopped. After an exit, the wait without timeout lets the last output lines arrive.
             if (!process.WaitForExit(10000))
             {
                 MessageBox.Show("External compiler task take so much time , please check ...", "Info");
             }
+            else
+            {
+                process.WaitForExit();
+            }
 
-            strOutPut = Output.ToString();       
+            lock (Output)
+                strOutPut = Output.ToString();
         }
     }
 }

@@ -125,5 +125,14 @@ namespace PLCBuilder.Tests.Doc
             Assert.True(f.GetCCode(null, "f", null, ref code));
             Assert.Equal(new[] { "int a; // 计数", "int b;" }, code.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
         }
+
+        [Fact]
+        public void ToolThatCannotStartIsReportedAndTheNextOneRuns()
+        {
+            Assert.False(CmdProcess.Start(dir, Path.Combine(dir, "none"), ""));
+
+            Assert.True(CmdProcess.Start(dir, "/bin/sh", "-c \"echo done\""));
+            Assert.Equal("done\r\n", CmdProcess.GetAllOutput());
+        }
     }
 }
