@@ -481,7 +481,7 @@ namespace PLCBuilder.Doc.Data
 
             if (isEmpty)
             {
-                isIns = false;
+                isIns = rowNum > 1;
                 rowNum--;
 
                 curRow--;
@@ -496,7 +496,7 @@ namespace PLCBuilder.Doc.Data
 
             // Rows at the insertion point must carry no comment or region. The saved values are
             // restored onto their shifted positions below.
-            for (int r = 0; r < rowNum; r++)
+            for (int r = 0; r < rowNum && r + curRow < rn; r++)
             {
                 m_instructs[r + curRow].ClearCommentAndRegion();
             }
