@@ -19,8 +19,8 @@ namespace PLCBuilder.Doc
     public partial class CodeBuildTool
     {
         /// <summary>
-        /// Single instance; cmdRes and CmdErr are shared by every call and never cleared, so output
-        /// from earlier runs builds up.
+        /// Single instance; cmdRes and CmdErr are shared by every call and cleared when a command
+        /// starts, so they hold that command's output.
         /// </summary>
         private static CodeBuildTool instance = new CodeBuildTool();
 
@@ -88,6 +88,8 @@ namespace PLCBuilder.Doc
         /// <returns></returns>
         public string CmdExec(string dir, string fileName, string arguments)
         {
+            cmdRes.Length = 0;
+            CmdErr.Length = 0;
             Process process = new Process();
             process.StartInfo.Verb = "";    // 设置动作为空白
             process.StartInfo.UseShellExecute = false;
@@ -146,6 +148,8 @@ namespace PLCBuilder.Doc
                     }
                     else
                     {
+                        // Lets the last output and error lines arrive before they are read.
+                        process.WaitForExit();
                         if (process.ExitCode != 0)
                         {
                             process.Close();
@@ -164,7 +168,7 @@ namespace PLCBuilder.Doc
                 return "error start process for compile engine";
             }
 
-            return cmdRes.ToString();
+            return cmdRes.ToString() + CmdErr.ToString();
         }
 
         void process_ErrorDataReceived(object sender, System.Diagnostics.DataReceivedEventArgs e)
@@ -182,6 +186,8 @@ namespace PLCBuilder.Doc
         /// <returns></returns>
         public string GetCMDOutString(string dir, string fileName, string arguments)
         {
+            cmdRes.Length = 0;
+            CmdErr.Length = 0;
             Process process = new Process();
             process.StartInfo.Verb = "";    // 设置动作为空白
             process.StartInfo.UseShellExecute = false;
@@ -235,6 +241,7 @@ namespace PLCBuilder.Doc
                     }
                     else
                     {
+                        process.WaitForExit();
                         if (process.ExitCode != 0)
                         {
                             process.Close();
@@ -243,7 +250,7 @@ namespace PLCBuilder.Doc
                         else
                         {
                             process.Close();
-                            return "OK";
+                            return cmdRes.ToString();
                         }
                     }
                 }
@@ -253,7 +260,7 @@ namespace PLCBuilder.Doc
                 return "error start process for compile engine";
             }
 
-            return cmdRes.ToString();
+            return cmdRes.ToString() + CmdErr.ToString();
         }
 
         /// <summary>
@@ -455,7 +462,8 @@ return Instruct_Call_Functions[fun##_num](Store_Host, value1, value2,ins);\
                     strLibs += (strLibs.Length > 0 ? " " : "") + "-l\"" + libs[i].LibName + "\"";
                 }
                 strLibs = (strLibs.Length > 0 ? strLibs + " " : "");
-                strRes = "g++ " + strFiles + " " + strLibs + "-o \"" + outName + "\" -Wl,-Map=\"" + outName + ".map\" --default-script rommapconfig.ld";
+                // 2>&1 brings the linker's error text into the standard output read below.
+                strRes = "g++ " + strFiles + " " + strLibs + "-o \"" + outName + "\" -Wl,-Map=\"" + outName + ".map\" --default-script rommapconfig.ld 2>&1";
                 sw.WriteLine(strRes);
                 sw.Close();
 
@@ -472,6 +480,10 @@ return Instruct_Call_Functions[fun##_num](Store_Host, value1, value2,ins);\
                     outResults.Add(ps.StandardOutput.ReadLine());
                 }
                 ps.WaitForExit();
+                if (ps.ExitCode != 0)
+                {
+                    return false;
+                }
 
             }
             catch
@@ -724,9 +736,9 @@ return Instruct_Call_Functions[fun##_num](Store_Host, value1, value2,ins);\
                     array4[1] = (byte)(num2 >> 8);
                     array4[0] = (byte)num2;
                     FileMan.WriteFile1(outDir + "\\Config_Logic_Head_Down.bin", array4, 0);
-                    // array2 holds the four bytes read before the file was rewritten, not the new
-                    // value.
-                    DownloadDataBlock downloadDataBlock = downData.CreateDownloadDataBlock((int)(plcProp.EREGPLAT | (plcProp.ESDONLY | 1)), array2.Length, array2, 4196352);
+                    // The newly computed value is sent, not the four bytes read into array2 before
+                    // the file was rewritten.
+                    DownloadDataBlock downloadDataBlock = downData.CreateDownloadDataBlock((int)(plcProp.EREGPLAT | (plcProp.ESDONLY | 1)), array4.Length, array4, 4196352);
                     msg = msg + "Config_Logic_Head_Down\r\n";
                     downData.Add(downloadDataBlock);
                     if (!plc.ConfigUpdate)
