@@ -96,9 +96,9 @@ namespace PLCBuilder.Doc.Data
 		{
 			string text = Path.Combine(dir, base.Location);
 			bool result;
-			if (File.Exists(text))
+			if (!File.Exists(text))
 			{
-				File.Delete(text);
+				return false;
 			}
 			ZipHelper zipHelper = new ZipHelper();
 			bool flag = !zipHelper.Extract(text, dir, true);
@@ -143,7 +143,7 @@ namespace PLCBuilder.Doc.Data
 				{
 					Assembly assembly = Assembly.LoadFile(text);
 					Type type = assembly.GetType(this.FuncName + "." + this.FuncName);
-					MethodInfo method = type.GetMethod("main", BindingFlags.Static | BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic);
+					MethodInfo method = type?.GetMethod("main", BindingFlags.Static | BindingFlags.DeclaredOnly | BindingFlags.Public | BindingFlags.NonPublic);
 					bool flag3 = method == null;
 					if (flag3)
 					{
@@ -173,7 +173,10 @@ namespace PLCBuilder.Doc.Data
 			foreach (string text2 in files)
 			{
 				string fileName = Path.GetFileName(text2);
-				File.Copy(text2, Path.Combine(dir, fileName), true);
+				if (text2 != Path.Combine(dir, fileName))
+				{
+					File.Copy(text2, Path.Combine(dir, fileName), true);
+				}
 				zipHelper.AddFile(fileName);
 			}
 			string[] value = new string[]
@@ -234,7 +237,7 @@ namespace PLCBuilder.Doc.Data
 
 		public bool Unzip2Dir(string dir)
 		{
-			string text = Path.Combine(Path.GetDirectoryName(base.Location), "config.data");
+			string text = Path.Combine(Path.GetDirectoryName(Path.Combine(dir, base.Location)), "config.data");
 			bool result;
 			bool flag = !File.Exists(text);
 			if (flag)
