@@ -190,10 +190,11 @@ namespace PLCBuilder.UI
 
         /// <summary>
         /// Walks from the current position to the end, writing the replacement into every text run
-        /// the director visits, without checking for a match.
+        /// the director visits that matches the search text.
         /// </summary>
         bool OnReplacedFoundAll(ref FindPosition fp, ref FindDirector director, ref FindDocument startDoc, string strReplace)
         {
+            DividRunNodesMatcher msg = new DividRunNodesMatcher(CheckMatchedString, comboBoxMatchString.Text);
             for (; ; )
             {
                 RuleNode child = fp.rule;
@@ -201,7 +202,7 @@ namespace PLCBuilder.UI
                 {
 
                     RunNode run = child as RunNode;
-                    if (!(run is DividerNode) && run != null && run.TextNode != null)
+                    if (!(run is DividerNode) && run != null && run.TextNode != null && run.TextNode.IterMatching(false, msg))
                     {
                         // A document with no runs gets "0" instead of the replacement text.
                         run.TextNode.Value = (startDoc.RunCount == 0 ? "0" : strReplace);
@@ -233,11 +234,12 @@ namespace PLCBuilder.UI
                 RunNode run = child as RunNode;
                 if (!(run is DividerNode) && run != null && run.TextNode != null)
                 {
-                    // The match is tested first, then the run is overwritten; the result is
-                    // negated so the search keeps going past a run that matched.
+                    // The match is tested first, and only a run that matched is overwritten;
+                    // the search stops there.
                     bool value = run.TextNode.IterMatching(false, msg);
-                    run.TextNode.Value = (doc.RunCount == 0 ? "0" : strReplace);
-                    return !value;
+                    if (value)
+                        run.TextNode.Value = (doc.RunCount == 0 ? "0" : strReplace);
+                    return value;
                 }
                 return false;
             }, true))
@@ -394,7 +396,7 @@ namespace PLCBuilder.UI
 
         /// <summary>
         /// Only runs in replace mode (ModeMatch 1): the first match is replaced, then the position
-        /// goes back to offset 0 and every run from there on is overwritten.
+        /// goes back to offset 0 and every matching run from there on is replaced.
         /// </summary>
         void buttonReplaceAll_Click(object sender, EventArgs e)
         {
