@@ -336,6 +336,8 @@ namespace PLCBuilder.UI {
                 iiDgv.Dock = DockStyle.Fill;
                 iiDgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 iiDgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                // Rows are deleted through the context menu, which also removes their data.
+                iiDgv.AllowUserToDeleteRows = false;
                 iiDgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "colTitle", HeaderText = "名称" });
                 iiDgv.Columns.Add(new DataGridViewTextBoxColumn { Name = "colAddress", HeaderText = "地址" });
                 iiDgv.Columns.Add(new DataGridViewComboBoxColumn { Name = "colDataFormat", HeaderText = "数据类型" });

@@ -108,6 +108,12 @@ namespace PLCBuilder.Tests.Editors
                 Assert.Same(form, node.GetEditForm());
                 Assert.Equal("D100", grid.Rows[0].Cells[1].Value);
                 Assert.Equal("W", grid.Rows[1].Cells[2].Value);
+
+                // The Delete key leaves the grid and the node's rows the same.
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+                Assert.Equal(node.Coils.Count, grid.Rows.Count - 1);
             }
             finally
             {
