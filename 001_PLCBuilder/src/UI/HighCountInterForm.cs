@@ -39,10 +39,16 @@ namespace PLCBuilder.UI
             {
                 FillComboBoxBinding(ParamData.GetDataGUID(node.StrVarBind), node.StrVarBind);
             }
+            // The text box shown in output mode starts with the variable the list shows.
+            textBoxVar.Text = comboBoxVar.Text;
         }
 
         void btnOk_Click(object sender, EventArgs e)
         {
+            // In output mode the name typed in the shown text box picks its variable from the
+            // list; a name that is no variable selects nothing and is rejected below.
+            if (radioOut.Checked)
+                comboBoxVar.SelectedIndex = comboBoxVar.FindStringExact(textBoxVar.Text.Trim());
             // An empty selection is rejected before the node is changed.
             string strv = comboBoxVar.Text;
             if (string.IsNullOrWhiteSpace(strv))

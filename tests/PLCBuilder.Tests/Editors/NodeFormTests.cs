@@ -78,6 +78,41 @@ namespace PLCBuilder.Tests.Editors
         }
 
         [Fact]
+        public void InterruptBindings_InOutputMode_TakeTheNameTypedInTheShownBox()
+        {
+            try
+            {
+                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+                PLC plc = BuildHelper.Instance.PLC;
+                foreach (string name in new[] { "Speed", "Pos" })
+                    plc.Variables.Add(new Variable { Name = name });
+                ExtInterNode ext = (ExtInterNode)plc.ExtInterPrograms.CreateChildProgram();
+                HighCountInterNode high = (HighCountInterNode)plc.HighInterPrograms.CreateChildProgram();
+                foreach (Form form in new Form[] { new ExtInterForm(ext), new HighCountInterForm(high) })
+                {
+                    using (form)
+                    {
+                        form.Show();
+                        Find<RadioButton>(form, "radioOut").Checked = true;
+                        TextBox box = Find<TextBox>(form, "textBoxVar");
+                        Assert.True(box.Visible);
+                        Assert.Equal("Speed", box.Text);
+                        box.Text = "Pos";
+                        Find<Button>(form, "btnOk").PerformClick();
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    }
+                }
+                Assert.Equal("OutVar", ext.InterType);
+                Assert.Equal("Pos.DT", ext.StrVarBind);
+                Assert.Equal("Pos.DT", high.StrVarBind);
+            }
+            finally
+            {
+                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+            }
+        }
+
+        [Fact]
         public void ReportRows_AddedAndEditedInTheGrid_AreKeptInTheNode()
         {
             ReportModifyNode node = new ReportModifyNode();
