@@ -154,9 +154,9 @@ namespace PLCBuilder.UI
                 }
                 comboBoxVar.DataSource = pmList;
                 comboBoxVar.DisplayMember = "StrView";
-                // The first entry is preselected; an empty list leaves nothing selected, which
-                // btnOk_Click then rejects.
-                comboBoxVar.SelectedIndex = pmList.Count > 0 ? 0 : -1;
+                // The bound variable is preselected, else the first entry; an empty list leaves
+                // nothing selected, which btnOk_Click then rejects.
+                comboBoxVar.SelectedIndex = pmList.Count > 0 ? Math.Max(0, pmList.FindIndex(p => string.Concat(p.VarName, ".", p.GUId) == backCheck)) : -1;
             }
             else
             {

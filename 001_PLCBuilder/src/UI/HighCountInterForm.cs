@@ -141,9 +141,9 @@ namespace PLCBuilder.UI
                 }
                 comboBoxVar.DataSource = pmList;
                 comboBoxVar.DisplayMember = "StrView";
-                // Preselects the first entry, or nothing when the list is empty, which OK then
-                // rejects.
-                comboBoxVar.SelectedIndex = pmList.Count > 0 ? 0 : -1;
+                // Preselects the bound variable, else the first entry, or nothing when the list is
+                // empty, which OK then rejects.
+                comboBoxVar.SelectedIndex = pmList.Count > 0 ? Math.Max(0, pmList.FindIndex(p => string.Concat(p.VarName, ".", p.GUId) == backCheck)) : -1;
             }
             else
             {

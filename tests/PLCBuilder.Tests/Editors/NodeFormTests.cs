@@ -105,6 +105,9 @@ namespace PLCBuilder.Tests.Editors
                 Assert.Equal("OutVar", ext.InterType);
                 Assert.Equal("Pos.DT", ext.StrVarBind);
                 Assert.Equal("Pos.DT", high.StrVarBind);
+                // Opened again, the form shows the bound variable, so OK keeps it.
+                using (HighCountInterForm form = new HighCountInterForm(high))
+                    Assert.Equal("Pos", Find<TextBox>(form, "textBoxVar").Text);
             }
             finally
             {
