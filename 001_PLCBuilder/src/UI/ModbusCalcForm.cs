@@ -35,14 +35,14 @@ namespace PLCBuilder.UI {
                 reg = 0;
             String s;
             // Registers are split into banks with a prefix digit and an offset inside the bank.
-            // For example, 300 becomes offset 43 in bank 2, written "22B". Above 1023 the byte
-            // cast keeps only the low eight bits.
+            // For example, 300 becomes offset 43 in bank 2, written "22B". Bank 4 starts at 769,
+            // whose offset the byte cast gives; above 1024 it keeps only the low eight bits.
             if (reg < 256) {
                 s = "1";
             } else if (reg < 512) {
                 reg -= 256;
                 s = "2";
-            } else if (reg < 1024) {
+            } else if (reg < 768) {
                 reg -= 512;
                 s = "3";
             } else {

@@ -30,6 +30,7 @@ namespace PLCBuilder.Tests.Tools
         [Theory]
         [InlineData(300, 1, "22 B0 1 07")]   // bank 2, offset 43 (0x2B), function 01
         [InlineData(0, 0, "10 00 0 F1")]     // spinner 0 is clamped to register 0
+        [InlineData(800, 2, "41 F0 2 0D")]   // bank 4 from 768: offset 31 (0x1F), not register 544's command
         [InlineData(1100, 3, "44 B0 3 0D")]  // above 1023 only the low byte of the offset is kept
         public void ModbusCalc_CommandHasBankOffsetFunctionAndChecksum(int register, int function, string expected)
         {
