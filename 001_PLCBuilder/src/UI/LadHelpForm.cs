@@ -46,7 +46,8 @@ namespace PLCBuilder.UI {
         }
 
         private void ttLadder_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e) {
-            if (e.Node is TreeViewLadderHelp) {
+            // Only a left click inserts; a right click is left to the menu's 插入指令.
+            if (e.Button == MouseButtons.Left && e.Node is TreeViewLadderHelp) {
                 this.mouseEntryLadder(e.Node.Tag as InstructHelp);
                 // A single click both shows the status text and inserts the instruction.
                 HostEnvironment.Instance.AddInstruct(e.Node.Tag as InstructHelp);

@@ -91,7 +91,7 @@ namespace PLCBuilder.Tests.Tools
         }
 
         [Fact]
-        public void LadHelp_ClickInsertsInstructionIntoListCellAndSetsStatus()
+        public void LadHelp_LeftClickInsertsInstructionIntoListCellAndSetsStatus_RightClickDoesNot()
         {
             LadHelpForm form = LadHelpForm.Instance;
             ((Form)form).Show();
@@ -103,12 +103,16 @@ namespace PLCBuilder.Tests.Tools
                     foreach (TreeNode node in group.Nodes)
                         if (((InstructHelp)node.Tag).InsName == "MOVE")
                             moveNode = node;
-                Call(form, "ttLadder_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(moveNode, MouseButtons.Left, 1, 0, 0));
-
                 StatusStrip status = null;
                 foreach (Control c in MainForm.Instance.Controls)
                     if (c is StatusStrip)
                         status = (StatusStrip)c;
+                MainForm.Instance.SetStatusText("");
+                // a right click leaves inserting to the menu it opens
+                Call(form, "ttLadder_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(moveNode, MouseButtons.Right, 1, 0, 0));
+                Assert.Equal("", status.Items[0].Text);
+
+                Call(form, "ttLadder_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(moveNode, MouseButtons.Left, 1, 0, 0));
                 Assert.Contains("[MOVE S D]", status.Items[0].Text);
                 InstructEditBox box = HostEnvironment.Instance.EditBox;
                 Assert.True(box.Visible);
