@@ -61,7 +61,8 @@ namespace PLCBuilder.UI {
             // place.
             this.focusRect.Visible = false;
             this.focusRect.Parent = this.pnlModules;
-            this.focusRect.Location = module.Location;
+            // The module's place in the picture, moved by the picture's place in the scrolled panel.
+            this.focusRect.Location = new Point(module.Location.X + this.picModules.Left, module.Location.Y + this.picModules.Top);
             this.focusRect.Size = Const.ModuleSize;
             this.focusRect.Visible = true;
 

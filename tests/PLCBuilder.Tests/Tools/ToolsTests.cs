@@ -157,7 +157,7 @@ namespace PLCBuilder.Tests.Tools
         }
 
         [Fact]
-        public void ScanModules_ClickSelectsModuleAndShowsItsConfig_EmptySpaceClears()
+        public void ScanModules_ClickSelectsModuleAndShowsItsConfig_FrameFollowsScroll_EmptySpaceClears()
         {
             BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
             var modules = ProjectDocument.Instance.ScanModules;
@@ -189,6 +189,10 @@ namespace PLCBuilder.Tests.Tools
 
                 Call(form, "pic_MouseDown", pic, new MouseEventArgs(MouseButtons.Left, 1, 210, 45, 0));
                 Assert.Equal("ECAT1（EtherCAT模块） 站号='0' 配置：无", info.Text);
+                // with the panel scrolled down, the frame still sits on the module
+                Field<Panel>(form, "pnlModules").AutoScrollPosition = new Point(0, 100);
+                Call(form, "pic_MouseDown", pic, new MouseEventArgs(MouseButtons.Left, 1, 210, 45, 0));
+                Assert.Equal(new Rectangle(new Point(200, 10 - 100), Const.ModuleSize), focus.Bounds);
 
                 Call(form, "pic_MouseDown", pic, new MouseEventArgs(MouseButtons.Left, 1, 150, 200, 0));
                 Assert.False(focus.Visible);
