@@ -306,7 +306,7 @@ namespace PLCBuilder.Tests.Tools
         }
 
         [Fact]
-        public void IPv4TextBox_SplitsAddressIntoOctets_RaisesChangeOnce_AndRejectsEmptyOctet()
+        public void IPv4TextBox_SplitsAddressIntoOctets_ClassFromFirstOctet_RaisesChangeOnce_AndRejectsEmptyOctet()
         {
             using (IPv4TextBox box = new IPv4TextBox())
             {
@@ -316,9 +316,11 @@ namespace PLCBuilder.Tests.Tools
                 box.Text = "192.168.1.20";
                 Assert.Equal(1, changed);
                 Assert.Equal(System.Net.IPAddress.Parse("192.168.1.20"), box.Value);
+                Assert.Equal(IPType.C, box.Type);
 
                 box.Text = "10.1";
                 Assert.Equal("10.1..", box.Text);
+                Assert.Equal(IPType.A, box.Type);
                 Assert.Throws<FormatException>(() => box.Value);
 
                 KeyPressEventArgs letter = new KeyPressEventArgs('a');

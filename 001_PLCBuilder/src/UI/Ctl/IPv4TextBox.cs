@@ -114,8 +114,10 @@ namespace PLCBuilder.UI.Ctl
         {
             get
             {
-                // Reads the first octet only; throws when that box is empty or not a number.
-                return (IPType)int.Parse(this.textBox1.Text);
+                // Reads the first octet only; throws when that box is empty or not a number. The
+                // class follows from its range: A below 128, B below 192, C below 224, D below 240.
+                int first = int.Parse(this.textBox1.Text);
+                return first < 128 ? IPType.A : first < 192 ? IPType.B : first < 224 ? IPType.C : first < 240 ? IPType.D : IPType.E;
             }
         }
 
