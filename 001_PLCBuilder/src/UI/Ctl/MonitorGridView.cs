@@ -110,7 +110,7 @@ namespace PLCBuilder.UI.Ctl
                 if (monitorFmt == MonitorFormat.Binary)
                 {
                     this.GridColumnNum = (16 / 2) + 1;
-                    this.GridRowNum = (end - start + 1);  //初始化行数//
+                    this.GridRowNum = (end - start + 1) * 2;  //初始化行数//
                 }
                 else
                 {
@@ -148,7 +148,7 @@ namespace PLCBuilder.UI.Ctl
                         // In Bin, odd rows (i+1 even) carry the register name and even rows carry
                         // the bit-range label; row index i/2 gives the register offset.
                         if ((i + 1) % 2 == 0)
-                            Rows[i].HeaderCell.Value = "M" + (start + reg.SegStart + (i + 1) / 2);
+                            Rows[i].HeaderCell.Value = "M" + (start + reg.SegStart + i / 2);
                         else
                             Rows[i].HeaderCell.Value = "X" + (i / 2) + "0~" + "F";
                     }
@@ -168,7 +168,7 @@ namespace PLCBuilder.UI.Ctl
                     for (int i = 0; i < GridRowNum; i++)
                     {
                         if ((i + 1) % 2 == 0)
-                            Rows[i].HeaderCell.Value = reg.Name + (start + reg.SegStart + (i + 1) / 2);
+                            Rows[i].HeaderCell.Value = reg.Name + (start + reg.SegStart + i / 2);
                         else
                             Rows[i].HeaderCell.Value = reg.Name + (start + reg.SegStart + (i + 1) / 2) + "X" + (i/2) + "0~" + "F";
                     }
@@ -278,14 +278,14 @@ namespace PLCBuilder.UI.Ctl
                             {
                                 default:
                                 case MonitorFormat.Float:
-                                    // The Float path indexes rows with i, a byte offset, and steps
-                                    // by the caller's step rather than 4.
-                                    for (i = 0; i < bytes.Length - 1; i += step)
+                                    // Every 4 bytes make one value, shown in column 1 of the row of
+                                    // its first register (row i/2), like the 16-bit formats.
+                                    for (i = 0; i < bytes.Length - 3; i += 4)
                                     {
                                         if (i >= bytes.Length)
                                             break;
                                         single = BitConverter.ToSingle(bytes, i);
-                                        Rows[i].Cells[(i / step) + 1].Value = single.ToString();
+                                        Rows[i / 2].Cells[1].Value = single.ToString();
                                     }
                                     return;
                                 case MonitorFormat.Int32:
@@ -294,9 +294,9 @@ namespace PLCBuilder.UI.Ctl
                                         if (i >= bytes.Length)
                                             break;
                                         int32val = BitConverter.ToInt32(bytes, i);
-                                        // Every 4 bytes make one 32-bit value, placed at row i/2,
-                                        // column i/4+1; bytes 4 to 7 go to row 2, column 2.
-                                        Rows[i / 2].Cells[(i / 4) + 1].Value = int32val.ToString();
+                                        // Every 4 bytes make one 32-bit value, placed in column 1 of
+                                        // the row of its first register (row i/2).
+                                        Rows[i / 2].Cells[1].Value = int32val.ToString();
                                     }
                                     return;
                                 case MonitorFormat.UInt32:
@@ -305,7 +305,7 @@ namespace PLCBuilder.UI.Ctl
                                         if (i >= bytes.Length)
                                             break;
                                         uint32val = BitConverter.ToUInt32(bytes, i);
-                                        Rows[i / 2].Cells[(i / 4) + 1].Value = uint32val.ToString();
+                                        Rows[i / 2].Cells[1].Value = uint32val.ToString();
                                     }
                                     return;
                             }
