@@ -37,6 +37,18 @@ namespace PLCBuilder.Tests.Monitor
             }
         }
 
+        [Fact]
+        public void PowerStopAndParameterDialogsAreReleasedWhenDisposed()
+        {
+            foreach (Form f in new Form[] { new PowerStopForm(), new PLCParamForm() })
+            {
+                f.Show();
+                f.Dispose();
+                Assert.True(f.IsDisposed, f.GetType().Name);
+                Assert.False(f.IsHandleCreated, f.GetType().Name);
+            }
+        }
+
         static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
