@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using PLCBuilder.Doc.Data;
@@ -385,7 +386,7 @@ namespace PLCBuilder.UI
             {
                 if (MainForm.Instance.RuntimeState == RuntimeState.Debug)
                 {
-                    if (MainForm.Instance.RuntimeDebugIsSuspended)
+                    if (!MainForm.Instance.RuntimeDebugIsSuspended)
                     {
                         MainForm.Instance.mainStateService.SuspendRequest();
                         this.toolStripButton5.Text = "执行";
@@ -578,18 +579,21 @@ namespace PLCBuilder.UI
 
         /// <summary>
         /// With several cells selected, each one in the column just after the name column removes
-        /// its row and appends an empty row at the end, so the count stays the same; with one cell,
-        /// only the current row is emptied.
+        /// its row and appends an empty row at the end, so the count stays the same, and each other
+        /// cell empties its row; with one cell, only the current row is emptied. Grid line r shows
+        /// the list row at the scroll position plus r.
         /// </summary>
         void tsmiClear_Click(object sender, EventArgs e)
         {
-            var ctns = this.dataGridView1.SelectedCells;
+            // Bottom line first, and in a line the removing cell last, so a removal never moves a
+            // row that is still to be cleared.
+            var ctns = this.dataGridView1.SelectedCells.Cast<DataGridViewCell>().OrderByDescending(c => c.RowIndex).ThenBy(c => c.ColumnIndex - dataName.Index == 1).ToList();
             if (ctns.Count > 1)
             {
                 for(int i = 0; i <  ctns.Count; i ++)
                 {
                     int index = ctns[i].ColumnIndex - dataName.Index;
-                    int rowIndex = ctns[i].RowIndex + startIndex;
+                    int rowIndex = ctns[i].RowIndex + verticalScrollBar1.Value;
                     if (index == 1)
                     {
                         monitorParams[rowIndex].ParamReg = null;
@@ -598,16 +602,18 @@ namespace PLCBuilder.UI
                     }
                     else
                     {
-                        monitorParams[startIndex + dataGridView1.CurrentRow.Index] = new MonitorParam(rowIndex);
+                        monitorParams[rowIndex] = new MonitorParam(rowIndex);
                     }
                 }
                 ResetMonitorParamIndex();
+                ShowMonitorParams();
+                MainForm.Instance.IsDocumentModified = true;
                 return;
             }
 
             MonitorParam mp = new MonitorParam(-1, typeof(short));
             mp.ParamReg = null;
-            monitorParams[startIndex + dataGridView1.CurrentRow.Index] = mp;
+            monitorParams[verticalScrollBar1.Value + dataGridView1.CurrentRow.Index] = mp;
             ResetMonitorParamIndex();
 
             ShowMonitorParams();
@@ -723,7 +729,7 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// Outside edit mode, column 5 colours the row by where its paired row lies: green when the
+        /// Outside edit mode, column 5 colours its cell by where its paired row lies: green when the
         /// pair is above, crimson when below, silver when there is none.
         /// </summary>
         void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -760,6 +766,7 @@ namespace PLCBuilder.UI
                 {
                     factBack = Color.Silver;
                 }
+                e.CellStyle.BackColor = factBack;
             }
             else if (e.ColumnIndex > 0)
             {
@@ -873,7 +880,7 @@ namespace PLCBuilder.UI
                 {
                     toolStripButton1.Checked = true;
                     toolStripButton2.Checked = false;
-                    wd.Show();
+                    wd.ShowDialog();
                 }
                 else if (wd.ShowDialog() == DialogResult.OK)
                 {

@@ -161,6 +161,122 @@ namespace PLCBuilder.Tests.Monitor
             }
         }
 
+        static DataGridView Grid(FreeMonitorForm frm)
+        {
+            return (DataGridView)typeof(FreeMonitorForm).GetField("dataGridView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+        }
+
+        [Fact]
+        public void ClearEmptiesOrRemovesTheSelectedRowsAndShowsIt()
+        {
+            MainForm main = MainForm.Instance;
+            FreeMonitorForm frm = main.OpenMonitor(2);
+            Application.DoEvents();
+            DataGridView grid = Grid(frm);
+            List<MonitorParam> rows = frm.MonitorParams;
+            ParamData[] pd = Enumerable.Range(0, 5).Select(n => Reg(RegType.D, 100 + n, typeof(short))).ToArray();
+            int[] at = pd.Select(p => AddRow(frm, p)).ToArray();
+
+            // One cell: the row shown on that line is emptied, also after the grid was filled again.
+            grid.CurrentCell = grid.Rows[at[1]].Cells[1];
+            Call(frm, "ShowMonitorParams");
+            Call(frm, "tsmiClear_Click", frm, EventArgs.Empty);
+            Assert.Null(rows[at[1]].ParamReg);
+            Assert.Equal(4, rows.Count(r => pd.Contains(r.ParamReg)));
+
+            // Cells in the type column remove their rows; the grid shows the change at once.
+            grid.ClearSelection();
+            grid.Rows[at[2]].Cells[2].Selected = true;
+            grid.Rows[at[3]].Cells[2].Selected = true;
+            int count = rows.Count;
+            main.IsDocumentModified = false;
+            Call(frm, "tsmiClear_Click", frm, EventArgs.Empty);
+            Assert.Equal(count, rows.Count);
+            Assert.DoesNotContain(rows, r => r.ParamReg == pd[2] || r.ParamReg == pd[3]);
+            Assert.Contains(rows, r => r.ParamReg == pd[4]);
+            Assert.Equal(rows[at[2]].ParamReg == null ? "" : rows[at[2]].ParamReg.StrView, grid.Rows[at[2]].Cells[1].Value);
+            Assert.True(main.IsDocumentModified);
+
+            // Cells in the name column empty their own rows.
+            grid.ClearSelection();
+            grid.Rows[at[0]].Cells[1].Selected = true;
+            grid.Rows[at[1]].Cells[1].Selected = true;
+            Call(frm, "tsmiClear_Click", frm, EventArgs.Empty);
+            Assert.Null(rows[at[0]].ParamReg);
+            frm.Close();
+        }
+
+        [Fact]
+        public void PlotColumnIsColouredWhilePlotting()
+        {
+            FreeMonitorForm frm = MainForm.Instance.OpenMonitor(1);
+            Application.DoEvents();
+            Call(frm, "btnPlot_Click", frm, EventArgs.Empty);
+            DataGridViewCellStyle style = new DataGridViewCellStyle();
+            Call(frm, "dataGridView1_CellFormatting", Grid(frm), new DataGridViewCellFormattingEventArgs(5, 3, "", typeof(string), style));
+            Assert.Equal(System.Drawing.Color.Silver, style.BackColor);
+            Call(frm, "btnEdit_Click", frm, EventArgs.Empty);
+            frm.Close();
+        }
+
+        [Fact]
+        public void StartInDebugModeRunsASuspendedTaskAndSuspendsARunningOne()
+        {
+            MainForm main = MainForm.Instance;
+            FreeMonitorForm frm = main.OpenMonitor(0);
+            Assert.True(main.OpenSimulator());
+            main.RuntimeState = RuntimeState.Debug;
+            try
+            {
+                main.mainStateService.SuspendRequest();
+                Call(frm, "btnStart_Click", frm, EventArgs.Empty);
+                Assert.False(main.RuntimeDebugIsSuspended);
+                Call(frm, "btnStart_Click", frm, EventArgs.Empty);
+                Assert.True(main.RuntimeDebugIsSuspended);
+            }
+            finally
+            {
+                main.RuntimeState = RuntimeState.Run;
+                main.CloseSimulator();
+            }
+            frm.Close();
+        }
+
+        [Fact]
+        public void WebMonitorButtonShowsItsDialogUntilItIsClosed()
+        {
+            MainForm main = MainForm.Instance;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "plcweb_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            bool shown = false;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form wd = Application.OpenForms.OfType<WebMonitorDialog>().FirstOrDefault();
+                if (wd != null && wd.Visible)
+                {
+                    shown = true;
+                    wd.Close();
+                }
+            };
+            try
+            {
+                Assert.True(main.SaveProject(System.IO.Path.Combine(dir, "web." + PLC.Suffix)));
+                FreeMonitorForm frm = main.OpenMonitor(0);
+                Application.DoEvents();
+                timer.Start();
+                Call(frm, "btnTransmitter_Click", frm, EventArgs.Empty);
+                Assert.True(shown);
+                Call(frm, "btnEdit_Click", frm, EventArgs.Empty);
+                frm.Close();
+            }
+            finally
+            {
+                timer.Dispose();
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void ValuesAreNotReadWhileTheSimulatorIsClosed()
         {
