@@ -35,11 +35,12 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// Index 0 leaves the size fields as they are and editable. The cast below assumes every
-        /// other item is a MemFormat.
+        /// Index 0 leaves the size fields as they are and editable again. The cast below assumes
+        /// every other item is a MemFormat.
         /// </summary>
         private void cbFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
+            numDataSize.Enabled = numCount.Enabled = true;
             if (cbFormat.SelectedIndex == 0) return;
 
             MemFormat fmt = (MemFormat)cbFormat.SelectedItem;
