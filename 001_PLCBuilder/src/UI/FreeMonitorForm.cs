@@ -539,7 +539,7 @@ namespace PLCBuilder.UI
 
         void tsmiCopy_Click(object sender, EventArgs e)
         {
-            MonitorParams.Add(monitorParams[dataGridView1.CurrentRow.Index].Clone());
+            MonitorParams.Add(monitorParams[verticalScrollBar1.Value + dataGridView1.CurrentRow.Index].Clone());
             if (monitorParams.Count > 16)
                 verticalScrollBar1.Maximum = monitorParams.Count - 16 - 1;
             ResetMonitorParamIndex();
@@ -802,7 +802,7 @@ namespace PLCBuilder.UI
                 {
                     return;
                 }
-                this.startIndex = this.dataGridView1.CurrentRow.Index;
+                this.startIndex = this.verticalScrollBar1.Value + this.dataGridView1.CurrentRow.Index;
                 if (this.startIndex >= 0 && this.startIndex < this.monitorParams.Count)
                 {
                     this.monitorParams[this.startIndex].ParamReg = null;

@@ -207,6 +207,35 @@ namespace PLCBuilder.Tests.Monitor
         }
 
         [Fact]
+        public void CopyAndDeleteTakeTheRowShownOnTheLineWhenScrolled()
+        {
+            MainForm main = MainForm.Instance;
+            main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(m => m.Text == "文件").DropDownItems.OfType<ToolStripMenuItem>().First(m => m.Text == "新建").PerformClick();
+            FreeMonitorForm frm = main.OpenMonitor(3);
+            Application.DoEvents();
+            List<MonitorParam> rows = frm.MonitorParams;
+            for (int n = 0; n < 4; n++)
+                Call(frm, "tsmiAdd_Click", frm, EventArgs.Empty);
+            rows[18].ParamReg = Reg(RegType.D, 18, typeof(short));
+            rows[19].ParamReg = Reg(RegType.D, 19, typeof(short));
+            VScrollBar bar = (VScrollBar)typeof(FreeMonitorForm).GetField("verticalScrollBar1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+            DataGridView grid = Grid(frm);
+
+            bar.Value = 3;
+            grid.CurrentCell = grid.Rows[15].Cells[1];
+            Call(frm, "tsmiCopy_Click", frm, EventArgs.Empty);
+            Assert.Equal("D18", rows[20].ParamReg.StrView);
+
+            bar.Value = 4;
+            grid.CurrentCell = grid.Rows[15].Cells[1];
+            Call(frm, "dataGridView1_KeyDown", grid, new KeyEventArgs(Keys.Delete));
+            Assert.Equal("D18", rows[18].ParamReg.StrView);
+            Assert.DoesNotContain(rows, r => r.ParamReg != null && r.ParamReg.StrView == "D19");
+            bar.Value = 0;
+            frm.Close();
+        }
+
+        [Fact]
         public void PlotColumnIsColouredWhilePlotting()
         {
             FreeMonitorForm frm = MainForm.Instance.OpenMonitor(1);
