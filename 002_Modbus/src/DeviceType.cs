@@ -1,6 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.IO.Ports;
-
 namespace Modbus
 {
     public enum DeviceType
