@@ -8,7 +8,7 @@ using Xunit;
 namespace PLCBuilder.Tests.Monitor
 {
     /// <summary>
-    /// The screens the first commit left empty open as the main window opens them and close; the memory block
+    /// The screens without a layout of their own open as the main window opens them and close; the memory block
     /// dialog fills the block it was given.
     /// </summary>
     [Collection("WinForms")]
