@@ -1,10 +1,6 @@
-using System;
 using System.Drawing;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-
-using MotionController;
 
 namespace EtherCatConfig.Doc
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MouseOpeTool.PelroLin.TrackerTool;
 using System.Drawing;
-using MouseOpeTool.PelroLin.FocusTool;
 using System.Xml.Serialization;
 using System.IO;
 using IBuildDev = CanopenConfig.Doc.IBuildDev;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Drawing;
 using IBuildDev = CanopenConfig.Doc.IBuildDev;
-using MouseOpeTool.PelroLin;
 using MouseOpeTool.PelroLin.TrackerTool;
 using MouseOpeTool.PelroLin.FocusTool;
 

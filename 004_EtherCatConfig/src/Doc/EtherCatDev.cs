@@ -3,7 +3,6 @@ using MouseOpeTool.PelroLin.TrackerTool;
 using System.Drawing;
 using MouseOpeTool.PelroLin.FocusTool;
 using IBuildDev = CanopenConfig.Doc.IBuildDev;
-using System.Xml.Serialization;
 
 namespace EtherCatConfig.Doc
 {

@@ -1,4 +1,3 @@
-using MouseOpeTool.PelroLin;
 namespace EtherCatConfig.Doc
 {
     /// <summary>

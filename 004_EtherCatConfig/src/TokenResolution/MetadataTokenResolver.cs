@@ -1,9 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Reflection;
-using System.Windows.Forms;
-using System.Diagnostics.CodeAnalysis;
-using System.Drawing.Design;
 
 namespace TokenResolution
 {
