@@ -168,9 +168,7 @@ namespace EtherCatConfig.Doc
             // The regex is anchored and tested against the file name alone, so "*.xml" matches
             // neither "a.xml.bak" nor a file in a folder named "b.xml". The filtering is lazy and
             // runs only while the result is enumerated.
-            var files=Directory.EnumerateFiles(directoryPath, "*", searchOption).Where<string>(x => regex == null || regex.IsMatch(Path.GetFileName(x)));
-
-            return files;
+            return Directory.EnumerateFiles(directoryPath, "*", searchOption).Where<string>(x => regex == null || regex.IsMatch(Path.GetFileName(x)));
         }
 
 

@@ -185,8 +185,7 @@ namespace EtherCatConfig.Doc
         /// </summary>
         public override EtherCatDev CreateInstance()
         {
-            EtherCatSlave slave = new EtherCatSlave(m_EsiFileName, m_DevIndex);
-            return slave;
+            return new EtherCatSlave(m_EsiFileName, m_DevIndex);
         }
 
         /// <summary>
