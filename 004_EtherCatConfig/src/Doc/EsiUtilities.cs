@@ -29,12 +29,12 @@ namespace EtherCatConfig.Doc
             // static constructor.
             InitCache();
 
-            // 建立静态的从站信息信息
+            // 建立静态的从站信息
             SlaveDevices = new List<EtherCATInfo>();
         }
 
         /// <summary>
-        /// 更加文件ID 返回ESI信息
+        /// 根据文件ID 返回ESI信息
         /// </summary>
         /// <param name="fileID"></param>
         /// <returns></returns>
@@ -173,9 +173,9 @@ namespace EtherCatConfig.Doc
 
 
         /// <summary>
-        /// 解析为16进制 ，AppLogger中为10进制
+        /// 解析为数字：#x开头为16进制，否则为10进制
         /// </summary>
-        /// <param name="value">16进制字符串</param>
+        /// <param name="value">16进制或10进制字符串</param>
         /// <returns></returns>
         public static long ParseHexDecString(string value)
         {

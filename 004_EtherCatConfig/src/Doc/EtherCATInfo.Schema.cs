@@ -1,6 +1,6 @@
-// Classes of the ETG EtherCATInfo schema that the other schema files name but did not hold,
-// written in the same xsd.exe shape: only the elements and attributes the program reads;
-// XmlSerializer skips the rest of an ESI file.
+// Classes of the ETG EtherCATInfo schema that the other schema files refer to, in the same
+// xsd.exe shape: only the elements and attributes the program reads; XmlSerializer skips the
+// rest of an ESI file.
 namespace EtherCatConfig.Doc {
     using System.Xml.Serialization;
 

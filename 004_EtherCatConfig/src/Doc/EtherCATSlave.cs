@@ -11,7 +11,7 @@ namespace EtherCatConfig.Doc
     public partial class EtherCatSlave : EtherCatDev
     {
         /// <summary>
-        /// Bounds for NodeID; the shown constructor sets NodeID to devIndex + 1 and does not check
+        /// Bounds for NodeID; the constructor sets NodeID to devIndex + 1 and does not check
         /// it against them.
         /// </summary>
         public enum ID : int

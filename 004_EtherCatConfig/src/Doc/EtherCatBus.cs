@@ -42,7 +42,7 @@ namespace EtherCatConfig.Doc
         }
 
         /// <summary>
-        /// 总线的重点
+        /// 总线的终点
         /// </summary>
         public Point PtEnd
         {

@@ -31,7 +31,7 @@ namespace EtherCatConfig.Doc
 
         /// <summary>
         /// 当前设备的站点对象
-        /// 在ESII文档中因设备的类型不一样具有不同的站点编号
+        /// 在ESI文档中因设备的类型不一样具有不同的站点编号
         /// </summary>
         public abstract int NodeID { get; set; }
 

@@ -95,7 +95,7 @@ namespace EtherCatConfig.Doc
         }
 
         /// <summary>
-        /// 转为16进制数字；没有的（填充项的SubIndex）为0
+        /// 16进制或10进制字符串转为数字；没有的（填充项的SubIndex）为0
         /// </summary>
         /// <returns></returns>
         public static int IndexString2Index(string strIndex)
