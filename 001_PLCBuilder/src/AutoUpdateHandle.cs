@@ -1,6 +1,3 @@
-using PLCBuilder.Doc;
-using System.Windows.Forms;
-
 namespace PLCBuilder
 {
     internal static class AutoUpdateHandle

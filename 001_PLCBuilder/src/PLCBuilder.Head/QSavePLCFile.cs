@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Xml.Serialization;
 using Newtonsoft.Json;
 using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;

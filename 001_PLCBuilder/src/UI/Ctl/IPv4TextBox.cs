@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Windows.Forms;
-using System.Drawing;
 
 namespace PLCBuilder.UI.Ctl
 {

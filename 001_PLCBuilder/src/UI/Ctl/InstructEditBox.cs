@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Drawing.Text;
 using PLCBuilder.Doc;
-using System.ComponentModel;
 
 namespace PLCBuilder.UI.Ctl
 {

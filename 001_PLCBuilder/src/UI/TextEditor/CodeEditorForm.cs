@@ -1,14 +1,10 @@
 using System;
-using System.Data;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using System.ComponentModel;
 using System.IO;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
 using ICSharpCode.TextEditor.Actions;
-using ICSharpCode.TextEditor.Undo;
 using PLCBuilder.Doc.Data;
 using PLCBuilder.Doc;
 

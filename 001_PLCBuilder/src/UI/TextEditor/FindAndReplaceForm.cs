@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
 
 namespace PLCBuilder.UI.TextEditor

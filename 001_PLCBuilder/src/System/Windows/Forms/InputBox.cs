@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace System.Windows.Forms
 {
 	public static class InputBox
