@@ -21,7 +21,7 @@ namespace PLCBuilder.UI.TextEditor
         /// <summary>
         /// Unsaved-changes flag read by CanClose; it is not set by edits in strEditor itself.
         /// </summary>
-        private bool changing;  //文本是否变化//
+        private bool modified;  //文本是否变化//
         private ITextEditorProperties settings;
         private FindAndReplaceForm findform;
         private System.ComponentModel.IContainer components;
@@ -176,7 +176,7 @@ namespace PLCBuilder.UI.TextEditor
 
         private void SetModifiedFlag(ICSharpCode.TextEditor.TextEditorControl editor, bool flag)
         {
-            changing = flag;
+            modified = flag;
         }
 
         private void TabChange()
@@ -189,7 +189,7 @@ namespace PLCBuilder.UI.TextEditor
         {
             // The flag is cleared before saving, so a cancelled Save As still leaves the form
             // marked clean.
-            changing = false; 
+            modified = false; 
             return UpdateFile(this.strEditor);
         }
 
@@ -362,7 +362,7 @@ namespace PLCBuilder.UI.TextEditor
         /// Runs each time the edit menu opens: Paste is enabled only when the clipboard holds text,
         /// and the captions are reloaded from resources.
         /// </summary>
-        private void onRMB(object sender, System.EventArgs e)
+        private void editMenu_DropDownOpening(object sender, System.EventArgs e)
         {
             if (Clipboard.ContainsText())
             {
@@ -410,15 +410,15 @@ namespace PLCBuilder.UI.TextEditor
             }
         }
 
-        private bool CanClose(ICSharpCode.TextEditor.TextEditorControl a)
+        private bool CanClose(ICSharpCode.TextEditor.TextEditorControl editor)
         {
             // Yes saves and closes only if the save succeeds, No closes without saving, Cancel
             // keeps the form open.
-            if (changing)
+            if (modified)
             {
                 DialogResult dr = MessageBox.Show("文件尚未保存,是否要保存该文件?", "提示", MessageBoxButtons.YesNoCancel);
 		        if (dr == DialogResult.Yes)
-			        return UpdateFile(a);    //保存后返回//
+			        return UpdateFile(editor);    //保存后返回//
 		        else if(dr == DialogResult.No)	//不保存直接关闭//
 		        {
                     return true;
@@ -431,10 +431,10 @@ namespace PLCBuilder.UI.TextEditor
 
         private void Clear()
         {
-            ICSharpCode.TextEditor.TextEditorControl a = GetCurrentEditControl();
-            a.Document.TextContent = "";
+            ICSharpCode.TextEditor.TextEditorControl editor = GetCurrentEditControl();
+            editor.Document.TextContent = "";
             // Clearing counts as a change, so closing afterwards asks to save.
-            this.changing = true;
+            this.modified = true;
         }
 
         private void exitFileMenuItem_Click(object sender, System.EventArgs e)
@@ -477,11 +477,11 @@ namespace PLCBuilder.UI.TextEditor
             {
                 if (e.Data.GetDataPresent(DataFormats.FileDrop))
                 {
-                    string[] s = (string[])e.Data.GetData(DataFormats.FileDrop);
+                    string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                     // More than one dropped file is rejected through the catch block below, which
                     // shows the message.
-                    if (s.GetLength(0) > 1) throw new Exception("多个文件！");
-                    using (StreamReader sr = new StreamReader(s[0], Encoding.Default))
+                    if (files.GetLength(0) > 1) throw new Exception("多个文件！");
+                    using (StreamReader sr = new StreamReader(files[0], Encoding.Default))
                     {
                         string aLine;
                         strEditor.Text = "";
@@ -699,7 +699,7 @@ namespace PLCBuilder.UI.TextEditor
             this.aboutMenuItem});
             this.editMenu.Name = "editMenu";
             this.editMenu.Text = "编辑(&E)";
-            this.editMenu.DropDownOpening += new System.EventHandler(this.onRMB);
+            this.editMenu.DropDownOpening += new System.EventHandler(this.editMenu_DropDownOpening);
             // 
             // undoMenuItem
             // 
