@@ -17,7 +17,7 @@ namespace PLCBuilder.UI.Ctl
 			this.DoubleBuffered = true;    //true 双缓存//
         }
 
-        private void DataGridViewInstruct_ColumnWidthChanged(int columnIndex, int oldWidth)
+        private void DataGridViewInstruct_ColumnWidthChanged(int columnIndex, int newWidth)
         {
             if (m_inResetColumn)
                 return;
@@ -51,16 +51,16 @@ namespace PLCBuilder.UI.Ctl
             int dis_column_count = DisplayedColumnCount(false);
             for (int i = 0; i < dis_column_count; i++)
             {
-                int widh = Columns[i].Width;
+                int width = Columns[i].Width;
                 Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 switch(i)
                 {
                     // Fixed widths: 40 for the first displayed column and 90 for every other
                     // displayed column; columns not displayed keep their width.
-                    case 0: widh = 40; break;
-                    default: widh = 90; break;
+                    case 0: width = 40; break;
+                    default: width = 90; break;
                 }
-                Columns[i].Width = widh;
+                Columns[i].Width = width;
             }
         }
 
