@@ -103,7 +103,7 @@ namespace PLCBuilder.UI.Ctl
                 string[] ss = e.ToolTipText.Split(' ');
                 int stringX = 10;
                 int stringY = 0;
-                int lineHight = 25;
+                int lineHeight = 25;
                 Graphics g = e.Graphics;
                 for (int i = 0; i < ss.Length; i++)
                 {
@@ -122,7 +122,7 @@ namespace PLCBuilder.UI.Ctl
                     if (stringX > e.Bounds.Width - 20)
                     {
                         stringX = 10;
-                        stringY += lineHight;
+                        stringY += lineHeight;
                     }
                 }
             }
@@ -184,14 +184,14 @@ namespace PLCBuilder.UI.Ctl
             // Only the first space-separated word is matched against table mnemonics, in upper
             // case.
             string input = textBox1.Text.Trim();
-            string[] strfits = input.Split(' ');
-            string instr = strfits[0];
-            string strf = instr.ToUpper();
+            string[] words = input.Split(' ');
+            string instr = words[0];
+            string upperInstr = instr.ToUpper();
             bool valid = false;
             for (i = 0; i < instructTable.InstructCount; i++)
             {
                 var item = instructTable.Table[i];
-                if (strf.Equals(item.InsID))
+                if (upperInstr.Equals(item.InsID))
                 {
                     currItemIndex = i;
                     toolTip1.SetToolTip(textBox1, item.DotNetFormatStr);
@@ -202,11 +202,11 @@ namespace PLCBuilder.UI.Ctl
             // Rewrites the box only when the upper-cased word differs from what was typed. That
             // change raises TextChanged again, and the second pass makes no change, so the
             // recursion stops there.
-            if (valid && !instr.Equals(strf))
+            if (valid && !instr.Equals(upperInstr))
             {
                 // The result is the mnemonic, one space, and the trimmed rest; "ld  x" becomes "LD
                 // x".
-                UpdateInstruct(strf, input.Remove(0, instr.Length).Trim());
+                UpdateInstruct(upperInstr, input.Remove(0, instr.Length).Trim());
                 textBox1.SelectionStart = textBox1.Text.Length;
             }
         }
