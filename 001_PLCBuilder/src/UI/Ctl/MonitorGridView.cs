@@ -15,7 +15,7 @@ namespace PLCBuilder.UI.Ctl
         private Register firstReg;
         private int GridColumnNum;    //当前数据列数//
         private int GridRowNum;       //当前数据行数//
-        private int coldWid;          //当前列宽//     
+        private int colWidth;         //当前列宽//     
         /// <summary>
         /// Last format loaded; CellFormatting reads it to pick the header style.
         /// </summary>
@@ -23,7 +23,7 @@ namespace PLCBuilder.UI.Ctl
 
         public MonitorGridView()
 		{
-            coldWid = 60;
+            colWidth = 60;
 
 			this.DoubleBuffered = true;    //true 双缓存/	
             CellFormatting += new DataGridViewCellFormattingEventHandler(MonitorGridView_CellFormatting);
@@ -39,9 +39,9 @@ namespace PLCBuilder.UI.Ctl
             for (int i = 0; i < this.GridColumnNum; i++)
             {
                 if (i == 0)
-                    Columns[i].Width = coldWid + 12;
+                    Columns[i].Width = colWidth + 12;
                 else
-                    Columns[i].Width = coldWid;
+                    Columns[i].Width = colWidth;
             }
 		}
 
@@ -132,10 +132,10 @@ namespace PLCBuilder.UI.Ctl
             this.ColumnCount = this.GridColumnNum;
             this.RowCount = this.GridRowNum;
             ResizeColumnWidth();
-            // Runs after ResizeColumnWidth, so every column except the first ends up coldWid-12
+            // Runs after ResizeColumnWidth, so every column except the first ends up colWidth-12
             // wide (48 by default).
             for (int i = 1; i < GridColumnNum; i++)
-                Columns[i].Width = coldWid - 12;
+                Columns[i].Width = colWidth - 12;
             
             //初始化行首//
             if (reg.Seg == RegisterSeg.DY)
@@ -209,13 +209,13 @@ namespace PLCBuilder.UI.Ctl
             int i;
             // Bits past a multiple of 8 do not fit in the array, and CopyTo then throws; each byte
             // goes into first-column cells, one row per byte.
-            byte[] word = new byte[bits.Count / 8];
-            for (i = 0; i < word.Length; i++)
-                word[i] = 0;
-            bits.CopyTo(word, 0);
+            byte[] bytes = new byte[bits.Count / 8];
+            for (i = 0; i < bytes.Length; i++)
+                bytes[i] = 0;
+            bits.CopyTo(bytes, 0);
             for (i = 0; i < GridRowNum; i++)
             {
-                Rows[i].Cells[0].Value = Convert.ToString(word[i], 2);		//十六进制进制转换函数更改//
+                Rows[i].Cells[0].Value = Convert.ToString(bytes[i], 2);		//十六进制进制转换函数更改//
             }
         }
 
@@ -251,12 +251,12 @@ namespace PLCBuilder.UI.Ctl
             }
             else
             {
-                int cindex = 0;
+                int radix = 0;
                 switch (format)
                 {
-                    case MonitorFormat.Hex: cindex = 16; break;  //修改为对应的Hex, Dec, Oct//
-                    case MonitorFormat.Dec: cindex = 10; break;  //修改为对应的Hex, Dec, Oct//
-                    case MonitorFormat.Oct: cindex = 8;  break;  //修改为对应的Hex, Dec, Oct//
+                    case MonitorFormat.Hex: radix = 16; break;  //修改为对应的Hex, Dec, Oct//
+                    case MonitorFormat.Dec: radix = 10; break;  //修改为对应的Hex, Dec, Oct//
+                    case MonitorFormat.Oct: radix = 8;  break;  //修改为对应的Hex, Dec, Oct//
                     case MonitorFormat.Float:
                     case MonitorFormat.Int32:
                     case MonitorFormat.UInt32:
@@ -321,7 +321,7 @@ namespace PLCBuilder.UI.Ctl
                     ival = regs[i];
                     if(format == MonitorFormat.Hex)
                     {
-                        strValue.Append(Convert.ToString(ival, cindex));
+                        strValue.Append(Convert.ToString(ival, radix));
                         // Hex text is left-padded with zeros to the register's HexFormatStrLength.
                         while(strValue.Length < firstReg.HexFormatStrLength)
                             strValue.Insert(0, "0", 1);
@@ -331,7 +331,7 @@ namespace PLCBuilder.UI.Ctl
                         strValue.Append(ival);
                     }
                     else
-                        strValue.Append(Convert.ToString(ival, cindex));		//十六进制进制转换函数更改//                   
+                        strValue.Append(Convert.ToString(ival, radix));		//十六进制进制转换函数更改//                   
                     Rows[i].Cells[1].Value = strValue.ToString();
                     // The builder is reused across registers, so it must be cleared after each
                     // cell.
@@ -415,10 +415,10 @@ namespace PLCBuilder.UI.Ctl
         {
             if (this.Rows.Count > 0 && this.Visible)
             {
-                int k = Rows.Count;
-                int j = DisplayedRowCount(true);
+                int rowCount = Rows.Count;
+                int displayed = DisplayedRowCount(true);
                 int start = FirstDisplayedScrollingRowIndex;
-                for (int i = start; i < start + j && i < k; i++)
+                for (int i = start; i < start + displayed && i < rowCount; i++)
                 {
                     if(Rows[i].HeaderCell.Value is string)
                     {
