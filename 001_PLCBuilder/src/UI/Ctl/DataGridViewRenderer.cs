@@ -76,16 +76,16 @@ namespace PLCBuilder.UI.Ctl
             if (dataGridView.RowCount > 0)
             {
                 var parentDataGridView = (DataGridView)sender;
-                var k = parentDataGridView.Rows.Count - 1;
-                var j = parentDataGridView.DisplayedRowCount(true);
-                // Runs only when the last row paints; with 10 rows and 4 displayed (k=9, j=4) the
-                // first displayed row is forced to 6.
-                if (e.RowIndex == k)
+                var lastRow = parentDataGridView.Rows.Count - 1;
+                var displayed = parentDataGridView.DisplayedRowCount(true);
+                // Runs only when the last row paints; with 10 rows and 4 displayed (lastRow=9,
+                // displayed=4) the first displayed row is forced to 6.
+                if (e.RowIndex == lastRow)
                 {
                     // Assigned only when different, since setting the scroll index scrolls and
                     // repaints again.
-                    if (parentDataGridView.FirstDisplayedScrollingRowIndex != k - (j - 1))
-                        parentDataGridView.FirstDisplayedScrollingRowIndex = k - (j - 1);
+                    if (parentDataGridView.FirstDisplayedScrollingRowIndex != lastRow - (displayed - 1))
+                        parentDataGridView.FirstDisplayedScrollingRowIndex = lastRow - (displayed - 1);
                 }
             }
         }
