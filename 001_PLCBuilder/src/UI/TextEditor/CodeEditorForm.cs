@@ -295,8 +295,7 @@ namespace PLCBuilder.UI.TextEditor
 
         private ICSharpCode.TextEditor.TextEditorControl GetCurrentEditControl()
         {
-            ICSharpCode.TextEditor.TextEditorControl editor = this.strEditor;
-            return editor;
+            return this.strEditor;
         }
 
         private void pasteMenuItem_Click(object sender, System.EventArgs e) 
