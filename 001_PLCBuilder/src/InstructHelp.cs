@@ -31,8 +31,8 @@ namespace PLCBuilder
 	}
 
 	/// <summary>
-	/// This type is serializable too, so the private fields below are what gets stored, not the
-	/// properties.
+	/// This type is serializable too: binary serialization stores the private fields below, while
+	/// FuncDic.xml is read through the public properties.
 	/// </summary>
 	[Serializable]
 	public class InstructHelp
@@ -41,7 +41,7 @@ namespace PLCBuilder
 		private string insName;
 		private string insComment;
 		/// <summary>
-		/// This holds one entry per instruction parameter, added through AddParamHelp.
+		/// This holds one entry per instruction parameter, read from ParamHelps in FuncDic.xml.
 		/// </summary>
 		private List<InsParamHelp> paramHelps;
 
