@@ -347,10 +347,10 @@ namespace PLCBuilder.UI.Ctl
             if (Rows.Count == 0 || e.RowIndex < 0)
                 return;
 
-            int num;
+            int headerNum;
             // Only rows whose header text parses as an integer are handled; names like "M5" are
             // skipped.
-            if (!int.TryParse(Rows[e.RowIndex].HeaderCell.Value as string, out num))
+            if (!int.TryParse(Rows[e.RowIndex].HeaderCell.Value as string, out headerNum))
                 return;
             if (monitorFormat == MonitorFormat.Dec) //默认为十进制[参考Hex,Oct,Bin]//
             {
@@ -364,11 +364,11 @@ namespace PLCBuilder.UI.Ctl
                 int end = start + GridRowNum;
                 while (start < end)
                 {
-                    if (start >= num)
+                    if (start >= headerNum)
                     {
                         // Header numbers 1 to 5 write a fixed range label into every row up to
                         // end.
-                        switch (num)
+                        switch (headerNum)
                         {
                             case 1:
                                 for (int i = 0; i < end; i++)
