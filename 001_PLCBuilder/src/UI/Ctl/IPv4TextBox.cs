@@ -77,7 +77,7 @@ namespace PLCBuilder.UI.Ctl
             }
             set
             {
-                // Ordinal, case-sensitive compare against the current joined text; an equal value
+                // Case-sensitive, culture-aware compare with the current joined text; an equal value
                 // sets nothing and raises no event.
                 if (string.Compare(this.Text, value, false) != 0)
                 {
