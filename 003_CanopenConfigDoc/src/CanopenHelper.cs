@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using MotionController;
 using libEDSsharp;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
 using System.Collections;
 
 #pragma warning disable 1591

@@ -1,7 +1,5 @@
 using System;
-using System.Xml.Serialization;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using MotionController;
 
 namespace CanopenConfig.Doc

@@ -3,8 +3,6 @@ using System.Xml.Serialization;
 using libEDSsharp;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using MotionController;
 
 namespace CanopenConfig.Doc
 {

@@ -1,4 +1,3 @@
-using CanopenConfig.Doc;
 using System.Collections.Generic;
 
 namespace CanopenConfig.Doc

@@ -1,5 +1,3 @@
-using libEDSsharp;
-
 namespace CanopenConfig.Doc
 {
     /// <summary>
