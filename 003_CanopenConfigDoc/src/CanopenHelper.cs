@@ -26,7 +26,7 @@ namespace CanopenConfig.Doc
 
         /// <summary>
         /// Cache of parsed EDS objects keyed by the text before the colon in a slave name; getEds
-        /// reads it and getEds1 adds to it.
+        /// reads and adds to it, and LoadEds also keeps a matching file under its product name.
         /// </summary>
         private System.Collections.Hashtable m_All_Eds_Files =
             new System.Collections.Hashtable();
@@ -104,13 +104,13 @@ namespace CanopenConfig.Doc
             }
 
             // Returns null for a stored value that is not an Eds, because of the "as" cast; an
-            // unknown key loads the file through getEds1 and keeps it for the next call.
+            // unknown key loads the file through LoadEds and keeps it for the next call.
             if (m_All_Eds_Files.ContainsKey(name))
             {
                 return m_All_Eds_Files[name] as Eds;
             }
             else{
-                Eds eds = getEds1(fullName);
+                Eds eds = LoadEds(fullName);
                 if (eds != null)
                 {
                     m_All_Eds_Files[name] = eds;
@@ -124,7 +124,7 @@ namespace CanopenConfig.Doc
         /// </summary>
         /// <param name="name">指定的eds名称</param>
         /// <returns>Eds对象</returns>
-        private Eds getEds1(string name)
+        private Eds LoadEds(string name)
         {
             // Unlike getEds, this keeps the part after the first colon, which names the file, e.g.
             // "DevA:drive1" loads "eds\drive1.eds" under the start-up folder.
