@@ -290,7 +290,7 @@ namespace CanopenConfig.Doc
         /// <summary>
         /// internal table
         /// </summary>
-        private void m_gentable(DataGridView dg,CanopenObjects co,MapRT rt)
+        private void GenTable(DataGridView dg,CanopenObjects co,MapRT rt)
         {
         }
 
@@ -311,9 +311,9 @@ namespace CanopenConfig.Doc
 
             // Mandatory, optional and manufacturer sections are filled in this order, so rows
             // appear grouped the same way; slave.EdsFile must not be null.
-            m_gentable(dg, slave.EdsFile.Mandatory, rt);
-            m_gentable(dg, slave.EdsFile.Optional, rt);
-            m_gentable(dg, slave.EdsFile.Manufacturer, rt);
+            GenTable(dg, slave.EdsFile.Mandatory, rt);
+            GenTable(dg, slave.EdsFile.Optional, rt);
+            GenTable(dg, slave.EdsFile.Manufacturer, rt);
 
             dg.Refresh();
             return true;
