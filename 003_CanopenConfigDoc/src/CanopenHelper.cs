@@ -146,58 +146,58 @@ namespace CanopenConfig.Doc
                 IEnumerator ie = this.m_All_Eds_Files.Values.GetEnumerator();
                 while (ie.MoveNext())
                 {
-                    Eds eds1 = ie.Current as Eds;
+                    Eds cached = ie.Current as Eds;
                     // Every compared field must be equal, version, product name and number and
                     // each baud-rate flag, or the next cached entry is tried.
-                    if (eds.FileInfo.EDSVersion.ToString() != eds1.FileInfo.EDSVersion.ToString())
+                    if (eds.FileInfo.EDSVersion.ToString() != cached.FileInfo.EDSVersion.ToString())
                     {
                         continue;
                     }
-                    if (eds.DeviceInfo.ProductName != eds1.DeviceInfo.ProductName)
+                    if (eds.DeviceInfo.ProductName != cached.DeviceInfo.ProductName)
                     {
                         continue;
                     }
-                    if (eds.DeviceInfo.ProductNumber != eds1.DeviceInfo.ProductNumber)
+                    if (eds.DeviceInfo.ProductNumber != cached.DeviceInfo.ProductNumber)
                     {
                         continue;
                     }
-                    if (eds.DeviceInfo.BaudRate_1000 != eds1.DeviceInfo.BaudRate_1000)
+                    if (eds.DeviceInfo.BaudRate_1000 != cached.DeviceInfo.BaudRate_1000)
                     {
                         continue;
                     }
-                    if (eds.DeviceInfo.BaudRate_800 != eds1.DeviceInfo.BaudRate_800)
+                    if (eds.DeviceInfo.BaudRate_800 != cached.DeviceInfo.BaudRate_800)
                     {
                         continue;
                     }
-					if (eds.DeviceInfo.BaudRate_500 != eds1.DeviceInfo.BaudRate_500)
+					if (eds.DeviceInfo.BaudRate_500 != cached.DeviceInfo.BaudRate_500)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.BaudRate_250 != eds1.DeviceInfo.BaudRate_250)
+					if (eds.DeviceInfo.BaudRate_250 != cached.DeviceInfo.BaudRate_250)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.BaudRate_125 != eds1.DeviceInfo.BaudRate_125)
+					if (eds.DeviceInfo.BaudRate_125 != cached.DeviceInfo.BaudRate_125)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.BaudRate_50 != eds1.DeviceInfo.BaudRate_50)
+					if (eds.DeviceInfo.BaudRate_50 != cached.DeviceInfo.BaudRate_50)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.BaudRate_20 != eds1.DeviceInfo.BaudRate_20)
+					if (eds.DeviceInfo.BaudRate_20 != cached.DeviceInfo.BaudRate_20)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.BaudRate_10 != eds1.DeviceInfo.BaudRate_10)
+					if (eds.DeviceInfo.BaudRate_10 != cached.DeviceInfo.BaudRate_10)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.ProductNumber != eds1.DeviceInfo.ProductNumber)
+					if (eds.DeviceInfo.ProductNumber != cached.DeviceInfo.ProductNumber)
 					{
 						continue;
 					}
-					if (eds.DeviceInfo.ProductName != eds1.DeviceInfo.ProductName)
+					if (eds.DeviceInfo.ProductName != cached.DeviceInfo.ProductName)
 					{
 						continue;
 					}
@@ -235,14 +235,14 @@ namespace CanopenConfig.Doc
         {
             // Builds the form "|RPM0305" or "|WPM0305", the address in four digits as
             // AnalyseRegisterOrNumber reads it; any RegType other than RegRPM is written as WPM.
-            string a;
+            string text;
 
             {
-                a = "|";
-                a += reg == RegType.RegRPM?"RPM":"WPM";
-                a += address.ToString("D4");
+                text = "|";
+                text += reg == RegType.RegRPM?"RPM":"WPM";
+                text += address.ToString("D4");
             }
-            return a;
+            return text;
         }
 
         /// <summary>
@@ -264,15 +264,15 @@ namespace CanopenConfig.Doc
             // is copied out unchanged, and still returns false.
             if(str[0] == '|')
             {
-                string s1 = str.Substring(1,3);
+                string prefix = str.Substring(1,3);
 
-                if(s1 == "RPM")
+                if(prefix == "RPM")
                 {
                     // Takes all the digits after the prefix, so "|RPM305292" reads 305292 and
                     // "|RPM5" reads 5.
                     outStr = Reg2String(RegType.RegRPM,Convert.ToInt32(str.Substring(4)));
                 }
-                else if(s1 == "WPM")
+                else if(prefix == "WPM")
                 {
                     outStr = Reg2String(RegType.RegWPM,Convert.ToInt32(str.Substring(4)));
                 }
