@@ -58,7 +58,7 @@ namespace CanopenConfig.Doc
         }
 
         //添加默认映射
-        public bool AddDefaultPDOMaping(CanopenSlave slave, ref int add)
+        public bool AddDefaultPDOMapping(CanopenSlave slave, ref int add)
         {
             //映射参数:子索引0为映射数量,子索引1..n为0xIIIISSLL(索引,子索引,位长度)
             uint count = slave.ReadEdsDefValue(this.Index, 0);

@@ -306,7 +306,7 @@ namespace CanopenConfig.Doc
                 {
                     if (this.EdsFile.GetItem(cobID, 0) == null) continue;
                     int add = 0;
-                    AddPDOMap(cobID).AddDefaultPDOMaping(this, ref add);
+                    AddPDOMap(cobID).AddDefaultPDOMapping(this, ref add);
                 }
             }
         }
