@@ -49,11 +49,11 @@ namespace CanopenConfig.Doc
         public PDOItem(int id)
         { Index = id; Items = lstItem; }
 
-        private PDOMapItem AddPDOMapItem(CanopenSlave c, int o, int s, MotionController.RegType r, int l)
+        private PDOMapItem AddPDOMapItem(CanopenSlave slave, int cobID, int subID, MotionController.RegType regType, int l)
         {
-            // The slave c must not be null, since its SdoParent is dereferenced; the lookup uses
-            // the object index o and subindex s.
-            SDOItem sdo = c.SdoParent.FindItem(o, s);
+            // The slave must not be null, since its SdoParent is dereferenced; the lookup uses
+            // the object index cobID and subindex subID.
+            SDOItem sdo = slave.SdoParent.FindItem(cobID, subID);
             return null;
         }
 
