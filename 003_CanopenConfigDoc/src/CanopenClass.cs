@@ -53,7 +53,7 @@ namespace CanopenConfig.Doc
         {
             // The slave must not be null, since its SdoParent is dereferenced; the lookup uses
             // the object index cobID and subindex subID.
-            SDOItem sdo = slave.SdoParent.FindItem(cobID, subID);
+            slave.SdoParent.FindItem(cobID, subID);
             return null;
         }
 
@@ -117,9 +117,7 @@ namespace CanopenConfig.Doc
             if (this.Index < 4)
                 return "";
             
-            string stype = "";
- 
-            return stype;
+            return "";
         }
     }
 

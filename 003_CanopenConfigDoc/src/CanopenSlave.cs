@@ -421,12 +421,11 @@ namespace CanopenConfig.Doc
         /// </returns>
         public int AddSDOConfig(int cobID, int subID, string val, ref string msg)
         {
-            int t = 0;
             int len = GetSDOItemDataLen(cobID, subID);
             if (len == 0)
             {
                 msg = string.Format("EDS中没有对象{0:X4}sub{1:X}", cobID, subID);
-                return t;
+                return 0;
             }
 
             string outStr = val;
@@ -445,9 +444,8 @@ namespace CanopenConfig.Doc
 
             m_SdoCfgItems.RemoveAll(item => item.CobID == cobID && item.SubID == subID);
             m_SdoCfgItems.Add(new SDOConfigItem(cobID, subID, len, outStr));
-            t = 1;
 
-            return t;
+            return 1;
         }
 
         /// <summary>
