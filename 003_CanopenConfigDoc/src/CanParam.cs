@@ -9,7 +9,7 @@ namespace CanopenConfig.Doc
     public class CanParam
     {
         /// <summary>
-        /// Defaults used for a new configuration: 1 MHz bus, operational NMT state, 2000 ms sync
+        /// Defaults used for a new configuration: 1000 kbit/s bus, operational NMT state, 2000 ms sync
         /// and 1000 ms heartbeat.
         /// </summary>
         CanBaudrate m_baudrate = CanBaudrate.Baud_1000K;
