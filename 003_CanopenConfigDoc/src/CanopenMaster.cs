@@ -11,8 +11,8 @@ namespace CanopenConfig.Doc
     public class CanopenMaster : CanopenDev
     {
         /// <summary>
-        /// Series and product names are kept for the device type chosen in the two-argument
-        /// constructor.
+        /// Series and product names of the device type; the two-argument constructor does not set
+        /// them, so both stay empty.
         /// </summary>
         string m_sSeriesName = "";
         string m_sProductName = "";
