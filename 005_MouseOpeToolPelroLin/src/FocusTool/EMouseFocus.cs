@@ -1,5 +1,3 @@
-using MouseOpeTool.PelroLin.Graphs;
-
 namespace MouseOpeTool.PelroLin.FocusTool
 {
 	/// <summary>

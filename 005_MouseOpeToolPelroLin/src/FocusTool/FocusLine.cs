@@ -1,6 +1,4 @@
 using System.Drawing ;
-using System.Windows.Forms ;
-using System.Drawing.Drawing2D ;
 
 namespace MouseOpeTool.PelroLin.FocusTool
 {

@@ -4,7 +4,6 @@ namespace MouseOpeTool.PelroLin.TrackerTool
     using System.Drawing;
 	using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using MouseOpeTool.PelroLin.FocusTool;
 
 
     public abstract partial class Tracker

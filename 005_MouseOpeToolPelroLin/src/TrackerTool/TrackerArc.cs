@@ -4,8 +4,6 @@ namespace MouseOpeTool.PelroLin.TrackerTool
     using System.Drawing;
     using System.Windows.Forms;
     using NativeGdi;
-    using MouseOpeTool.PelroLin.Base;
-    using MouseOpeTool.PelroLin.FocusTool;
 
     public partial class TrackerArc : Tracker
     {

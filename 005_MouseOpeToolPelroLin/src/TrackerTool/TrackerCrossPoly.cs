@@ -4,9 +4,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using MouseOpeTool.PelroLin.Base;
     using NativeGdi;
-    using MouseOpeTool.PelroLin.FocusTool;
 
     public class TrackerCrossPoly : Tracker
     {

@@ -3,9 +3,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using MouseOpeTool.PelroLin.Base;
     using NativeGdi;
-    using MouseOpeTool.PelroLin.FocusTool;
 
     public partial class TrackerLine : Tracker
     {

@@ -1,8 +1,6 @@
 using System.Collections.Generic ;
 using System.Drawing ;
-using System.Drawing.Drawing2D ;
 using System.Windows.Forms ;
-using MouseOpeTool.PelroLin.FocusTool ;
 
 namespace MouseOpeTool.PelroLin.TrackerTool
 {
