@@ -117,7 +117,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 		/// Returns the value unchanged, so every grid alignment in these trackers is currently an
 		/// identity step.
 		/// </summary>
-		public static int AlignToGird(int x)
+		public static int AlignToGrid(int x)
 		{
 			return x;
 		}
@@ -219,19 +219,19 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 					break;	
 
 				case Focus.eFocusMove:
-					rect=new Rectangle(rect.Left + AlignToGird(sz.Width),rect.Top + AlignToGird(sz.Height),rect.Width,rect.Height);
+					rect=new Rectangle(rect.Left + AlignToGrid(sz.Width),rect.Top + AlignToGrid(sz.Height),rect.Width,rect.Height);
 					break;
 				case Focus.eFocusMoveTop:
-					rect=new Rectangle(rect.Left ,rect.Top + AlignToGird(sz.Height),rect.Width,rect.Height);
+					rect=new Rectangle(rect.Left ,rect.Top + AlignToGrid(sz.Height),rect.Width,rect.Height);
 					break;
 				case Focus.eFocusMoveBottom:
-					rect=new Rectangle(rect.Left ,rect.Top + AlignToGird(sz.Height),rect.Width,rect.Height);
+					rect=new Rectangle(rect.Left ,rect.Top + AlignToGrid(sz.Height),rect.Width,rect.Height);
 					break;
 				case Focus.eFocusMoveLeft:
-					rect=new Rectangle(rect.Left + AlignToGird(sz.Width),rect.Top,rect.Width,rect.Height);
+					rect=new Rectangle(rect.Left + AlignToGrid(sz.Width),rect.Top,rect.Width,rect.Height);
 					break;
 				case Focus.eFocusMoveRight:
-					rect=new Rectangle(rect.Left + AlignToGird(sz.Width),rect.Top,rect.Width,rect.Height);
+					rect=new Rectangle(rect.Left + AlignToGrid(sz.Width),rect.Top,rect.Width,rect.Height);
 					break;
 			}
 

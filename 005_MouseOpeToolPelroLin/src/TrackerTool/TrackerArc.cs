@@ -45,8 +45,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         {
             if (IsStart)
             {
-                this.m_rc.X = AlignToGird(this.m_rc.X);
-                this.m_rc.Y = AlignToGird(this.m_rc.Y);
+                this.m_rc.X = AlignToGrid(this.m_rc.X);
+                this.m_rc.Y = AlignToGrid(this.m_rc.Y);
                 this.m_rcDraw = this.m_rc;
 
                 return true;
@@ -252,19 +252,19 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             Point point2 = new Point(this.m_rcSelect.Right, ((this.m_rcSelect.Top + this.m_rcSelect.Bottom) / 2));
             // When the points share an X, the endpoint closest to the left or right midpoint sets
             // the direction. Near the left, the start and end are swapped.
-            if (Tracker.AlignToGird(Math.Abs((int)(this.mPreSelectPoint.X - point.X))) <= Tracker.min_space)
+            if (Tracker.AlignToGrid(Math.Abs((int)(this.mPreSelectPoint.X - point.X))) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mSelectPoint, this.mPreSelectPoint);
             }
-            else if (Tracker.AlignToGird(Math.Abs((int)(this.mSelectPoint.X - point.X))) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs((int)(this.mSelectPoint.X - point.X))) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mPreSelectPoint, this.mSelectPoint);
             }
-            else if (Tracker.AlignToGird(Math.Abs((int)(this.mPreSelectPoint.X - point2.X))) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs((int)(this.mPreSelectPoint.X - point2.X))) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mPreSelectPoint, this.mSelectPoint);
             }
-            else if (Tracker.AlignToGird(Math.Abs((int)(this.mSelectPoint.X - point2.X))) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs((int)(this.mSelectPoint.X - point2.X))) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mSelectPoint, this.mPreSelectPoint);
             }
@@ -354,25 +354,25 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                     {
                         Point point = new Point(arcRect.Left, ((arcRect.Top + arcRect.Bottom) / 2));
                         Point point2 = new Point(arcRect.Right, ((arcRect.Top + arcRect.Bottom) / 2));
-                        if (Tracker.AlignToGird(Math.Abs((int)(ptStart.X - point.X))) <= Tracker.min_space)
+                        if (Tracker.AlignToGrid(Math.Abs((int)(ptStart.X - point.X))) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptEnd, ptStart);
                         }
-                        else if (Tracker.AlignToGird(Math.Abs((int)(ptEnd.X - point.X))) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs((int)(ptEnd.X - point.X))) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptStart, ptEnd);
                         }
-                        else if (Tracker.AlignToGird(Math.Abs((int)(ptStart.X - point2.X))) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs((int)(ptStart.X - point2.X))) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptStart, ptEnd);
                         }
-                        else if (Tracker.AlignToGird(Math.Abs((int)(ptEnd.X - point2.X))) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs((int)(ptEnd.X - point2.X))) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);

@@ -139,11 +139,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             // vertical or horizontal.
             if ((Math.Abs(ptOld.X - ptOwner.X) <= 1) || (Math.Abs(ptOld.Y - ptOwner.Y) <= 1))
             {
-                if (((Math.Abs(ptOld.X - ptOwner.X) <= 1) && (Math.Abs(ptOld.Y - ptOwner.Y) > 1)) && (Math.Abs(Tracker.AlignToGird(Math.Abs((int)(x - ptTracker.X)))) <= Tracker.min_space))
+                if (((Math.Abs(ptOld.X - ptOwner.X) <= 1) && (Math.Abs(ptOld.Y - ptOwner.Y) > 1)) && (Math.Abs(Tracker.AlignToGrid(Math.Abs((int)(x - ptTracker.X)))) <= Tracker.min_space))
                 {
                     return new Point(ptOld.X, ptOwner.Y);
                 }
-                if (((Math.Abs(ptOld.X - ptOwner.X) > 1) && (Math.Abs(ptOld.Y - ptOwner.Y) <= 1)) && (Math.Abs(Tracker.AlignToGird(Math.Abs((int)(y - ptTracker.Y)))) <= Tracker.min_space))
+                if (((Math.Abs(ptOld.X - ptOwner.X) > 1) && (Math.Abs(ptOld.Y - ptOwner.Y) <= 1)) && (Math.Abs(Tracker.AlignToGrid(Math.Abs((int)(y - ptTracker.Y)))) <= Tracker.min_space))
                 {
                     return new Point(ptOwner.X, ptOld.Y);
                 }
@@ -378,7 +378,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         {
             // This is true when either axis lies within min_space, so it flags near-alignment, not
             // closeness.
-            return ((Math.Abs(Tracker.AlignToGird(((int)(pt1.X - pt2.X)))) <= Tracker.min_space) || (Tracker.AlignToGird(Math.Abs((int)(pt1.Y - pt2.Y))) <= Tracker.min_space));
+            return ((Math.Abs(Tracker.AlignToGrid(((int)(pt1.X - pt2.X)))) <= Tracker.min_space) || (Tracker.AlignToGrid(Math.Abs((int)(pt1.Y - pt2.Y))) <= Tracker.min_space));
         }
     }
 }

@@ -78,21 +78,21 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 rectangle.Height = pt2.Y - pt1.Y;
             }
-            int num = Math.Abs(Tracker.AlignToGird(((int)(pt2.X - pt1.X))));
-            int num2 = Math.Abs(Tracker.AlignToGird((int)(pt2.Y - pt1.Y)));
-            if (Tracker.AlignToGird((int)(rectangle.Top - pt3.Y)) > 2)
+            int num = Math.Abs(Tracker.AlignToGrid(((int)(pt2.X - pt1.X))));
+            int num2 = Math.Abs(Tracker.AlignToGrid((int)(pt2.Y - pt1.Y)));
+            if (Tracker.AlignToGrid((int)(rectangle.Top - pt3.Y)) > 2)
             {
                 return false;
             }
-            if (Tracker.AlignToGird((int)(pt3.Y - rectangle.Bottom)) > 2)
+            if (Tracker.AlignToGrid((int)(pt3.Y - rectangle.Bottom)) > 2)
             {
                 return false;
             }
-            if (Tracker.AlignToGird((int)(rectangle.Left - pt3.X)) > 2)
+            if (Tracker.AlignToGrid((int)(rectangle.Left - pt3.X)) > 2)
             {
                 return false;
             }
-            if (Tracker.AlignToGird((int)(pt3.X - rectangle.Right)) > 2)
+            if (Tracker.AlignToGrid((int)(pt3.X - rectangle.Right)) > 2)
             {
                 return false;
             }
@@ -154,7 +154,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                                     point4 = point6;
                                     continue;
                                 }
-                                if (((point3.X != point4.X) && (Math.Abs((int)((point3.Y - point4.Y) * (point6.X - point4.X))) < Math.Abs((int)((point3.X - point4.X) * (point6.Y - point4.Y))))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGird((int)(point6.X - point4.X))) <= 2)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
+                                if (((point3.X != point4.X) && (Math.Abs((int)((point3.Y - point4.Y) * (point6.X - point4.X))) < Math.Abs((int)((point3.X - point4.X) * (point6.Y - point4.Y))))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGrid((int)(point6.X - point4.X))) <= 2)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
                                 {
                                     ptOuts.Add(point5);
                                     ptOuts.Add(point6);

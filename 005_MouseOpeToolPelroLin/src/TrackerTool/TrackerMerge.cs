@@ -34,8 +34,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             // The first merged graph sets the drop size. The list must not be empty.
             GraphBase base2 = this.m_graphsMerge[0];
             Rectangle rect = base2.Rectangle;
-            point.X = Tracker.AlignToGird(point.X);
-            point.Y = Tracker.AlignToGird(point.Y);
+            point.X = Tracker.AlignToGrid(point.X);
+            point.Y = Tracker.AlignToGrid(point.Y);
             // The dropped rectangle is centred on the aligned mouse point.
             Rectangle rectangle2 = new Rectangle(point.X - (rect.Width / 2), point.Y - (rect.Height / 2), rect.Width, rect.Height);
             rect = base2.Rectangle;
@@ -50,8 +50,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                     {
                         GraphBase base4 = base3;
                         Point pt = point;
-                        pt.X = Tracker.AlignToGird(pt.X);
-                        pt.Y = Tracker.AlignToGird(pt.Y);
+                        pt.X = Tracker.AlignToGrid(pt.X);
+                        pt.Y = Tracker.AlignToGrid(pt.Y);
                         pt.X -= this.m_ptUp.X;
                         pt.Y -= this.m_ptUp.Y;
                         base4.Move(pt);
@@ -69,10 +69,10 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                     GraphBase base6 = base5;
                     Point point4 = point;
                     Point point5 = point3;
-                    point4.X = Tracker.AlignToGird(point4.X);
-                    point4.Y = Tracker.AlignToGird(point4.Y);
-                    point5.X = Tracker.AlignToGird(point5.X);
-                    point5.Y = Tracker.AlignToGird(point5.Y);
+                    point4.X = Tracker.AlignToGrid(point4.X);
+                    point4.Y = Tracker.AlignToGrid(point4.Y);
+                    point5.X = Tracker.AlignToGrid(point5.X);
+                    point5.Y = Tracker.AlignToGrid(point5.Y);
                     point4.X -= point5.X;
                     point4.Y -= point5.Y;
                     base6.Move(point4);
@@ -105,8 +105,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         {
             // The cursor is aligned before the base rectangle move, so the preview and the graphs
             // use the same offset.
-            ptCurrent.X = Tracker.AlignToGird(ptCurrent.X);
-            ptCurrent.Y = Tracker.AlignToGird(ptCurrent.Y);
+            ptCurrent.X = Tracker.AlignToGrid(ptCurrent.X);
+            ptCurrent.Y = Tracker.AlignToGrid(ptCurrent.Y);
 
             base.Move(ptCurrent, sz, focus);
 
@@ -138,8 +138,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 GraphBase base3 = base2;
                 Size size = sz;
-                size.Width = Tracker.AlignToGird(size.Width);
-                size.Height = Tracker.AlignToGird(size.Height);
+                size.Width = Tracker.AlignToGrid(size.Width);
+                size.Height = Tracker.AlignToGrid(size.Height);
                 base3.MoveSize(size);
             }
         }
