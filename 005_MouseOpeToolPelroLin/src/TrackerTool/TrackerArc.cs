@@ -195,7 +195,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             }
             // This works out to sqrt(2*(dwY^2 + dwX^2)) / 2. For dwX = 3 and dwY = 4 it gives
             // sqrt(50)/2, which is 3 after truncation.
-            dwRadius = (Int32)(2 * (dwY * dwY + dwX * dwX));
+            dwRadius = 2 * (dwY * dwY + dwX * dwX);
             dwRadius = (Int32)Math.Sqrt(dwRadius) / 2;
 
         
@@ -252,19 +252,19 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             Point point2 = new Point(this.m_rcSelect.Right, ((this.m_rcSelect.Top + this.m_rcSelect.Bottom) / 2));
             // When the points share an X, the endpoint closest to the left or right midpoint sets
             // the direction. Near the left, the start and end are swapped.
-            if (Tracker.AlignToGrid(Math.Abs((int)(this.mPreSelectPoint.X - point.X))) <= Tracker.min_space)
+            if (Tracker.AlignToGrid(Math.Abs(this.mPreSelectPoint.X - point.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mSelectPoint, this.mPreSelectPoint);
             }
-            else if (Tracker.AlignToGrid(Math.Abs((int)(this.mSelectPoint.X - point.X))) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs(this.mSelectPoint.X - point.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mPreSelectPoint, this.mSelectPoint);
             }
-            else if (Tracker.AlignToGrid(Math.Abs((int)(this.mPreSelectPoint.X - point2.X))) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs(this.mPreSelectPoint.X - point2.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mPreSelectPoint, this.mSelectPoint);
             }
-            else if (Tracker.AlignToGrid(Math.Abs((int)(this.mSelectPoint.X - point2.X))) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs(this.mSelectPoint.X - point2.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mSelectPoint, this.mPreSelectPoint);
             }
@@ -354,25 +354,25 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                     {
                         Point point = new Point(arcRect.Left, ((arcRect.Top + arcRect.Bottom) / 2));
                         Point point2 = new Point(arcRect.Right, ((arcRect.Top + arcRect.Bottom) / 2));
-                        if (Tracker.AlignToGrid(Math.Abs((int)(ptStart.X - point.X))) <= Tracker.min_space)
+                        if (Tracker.AlignToGrid(Math.Abs(ptStart.X - point.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptEnd, ptStart);
                         }
-                        else if (Tracker.AlignToGrid(Math.Abs((int)(ptEnd.X - point.X))) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs(ptEnd.X - point.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptStart, ptEnd);
                         }
-                        else if (Tracker.AlignToGrid(Math.Abs((int)(ptStart.X - point2.X))) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs(ptStart.X - point2.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptStart, ptEnd);
                         }
-                        else if (Tracker.AlignToGrid(Math.Abs((int)(ptEnd.X - point2.X))) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs(ptEnd.X - point2.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
@@ -412,18 +412,18 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         protected static Int32 GetCoordVector(Point ptCenter, Point point)
         {
             // 计算相对位置
-            switch ((Int32)(point.X - ptCenter.X))
+            switch (point.X - ptCenter.X)
             {
                 case -1:
-                    if ((Int32)(point.Y - ptCenter.Y) != 0 && (Int32)(point.Y - ptCenter.Y) != -1) { return 4; }
+                    if ((point.Y - ptCenter.Y) != 0 && (point.Y - ptCenter.Y) != -1) { return 4; }
                     return 1;
 
                 case 0:
-                    if ((Int32)(point.Y - ptCenter.Y) != 0 && (Int32)(point.Y - ptCenter.Y) != -1) { return 4; }
+                    if ((point.Y - ptCenter.Y) != 0 && (point.Y - ptCenter.Y) != -1) { return 4; }
                     return 1;
 
                 case 1:
-                    switch ((Int32)(point.Y - ptCenter.Y))
+                    switch (point.Y - ptCenter.Y)
                     {
                         case -1:
                             return 3;

@@ -139,11 +139,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             // vertical or horizontal.
             if ((Math.Abs(ptOld.X - ptOwner.X) <= 1) || (Math.Abs(ptOld.Y - ptOwner.Y) <= 1))
             {
-                if (((Math.Abs(ptOld.X - ptOwner.X) <= 1) && (Math.Abs(ptOld.Y - ptOwner.Y) > 1)) && (Math.Abs(Tracker.AlignToGrid(Math.Abs((int)(x - ptTracker.X)))) <= Tracker.min_space))
+                if (((Math.Abs(ptOld.X - ptOwner.X) <= 1) && (Math.Abs(ptOld.Y - ptOwner.Y) > 1)) && (Math.Abs(Tracker.AlignToGrid(Math.Abs(x - ptTracker.X))) <= Tracker.min_space))
                 {
                     return new Point(ptOld.X, ptOwner.Y);
                 }
-                if (((Math.Abs(ptOld.X - ptOwner.X) > 1) && (Math.Abs(ptOld.Y - ptOwner.Y) <= 1)) && (Math.Abs(Tracker.AlignToGrid(Math.Abs((int)(y - ptTracker.Y)))) <= Tracker.min_space))
+                if (((Math.Abs(ptOld.X - ptOwner.X) > 1) && (Math.Abs(ptOld.Y - ptOwner.Y) <= 1)) && (Math.Abs(Tracker.AlignToGrid(Math.Abs(y - ptTracker.Y))) <= Tracker.min_space))
                 {
                     return new Point(ptOwner.X, ptOld.Y);
                 }
@@ -160,7 +160,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                 int num2 = ptOwner.Y - ptTracker.Y;
                 int num3 = ptOwner.X - ptTracker.X;
 
-                if (Math.Abs((int)(num2 - ptTracker.Y)) <= Tracker.min_space)
+                if (Math.Abs(num2 - ptTracker.Y) <= Tracker.min_space)
                 {
                     if (ptOld.Y > num2)
                     {
@@ -185,7 +185,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 int num4 = ptOwner.Y - ptTracker.Y;
                 int num5 = ptOwner.X - ptTracker.X;
-                if (Math.Abs((int)(num5 - ptTracker.X)) <= Tracker.min_space)
+                if (Math.Abs(num5 - ptTracker.X) <= Tracker.min_space)
                 {
                     if (ptOld.X > num5)
                     {
@@ -378,7 +378,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         {
             // This is true when either axis lies within min_space, so it flags near-alignment, not
             // closeness.
-            return ((Math.Abs(Tracker.AlignToGrid(((int)(pt1.X - pt2.X)))) <= Tracker.min_space) || (Tracker.AlignToGrid(Math.Abs((int)(pt1.Y - pt2.Y))) <= Tracker.min_space));
+            return ((Math.Abs(Tracker.AlignToGrid(pt1.X - pt2.X)) <= Tracker.min_space) || (Tracker.AlignToGrid(Math.Abs(pt1.Y - pt2.Y)) <= Tracker.min_space));
         }
     }
 }

@@ -78,21 +78,21 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 rectangle.Height = pt2.Y - pt1.Y;
             }
-            int num = Math.Abs(Tracker.AlignToGrid(((int)(pt2.X - pt1.X))));
-            int num2 = Math.Abs(Tracker.AlignToGrid((int)(pt2.Y - pt1.Y)));
-            if (Tracker.AlignToGrid((int)(rectangle.Top - pt3.Y)) > 2)
+            int num = Math.Abs(Tracker.AlignToGrid(pt2.X - pt1.X));
+            int num2 = Math.Abs(Tracker.AlignToGrid(pt2.Y - pt1.Y));
+            if (Tracker.AlignToGrid(rectangle.Top - pt3.Y) > 2)
             {
                 return false;
             }
-            if (Tracker.AlignToGrid((int)(pt3.Y - rectangle.Bottom)) > 2)
+            if (Tracker.AlignToGrid(pt3.Y - rectangle.Bottom) > 2)
             {
                 return false;
             }
-            if (Tracker.AlignToGrid((int)(rectangle.Left - pt3.X)) > 2)
+            if (Tracker.AlignToGrid(rectangle.Left - pt3.X) > 2)
             {
                 return false;
             }
-            if (Tracker.AlignToGrid((int)(pt3.X - rectangle.Right)) > 2)
+            if (Tracker.AlignToGrid(pt3.X - rectangle.Right) > 2)
             {
                 return false;
             }
@@ -145,7 +145,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                         {
                             if ((point5.X != point6.X) || IsNearLine(point5, new Point(point6.X, point6.Y + 100), point3))
                             {
-                                if (((point5.X != point6.X) && (Math.Abs((int)((point5.Y - point6.Y) * (pt.X - point6.X))) <= Math.Abs((int)((point5.X - point6.X) * (pt.Y - point6.Y))))) || (((point5.X == point6.X) && (Math.Abs((int)(pt.X - point6.X)) <= 2)) && ((point5.Y - pt.Y) * (pt.Y - point6.Y)) >= 0))
+                                if (((point5.X != point6.X) && (Math.Abs((point5.Y - point6.Y) * (pt.X - point6.X)) <= Math.Abs((point5.X - point6.X) * (pt.Y - point6.Y)))) || (((point5.X == point6.X) && (Math.Abs(pt.X - point6.X) <= 2)) && ((point5.Y - pt.Y) * (pt.Y - point6.Y)) >= 0))
                                 {
                                     ptOuts.Add(point5);
                                     pt = point5;
@@ -154,7 +154,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                                     point4 = point6;
                                     continue;
                                 }
-                                if (((point3.X != point4.X) && (Math.Abs((int)((point3.Y - point4.Y) * (point6.X - point4.X))) < Math.Abs((int)((point3.X - point4.X) * (point6.Y - point4.Y))))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGrid((int)(point6.X - point4.X))) <= 2)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
+                                if (((point3.X != point4.X) && (Math.Abs((point3.Y - point4.Y) * (point6.X - point4.X)) < Math.Abs((point3.X - point4.X) * (point6.Y - point4.Y)))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGrid(point6.X - point4.X)) <= 2)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
                                 {
                                     ptOuts.Add(point5);
                                     ptOuts.Add(point6);
@@ -164,7 +164,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                                     num3 = num - 1;
                                     break;
                                 }
-                                if (Math.Abs((int)((point5.Y - pt.Y) * (pt.Y - point6.Y))) < Math.Abs((int)((point5.X - pt.X) * (pt.X - point6.X))))
+                                if (Math.Abs((point5.Y - pt.Y) * (pt.Y - point6.Y)) < Math.Abs((point5.X - pt.X) * (pt.X - point6.X)))
                                 {
                                     ptOuts.Add(point5);
                                     ptOuts.Add(point6);
@@ -233,7 +233,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                 {
                     // For example, l=0 and r=200 with an X span of 100 maps an inner X offset of
                     // 50 to 100.
-                    points[num5] = new Point(Convert.ToInt32((int)((((points[num5].X - points[0].X) * num) / ((float)num3)) + l)), Convert.ToInt32((int)((((points[num5].Y - points[0].Y) * num2) / ((float)num4)) + t)));
+                    points[num5] = new Point((int)((((points[num5].X - points[0].X) * num) / ((float)num3)) + l), (int)((((points[num5].Y - points[0].Y) * num2) / ((float)num4)) + t));
                     num5++;
                 }
                 points[0] = new Point(l, t);
