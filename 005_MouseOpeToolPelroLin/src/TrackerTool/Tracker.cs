@@ -22,7 +22,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
         public static extern IntPtr GetCapture();
 
-        private Control m_tackerWnd;
+        private Control m_trackerWnd;
         private Focus m_Focus;
 		private bool m_bMoveOnly;
         private bool m_bHandled;
@@ -36,8 +36,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
         private Control TrackerWnd
         {
-            get { return this.m_tackerWnd; }
-            set { this.m_tackerWnd = value; }
+            get { return this.m_trackerWnd; }
+            set { this.m_trackerWnd = value; }
         }
 
         private Focus CurrentFocus
