@@ -78,8 +78,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 rectangle.Height = pt2.Y - pt1.Y;
             }
-            int num = Math.Abs(Tracker.AlignToGrid(pt2.X - pt1.X));
-            int num2 = Math.Abs(Tracker.AlignToGrid(pt2.Y - pt1.Y));
+            int dx = Math.Abs(Tracker.AlignToGrid(pt2.X - pt1.X));
+            int dy = Math.Abs(Tracker.AlignToGrid(pt2.Y - pt1.Y));
             if (Tracker.AlignToGrid(rectangle.Top - pt3.Y) > 2)
             {
                 return false;
@@ -96,11 +96,11 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 return false;
             }
-            if ((num < 3) || (num2 < 3))
+            if ((dx < 3) || (dy < 3))
             {
                 return true;
             }
-            if (num > num2)
+            if (dx > dy)
             {
                 // Off the line by more than 3 pixels fails: measured along Y for a wide segment,
                 // along X for a tall one.
@@ -207,34 +207,34 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         /// </summary>
         public static void MovePoints(int l, int t, int r, int b, List<Point> points)
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int toWidth = 0;
+            int toHeight = 0;
+            int fromWidth = 0;
+            int fromHeight = 0;
             if (points.Count > 0)
             {
-                num = r - l;
-                num2 = b - t;
-                num3 = points[points.Count - 1].X - points[0].X;
-                num4 = points[points.Count - 1].Y - points[0].Y;
-                if (num3 == 0)
+                toWidth = r - l;
+                toHeight = b - t;
+                fromWidth = points[points.Count - 1].X - points[0].X;
+                fromHeight = points[points.Count - 1].Y - points[0].Y;
+                if (fromWidth == 0)
                 {
-                    num = num3 = 1;
+                    toWidth = fromWidth = 1;
                 }
-                if (num4 == 0)
+                if (fromHeight == 0)
                 {
-                    num2 = num4 = 1;
+                    toHeight = fromHeight = 1;
                 }
             }
             if (points.Count >= 2)
             {
-                int num5 = 1;
-                while (num5 < (points.Count - 1))
+                int i = 1;
+                while (i < (points.Count - 1))
                 {
                     // For example, l=0 and r=200 with an X span of 100 maps an inner X offset of
                     // 50 to 100.
-                    points[num5] = new Point((int)((((points[num5].X - points[0].X) * num) / ((float)num3)) + l), (int)((((points[num5].Y - points[0].Y) * num2) / ((float)num4)) + t));
-                    num5++;
+                    points[i] = new Point((int)((((points[i].X - points[0].X) * toWidth) / ((float)fromWidth)) + l), (int)((((points[i].Y - points[0].Y) * toHeight) / ((float)fromHeight)) + t));
+                    i++;
                 }
                 points[0] = new Point(l, t);
                 points[points.Count - 1] = new Point(r, b);
