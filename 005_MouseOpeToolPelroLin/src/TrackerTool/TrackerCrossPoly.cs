@@ -153,9 +153,9 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             Point point = ptOld;
             // Atan of an absolute slope never exceeds pi/2, so the upper bound check is never
             // true. If X is equal, the ratio is infinite and Atan gives pi/2.
-            double num = Math.Atan(Math.Abs((((float)(point.Y - ptOwner.Y)) / ((float)(point.X - ptOwner.X)))));
+            double angle = Math.Atan(Math.Abs((((float)(point.Y - ptOwner.Y)) / ((float)(point.X - ptOwner.X)))));
 
-            if ((num <= (Math.PI / 4.0)) || (num >= ((3.0 * Math.PI) / 4.0)))
+            if ((angle <= (Math.PI / 4.0)) || (angle >= ((3.0 * Math.PI) / 4.0)))
             {
                 int num2 = ptOwner.Y - ptTracker.Y;
                 int num3 = ptOwner.X - ptTracker.X;
@@ -271,16 +271,16 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                         {
                             goto default;
                         }
-                        int num2 = this._oldPoints.Count - 1;
+                        int lastIndex = this._oldPoints.Count - 1;
                         // When the cursor comes within min_space of the previous point, the
                         // previous vertex takes the cursor and the end point is snapped.
-                        if ((this._oldPoints.Count > 2) && this.IsLessMinInterval(ptCurrent, this._oldPoints[num2 - 1]))
+                        if ((this._oldPoints.Count > 2) && this.IsLessMinInterval(ptCurrent, this._oldPoints[lastIndex - 1]))
                         {
-                            Point point = this._oldPoints[num2];
-                            this._oldPoints[num2 - 1] = ptCurrent;
-                            ptCurrent = this.GenerateCrossPoint(ptCurrent, this._oldPoints[num2 - 2], point);
+                            Point point = this._oldPoints[lastIndex];
+                            this._oldPoints[lastIndex - 1] = ptCurrent;
+                            ptCurrent = this.GenerateCrossPoint(ptCurrent, this._oldPoints[lastIndex - 2], point);
                         }
-                        this._oldPoints[num2] = ptCurrent;
+                        this._oldPoints[lastIndex] = ptCurrent;
                         int crossIndex = 0;
                         this._newPoint = ptCurrent;
                         this.GenerateDrawPoints();
@@ -292,10 +292,10 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
                             case 3:
                                 crossIndex = 1;
-                                if (this.IsLessMinInterval(ptCurrent, this._oldPoints[num2 - 2]))
+                                if (this.IsLessMinInterval(ptCurrent, this._oldPoints[lastIndex - 2]))
                                 {
                                     crossIndex = 3;
-                                    Point pt2 = this._oldPoints[num2];
+                                    Point pt2 = this._oldPoints[lastIndex];
                                     this._oldPoints[1] = ptCurrent;
                                     // If the parent has only two points, the second draw point is
                                     // used as the reference.
@@ -310,20 +310,20 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
                             default:
                                 {
-                                    Point pt = this._oldPoints[num2 - 1];
+                                    Point pt = this._oldPoints[lastIndex - 1];
                                     crossIndex = 1;
-                                    if (this.IsLessMinInterval(ptCurrent, this._oldPoints[num2 - 2]))
+                                    if (this.IsLessMinInterval(ptCurrent, this._oldPoints[lastIndex - 2]))
                                     {
-                                        Point point = this._oldPoints[num2];
-                                        this._oldPoints[num2 - 1] = ptCurrent;
-                                        ptCurrent = this.GenerateCrossPoint(ptCurrent, this._oldPoints[num2 - 2], point);
+                                        Point point = this._oldPoints[lastIndex];
+                                        this._oldPoints[lastIndex - 1] = ptCurrent;
+                                        ptCurrent = this.GenerateCrossPoint(ptCurrent, this._oldPoints[lastIndex - 2], point);
                                         crossIndex = 3;
                                         this._newPoint = ptCurrent;
                                         this.GenerateDrawPoints();
-                                        pt = this._oldPoints[num2];
+                                        pt = this._oldPoints[lastIndex];
                                     }
-                                    this._oldPoints[num2] = ptCurrent;
-                                    this._newPoint = this.GenerateCrossPoint(ptCurrent, this._oldPoints[num2 - 2], pt);
+                                    this._oldPoints[lastIndex] = ptCurrent;
+                                    this._newPoint = this.GenerateCrossPoint(ptCurrent, this._oldPoints[lastIndex - 2], pt);
                                     this.GenerateDrawPoints(crossIndex);
                                     break;
                                 }
