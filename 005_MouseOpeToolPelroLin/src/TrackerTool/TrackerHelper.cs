@@ -80,19 +80,19 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             }
             int dx = Math.Abs(Tracker.AlignToGrid(pt2.X - pt1.X));
             int dy = Math.Abs(Tracker.AlignToGrid(pt2.Y - pt1.Y));
-            if (Tracker.AlignToGrid(rectangle.Top - pt3.Y) > 2)
+            if (Tracker.AlignToGrid(rectangle.Top - pt3.Y) > Min_Space)
             {
                 return false;
             }
-            if (Tracker.AlignToGrid(pt3.Y - rectangle.Bottom) > 2)
+            if (Tracker.AlignToGrid(pt3.Y - rectangle.Bottom) > Min_Space)
             {
                 return false;
             }
-            if (Tracker.AlignToGrid(rectangle.Left - pt3.X) > 2)
+            if (Tracker.AlignToGrid(rectangle.Left - pt3.X) > Min_Space)
             {
                 return false;
             }
-            if (Tracker.AlignToGrid(pt3.X - rectangle.Right) > 2)
+            if (Tracker.AlignToGrid(pt3.X - rectangle.Right) > Min_Space)
             {
                 return false;
             }
@@ -145,7 +145,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                         {
                             if ((point5.X != point6.X) || IsNearLine(point5, new Point(point6.X, point6.Y + 100), point3))
                             {
-                                if (((point5.X != point6.X) && (Math.Abs((point5.Y - point6.Y) * (pt.X - point6.X)) <= Math.Abs((point5.X - point6.X) * (pt.Y - point6.Y)))) || (((point5.X == point6.X) && (Math.Abs(pt.X - point6.X) <= 2)) && ((point5.Y - pt.Y) * (pt.Y - point6.Y)) >= 0))
+                                if (((point5.X != point6.X) && (Math.Abs((point5.Y - point6.Y) * (pt.X - point6.X)) <= Math.Abs((point5.X - point6.X) * (pt.Y - point6.Y)))) || (((point5.X == point6.X) && (Math.Abs(pt.X - point6.X) <= Min_Space)) && ((point5.Y - pt.Y) * (pt.Y - point6.Y)) >= 0))
                                 {
                                     ptOuts.Add(point5);
                                     pt = point5;
@@ -154,7 +154,7 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                                     point4 = point6;
                                     continue;
                                 }
-                                if (((point3.X != point4.X) && (Math.Abs((point3.Y - point4.Y) * (point6.X - point4.X)) < Math.Abs((point3.X - point4.X) * (point6.Y - point4.Y)))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGrid(point6.X - point4.X)) <= 2)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
+                                if (((point3.X != point4.X) && (Math.Abs((point3.Y - point4.Y) * (point6.X - point4.X)) < Math.Abs((point3.X - point4.X) * (point6.Y - point4.Y)))) || (((point3.X == point4.X) && (Math.Abs(Tracker.AlignToGrid(point6.X - point4.X)) <= Min_Space)) && ((point3.Y - point6.Y) * (point6.Y - point4.Y)) >= 0))
                                 {
                                     ptOuts.Add(point5);
                                     ptOuts.Add(point6);
