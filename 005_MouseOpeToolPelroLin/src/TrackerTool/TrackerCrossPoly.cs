@@ -36,9 +36,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                 IntPtr hDC = ctl.Handle;
                 Rectangle empty = Rectangle.Empty;
                 this.GetRect(ref empty);
-                Focus move = Focus.eFocusMove;
                 Point pointTracker = this._trackerPoint;
-                if (this.MoveRect(new Size(point.X - pointTracker.X, point.Y - pointTracker.Y), move, ref empty))
+                if (this.MoveRect(new Size(point.X - pointTracker.X, point.Y - pointTracker.Y), Focus.eFocusMove, ref empty))
                 {
                     // The old preview is inverted away before the points change, and the new one
                     // is inverted in after, so that no trail is left.
