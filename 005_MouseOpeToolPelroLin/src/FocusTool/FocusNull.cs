@@ -10,11 +10,7 @@ namespace MouseOpeTool.PelroLin.FocusTool
         private Rectangle rc;
 
         #region Property
-        /// <summary>
-        /// 'new' hides the base Rect only when the static type is FocusNull; code holding a
-        /// FocusRect reaches the base member.
-        /// </summary>
-        private new Rectangle Rect
+        private Rectangle Rect
         {
             get { return default(Rectangle); }
             set { }
