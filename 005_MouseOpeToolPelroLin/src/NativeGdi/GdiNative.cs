@@ -14,12 +14,12 @@ namespace NativeGdi
         #region GDI Function
 
         //GDI
-        [DllImport("gdi32.dll")]
-        internal extern static IntPtr CreatePen(PenStyle p, int p1, int p2);
         /// <summary>
         /// The pen handle comes back to the caller, which must release it with DeleteObject once it
         /// is selected out of the DC.
         /// </summary>
+        [DllImport("gdi32.dll")]
+        internal extern static IntPtr CreatePen(PenStyle p, int p1, int p2);
         [DllImport("gdi32.dll")]
         internal extern static IntPtr GetStockObject(int p);
 

@@ -283,8 +283,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
         {
             //使用起始结束点描述坐标
             Rectangle rect = this.GetRectForClosePoint(arcRect, ptStart, ptEnd);
-            // A rectangle with zero width or height is widened by one pixel to the left or up, so
-            // that GDI still draws something.
+            // A rectangle with zero width or height is moved one pixel to the left or up; its size
+            // stays zero.
             if (rect.X == rect.Right)
             {
                 rect.X--;

@@ -15,8 +15,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
 
         /// <summary>
         /// Bounding box of the points. If the list is empty, the result is an empty rectangle. The
-        /// box restarts while it still has zero size, so only points on distinct X and Y positions
-        /// grow it.
+        /// box starts again while it is still all zero, so points at (0,0) that come first are not
+        /// counted.
         /// </summary>
         public static Rectangle GetRect(List<Point> points)
         {
