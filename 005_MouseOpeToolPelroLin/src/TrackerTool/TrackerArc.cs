@@ -248,23 +248,23 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             {
                 return;
             }
-            Point point = new Point(this.m_rcSelect.Left, ((this.m_rcSelect.Top + this.m_rcSelect.Bottom) / 2));
-            Point point2 = new Point(this.m_rcSelect.Right, ((this.m_rcSelect.Top + this.m_rcSelect.Bottom) / 2));
+            Point ptLeft = new Point(this.m_rcSelect.Left, ((this.m_rcSelect.Top + this.m_rcSelect.Bottom) / 2));
+            Point ptRight = new Point(this.m_rcSelect.Right, ((this.m_rcSelect.Top + this.m_rcSelect.Bottom) / 2));
             // When the points share an X, the endpoint closest to the left or right midpoint sets
             // the direction. Near the left, the start and end are swapped.
-            if (Tracker.AlignToGrid(Math.Abs(this.mPreSelectPoint.X - point.X)) <= Tracker.min_space)
+            if (Tracker.AlignToGrid(Math.Abs(this.mPreSelectPoint.X - ptLeft.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mSelectPoint, this.mPreSelectPoint);
             }
-            else if (Tracker.AlignToGrid(Math.Abs(this.mSelectPoint.X - point.X)) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs(this.mSelectPoint.X - ptLeft.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mPreSelectPoint, this.mSelectPoint);
             }
-            else if (Tracker.AlignToGrid(Math.Abs(this.mPreSelectPoint.X - point2.X)) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs(this.mPreSelectPoint.X - ptRight.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mPreSelectPoint, this.mSelectPoint);
             }
-            else if (Tracker.AlignToGrid(Math.Abs(this.mSelectPoint.X - point2.X)) <= Tracker.min_space)
+            else if (Tracker.AlignToGrid(Math.Abs(this.mSelectPoint.X - ptRight.X)) <= Tracker.min_space)
             {
                 PelroLinGraphics.DrawInvertArc(hdc, this.m_rcSelect, this.mSelectPoint, this.mPreSelectPoint);
             }
@@ -352,27 +352,27 @@ namespace MouseOpeTool.PelroLin.TrackerTool
                 default:
                     if (ptStart.Y != ptEnd.Y)
                     {
-                        Point point = new Point(arcRect.Left, ((arcRect.Top + arcRect.Bottom) / 2));
-                        Point point2 = new Point(arcRect.Right, ((arcRect.Top + arcRect.Bottom) / 2));
-                        if (Tracker.AlignToGrid(Math.Abs(ptStart.X - point.X)) <= Tracker.min_space)
+                        Point ptLeft = new Point(arcRect.Left, ((arcRect.Top + arcRect.Bottom) / 2));
+                        Point ptRight = new Point(arcRect.Right, ((arcRect.Top + arcRect.Bottom) / 2));
+                        if (Tracker.AlignToGrid(Math.Abs(ptStart.X - ptLeft.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptEnd, ptStart);
                         }
-                        else if (Tracker.AlignToGrid(Math.Abs(ptEnd.X - point.X)) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs(ptEnd.X - ptLeft.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptStart, ptEnd);
                         }
-                        else if (Tracker.AlignToGrid(Math.Abs(ptStart.X - point2.X)) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs(ptStart.X - ptRight.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);
                             UnclippedGraphics.DrawArc(hdc, arcRect, ptStart, ptEnd);
                         }
-                        else if (Tracker.AlignToGrid(Math.Abs(ptEnd.X - point2.X)) <= Tracker.min_space)
+                        else if (Tracker.AlignToGrid(Math.Abs(ptEnd.X - ptRight.X)) <= Tracker.min_space)
                         {
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qCopy);
                             GdiNative.SetROP2(hdc, GdiNative.RasterOperation.qNotXor);

@@ -34,10 +34,10 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             else
             {
                 IntPtr hDC = ctl.Handle;
-                Rectangle empty = Rectangle.Empty;
-                this.GetRect(ref empty);
+                Rectangle bounds = Rectangle.Empty;
+                this.GetRect(ref bounds);
                 Point pointTracker = this._trackerPoint;
-                if (this.MoveRect(new Size(point.X - pointTracker.X, point.Y - pointTracker.Y), Focus.eFocusMove, ref empty))
+                if (this.MoveRect(new Size(point.X - pointTracker.X, point.Y - pointTracker.Y), Focus.eFocusMove, ref bounds))
                 {
                     // The old preview is inverted away before the points change, and the new one
                     // is inverted in after, so that no trail is left.
@@ -119,8 +119,8 @@ namespace MouseOpeTool.PelroLin.TrackerTool
             Point trackerPoint = this._trackerPoint;
             this.m_cpParentPoints.ForEach(delegate (Point v)
             {
-                Size point = new Size(newPoint.X - trackerPoint.X, newPoint.Y - trackerPoint.Y);
-                this._drawPoints.Add(v + point);
+                Size offset = new Size(newPoint.X - trackerPoint.X, newPoint.Y - trackerPoint.Y);
+                this._drawPoints.Add(v + offset);
             });
         }
 
