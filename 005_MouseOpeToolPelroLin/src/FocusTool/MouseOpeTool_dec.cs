@@ -144,31 +144,31 @@ namespace App.NativeInterop
         /// not greater than zero, not just on zero.
         /// </summary>
         [DllImport("user32", EntryPoint="GetMessage")]
-        public static extern int GetMessage(out NativeMethods.Msg p0, IntPtr p1, uint p2, uint p3);
+        public static extern int GetMessage(out NativeMethods.Msg msg, IntPtr hWnd, uint filterMin, uint filterMax);
 
         [DllImport("user32", EntryPoint="DispatchMessage")]
-        public static extern int DispatchMessage(ref NativeMethods.Msg p0);
+        public static extern int DispatchMessage(ref NativeMethods.Msg msg);
 
         /// <summary>
         /// Call this before DispatchMessage so key messages produce their character messages before
         /// the window procedure sees them.
         /// </summary>
         [DllImport("user32", EntryPoint="TranslateMessage")]
-        public static extern int TranslateMessage(ref NativeMethods.Msg p0);
+        public static extern int TranslateMessage(ref NativeMethods.Msg msg);
 
         /// <summary>
         /// The pointer is to a native RECT in screen coordinates; passing IntPtr.Zero releases the
         /// cursor so it can move anywhere again.
         /// </summary>
         [DllImport("user32", EntryPoint="ClipCursor")]
-        public static extern int ClipCursor(IntPtr p0);
+        public static extern int ClipCursor(IntPtr rect);
 
         /// <summary>
         /// Fills the RECT with the window's outer bounds in screen coordinates and returns zero on
         /// failure, in which case the RECT contents should not be used.
         /// </summary>
         [DllImport("user32.dll", EntryPoint="GetWindowRect")]
-        public static extern int GetWindowRect(IntPtr p0, ref MouseOpeTool.PelroLin.Base.RECT p1);
+        public static extern int GetWindowRect(IntPtr hWnd, ref MouseOpeTool.PelroLin.Base.RECT rect);
 
         public static void SetControlRect(Control control, Rectangle rect)
         {

@@ -19,74 +19,74 @@ namespace NativeGdi
         /// is selected out of the DC.
         /// </summary>
         [DllImport("gdi32.dll")]
-        internal extern static IntPtr CreatePen(PenStyle p, int p1, int p2);
+        internal extern static IntPtr CreatePen(PenStyle style, int width, int color);
         [DllImport("gdi32.dll")]
-        internal extern static IntPtr GetStockObject(int p);
+        internal extern static IntPtr GetStockObject(int index);
 
         [DllImport("gdi32.dll")]
-        internal extern static IntPtr CreateSolidBrush(int p);
+        internal extern static IntPtr CreateSolidBrush(int color);
         [DllImport("gdi32.dll")]
-        internal extern static void DeleteObject(IntPtr p);
+        internal extern static void DeleteObject(IntPtr hObject);
 
         [DllImport("gdi32.dll")]
-        internal extern static void MoveToEx(IntPtr p, int p1, int p2, IntPtr p_3);
+        internal extern static void MoveToEx(IntPtr hdc, int x, int y, IntPtr lpPoint);
         [DllImport("gdi32.dll")]
-        internal extern static void LineTo(IntPtr p, int p1, int p2);
+        internal extern static void LineTo(IntPtr hdc, int x, int y);
         [DllImport("gdi32.dll")]
-        internal extern static IntPtr SelectObject(IntPtr p, IntPtr p1);
+        internal extern static IntPtr SelectObject(IntPtr hdc, IntPtr hObject);
 
         /// <summary>
         /// Returns the previous raster mode, so a caller can put it back after drawing an inverted
         /// preview.
         /// </summary>
         [DllImport("gdi32.dll")]
-        internal extern static RasterOperation SetROP2(IntPtr p, RasterOperation p1);
+        internal extern static RasterOperation SetROP2(IntPtr hdc, RasterOperation mode);
 
         /// <summary>
         /// The RECT is passed by value, so the native side only reads the shape's bounds and never
         /// writes them back.
         /// </summary>
         [DllImport("gdi32.dll")]
-        internal extern static bool Rectangle(IntPtr p, RECT p1);
+        internal extern static bool Rectangle(IntPtr hdc, RECT rect);
 
 
         [DllImport("gdi32.dll")]
-        internal extern static bool Polygon(IntPtr p, POINT[] p1, int p2);
+        internal extern static bool Polygon(IntPtr hdc, POINT[] points, int count);
 
         [DllImport("gdi32.dll")]
-        internal extern static bool Polyline(IntPtr p, POINT[] p1, int p2);
+        internal extern static bool Polyline(IntPtr hdc, POINT[] points, int count);
 
         [DllImport("gdi32.dll")]
-        internal extern static bool Ellipse(IntPtr p, RECT p1);
+        internal extern static bool Ellipse(IntPtr hdc, RECT rect);
 
         [DllImport("gdi32.dll")]
-        internal extern static bool RoundRect(IntPtr p, RECT p1, POINT p2);
+        internal extern static bool RoundRect(IntPtr hdc, RECT rect, POINT corner);
 
         /// <summary>
         /// The arc direction is a DC-wide setting, so it also applies to later Arc and Pie calls on
         /// the same DC.
         /// </summary>
         [DllImport("gdi32.dll")]
-        internal extern static Int32 SetArcDirection(IntPtr p, Int32 p1);
+        internal extern static Int32 SetArcDirection(IntPtr hdc, Int32 direction);
 
         /// <summary>
         /// The two points are radial ends: the pie runs from the ray through the first point to the
         /// ray through the second.
         /// </summary>
         [DllImport("gdi32.dll")]
-        internal extern static bool Pie(IntPtr p, RECT p1, POINT p2, POINT p3);
+        internal extern static bool Pie(IntPtr hdc, RECT rect, POINT ptStart, POINT ptEnd);
 
         [DllImport("gdi32.dll")]
-        internal extern static bool Arc(IntPtr p, RECT p1, POINT p2, POINT p3);
+        internal extern static bool Arc(IntPtr hdc, RECT rect, POINT ptStart, POINT ptEnd);
         #endregion
 
         #region PelroLin.Base.RECT / POINT
 
         // WinForms => unmanaged
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RECT ToNativeRect(Rectangle b) { return default(RECT); }
+        internal static RECT ToNativeRect(Rectangle rect) { return default(RECT); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static POINT ToNativePoint(Point b) { return default(POINT); }
+        internal static POINT ToNativePoint(Point point) { return default(POINT); }
         #endregion
     }
 }
