@@ -5,14 +5,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using PLCBuilder.Doc.Data;
 using PLCBuilder.Doc.Modules;
-using MotionController.firmware;
-using Modbus;
-using Newtonsoft.Json;
-using Microsoft.Win32;
-using System.Security.AccessControl;
-using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
-using System.Security.Principal;
 
 namespace PLCBuilder.Doc
 {

@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
 using PLCBuilder.Doc.Data;
 using CanopenConfig.Doc;
-using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder.UI;
 
 namespace PLCBuilder.Doc
 {

@@ -1,7 +1,5 @@
-using System;
 using PLCBuilder.Doc.Data;
 using System.Collections.Generic;
-using MotionController;
 
 namespace PLCBuilder.Doc
 {

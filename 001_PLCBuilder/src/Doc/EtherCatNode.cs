@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using PLCBuilder.Doc.Data;
 using EtherCatConfig.Doc;
 using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder.UI;
 
 
 namespace PLCBuilder.Doc

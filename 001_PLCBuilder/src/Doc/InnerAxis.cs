@@ -1,11 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
-using System.Runtime.Serialization.Formatters.Binary;
-
-using IO = System.IO;
-using Encoding = System.Text.Encoding;
-
-using Newtonsoft.Json;
 
 namespace PLCBuilder.Doc
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using MotionController;
 using PLCBuilder.Doc.Data;
 using System;
-using MotionController.firmware;
 using System.Xml.Serialization;
 using DotNet.Utilities;
 using MotionController.Coder;

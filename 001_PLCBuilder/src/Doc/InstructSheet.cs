@@ -1,8 +1,6 @@
-using System;
 using System.Collections;
 using PLCBuilder.Doc.Data;
 using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder.UI;
 namespace PLCBuilder.Doc
 {
     /// <summary>

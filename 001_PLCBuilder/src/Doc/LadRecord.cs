@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization.Formatters.Binary;
-using MotionController.Coder;
 using PLCBuilder.Doc.Data;
 
 namespace PLCBuilder.Doc

@@ -1,6 +1,3 @@
-using System;
-using MotionController;
-
 namespace PLCBuilder.Doc
 {
     /// <summary>

@@ -1,8 +1,6 @@
 using MotionController;
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using DotNet.Utilities;
 using PLCBuilder.Doc.Data;
 
 namespace PLCBuilder.Doc

@@ -1,7 +1,4 @@
 using MotionController;
-using MotionController.firmware;
-using Modbus;
-using Mtype = MotionController.RegType;
 
 namespace PLCBuilder.Doc
 {

@@ -7,19 +7,12 @@ using System.Runtime.InteropServices;
 using PLCBuilder.Doc.Oscillo;
 using PLCBuilder.Doc.Data;
 using PLCBuilder.Doc.Modules;
-using PLCBuilder;
-using MotionController.Language;
 using MessageShow;
 using System.Windows.Forms;
 using MotionController;
-using DotNet.Utilities;
-using CanopenConfig.Doc;
-using EtherCatConfig;
-using EtherCatConfig.Doc;
 using PLCBuilder.Head;
 using PLCBuilder.CompileCode;
 using System.Text;
-using Newtonsoft.Json;
 
 namespace PLCBuilder.Doc
 {

@@ -1,5 +1,3 @@
-using PLCBuilder.Doc.Data;
-
 namespace PLCBuilder.Doc
 {
     /// <summary>

@@ -1,9 +1,5 @@
 using System;
-using System.Xml.Serialization;
 using System.IO.Ports;
-using DotNet.Utilities;
-using MotionController;
-using MotionController.Information;
 
 namespace PLCBuilder.Doc
 {

@@ -1,5 +1,3 @@
-using Language;
-
 namespace PLCBuilder.Doc
 {
     /// <summary>

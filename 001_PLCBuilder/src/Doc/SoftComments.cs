@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Drawing.Imaging;
 using PLCBuilder.Doc.Data;
 using WeifenLuo.WinFormsUI.Docking;
 using MotionController;

@@ -1,8 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.Drawing.Imaging;
-using PLCBuilder.Doc.Data;
-using WeifenLuo.WinFormsUI.Docking;
 using MotionController;
 
 namespace PLCBuilder.Doc
