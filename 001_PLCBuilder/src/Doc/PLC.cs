@@ -123,7 +123,7 @@ namespace PLCBuilder.Doc
             _oemCode = _passrowd = new byte[16] { 255, 255, 255, 255, 255, 255, 255, 
                                          255, 255, 255, 255, 255, 255, 255, 255, 255};
             _series = PLCSeries.CurSeries;
-            _seriesID = PLCSeries.CureSeriesID;
+            _seriesID = PLCSeries.CurSeriesID;
             _modelID = PLCSeries.CurModelID;
             _projectName = "";
             _isCheckDownload = false;

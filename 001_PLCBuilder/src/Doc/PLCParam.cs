@@ -33,12 +33,12 @@ namespace PLCBuilder.Doc
         {
             // The number and setup of entries depend on the current series. RobertMode creates two
             // entries; any other series ID outside the listed cases leaves the list empty.
-            switch (TypeDefine.IdentifierMapArray[PLCSeries.CureSeriesID])
+            switch (TypeDefine.IdentifierMapArray[PLCSeries.CurSeriesID])
             {
                 case TypeDefine.SimpleMode:
                 case TypeDefine.StandaraMode:
                     softElems.Add(new SoftElemParam());
-                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CureSeriesID] == 0 ? false : true);
+                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true);
 
                     break;
                 case TypeDefine.Start19MultiMotion:
@@ -49,16 +49,16 @@ namespace PLCBuilder.Doc
                 case TypeDefine.StartEndMode:
 
                     softElems.Add(new SoftElemParam());
-                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CureSeriesID] == 0 ? false : true);
+                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true);
 
                     break;
                 case TypeDefine.RobertMode:
                     softElems.Add(new SoftElemParam());
 
-                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CureSeriesID] == 0 ? false : true);//A1
+                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true);//A1
 
                     softElems.Add(new SoftElemParam());
-                    softElems[1].Init(TypeDefine.EncoderCount[PLCSeries.CureSeriesID] == 0 ? false : true, 1);//B1默认个数
+                    softElems[1].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true, 1);//B1默认个数
 
                     break;
             }

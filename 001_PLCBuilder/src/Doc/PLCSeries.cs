@@ -13,7 +13,7 @@ namespace PLCBuilder.Doc
         /// <summary>
         /// 当前系列ID
         /// </summary>
-        public static string CureSeriesID = "";
+        public static string CurSeriesID = "";
 
         /// <summary>
         /// 当前型号ID

@@ -12,7 +12,7 @@ namespace PLCBuilder.CompileCode
         /// </summary>
         public static string GetSeriesID(string series)
         {
-            PLCSeries.CureSeriesID = series;
+            PLCSeries.CurSeriesID = series;
             return series;
         }
 

@@ -199,7 +199,7 @@ namespace PLCBuilder.UI
 
         private void OnNewProject(object sender, EventArgs e)
         {
-            BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+            BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
             FollowProject();
             LoadProjectTree();
             IsDocumentModified = false;

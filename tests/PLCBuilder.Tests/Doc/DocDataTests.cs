@@ -89,7 +89,7 @@ namespace PLCBuilder.Tests.Doc
             sys.M8000Comments = Enumerable.Range(0, 1024).Select(i => "M" + i).ToArray();
             Assert.Equal("M600", sys.GetComments(RegType.M, 600)[600 % 256]);
 
-            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
             PLC plc = BuildHelper.Instance.PLC;
             plc.Param.SoftElems.Add(SoftElemParam.Create("D", RegType.D, DataFormat.Word, 0, 0, 7999, true, 0, 499, 500, 7999));
             Assert.True(plc.SoftComments.SetSoftElemComment(RegType.D, 600, "速度"));

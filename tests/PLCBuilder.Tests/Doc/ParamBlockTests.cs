@@ -13,7 +13,7 @@ namespace PLCBuilder.Tests.Doc
     {
         private static PLC NewProject()
         {
-            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
             return BuildHelper.Instance.PLC;
         }
 

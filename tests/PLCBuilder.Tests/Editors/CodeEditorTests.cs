@@ -32,7 +32,7 @@ namespace PLCBuilder.Tests.Editors
             string dir = Path.Combine(Path.GetTempPath(), "editors_c_" + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
                 PLC plc = BuildHelper.Instance.PLC;
                 plc.ProjectName = "cfunc";
                 CodeFuncNode node = plc.ComCFuncProgram;
@@ -78,7 +78,7 @@ namespace PLCBuilder.Tests.Editors
             }
             finally
             {
-                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);
             }

@@ -35,7 +35,7 @@ namespace PLCBuilder.Tests.Editors
             Assert.Equal("G1", ParamData.GetDataGUID("a.b.G1"));
             Assert.Equal("DT", ParamData.GetDataGUID("pa."));
             Assert.Equal("DT", ParamData.GetDataGUID(null));
-            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
             Assert.Empty(ParamData.GetDataListFromGUId("NoSuchGroup"));
 
             // A project without variables still offers the form's placeholder "pa".

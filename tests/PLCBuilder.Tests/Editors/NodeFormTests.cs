@@ -27,7 +27,7 @@ namespace PLCBuilder.Tests.Editors
             string dir = Path.Combine(Path.GetTempPath(), "editors_ext_" + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
                 PLC plc = BuildHelper.Instance.PLC;
                 plc.ProjectName = "ext";
                 Variable speed = new Variable();
@@ -71,7 +71,7 @@ namespace PLCBuilder.Tests.Editors
             }
             finally
             {
-                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);
             }
@@ -82,7 +82,7 @@ namespace PLCBuilder.Tests.Editors
         {
             try
             {
-                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
                 PLC plc = BuildHelper.Instance.PLC;
                 foreach (string name in new[] { "Speed", "Pos" })
                     plc.Variables.Add(new Variable { Name = name });
@@ -111,7 +111,7 @@ namespace PLCBuilder.Tests.Editors
             }
             finally
             {
-                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
             }
         }
 
@@ -162,7 +162,7 @@ namespace PLCBuilder.Tests.Editors
         [Fact]
         public void MessagesAndErrors_ReachTheirPanes_AndAnErrorJumpsToItsProgram()
         {
-            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+            Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
             BuildHelper.Instance.ClearOutMessage();
             BuildHelper.Instance.OutputMessage(MessageType.Normal, "old");
             BuildHelper.Instance.OutputMessage(MessageType.Warn, "first", true);

@@ -18,7 +18,7 @@ namespace PLCBuilder.Tests.Find
     {
         private static PLC NewProject(out CodeFuncNode first, out CodeFuncNode second)
         {
-            PLC plc = new PLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+            PLC plc = new PLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
             first = AddCFunction(plc, "轴控制", "int pulse_cnt;\r\nvoid axis(void)\r\n{\r\n    pulse_cnt2 = 0;\r\n}\r\n");
             second = AddCFunction(plc, "计数", "void count(void)\r\n{\r\n    pulse_cnt++;\r\n}\r\n");
             return plc;

@@ -20,7 +20,7 @@ namespace PLCBuilder.Tests.Tools
             string dir = Path.Combine(Path.GetTempPath(), "tools_prj_" + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID));
+                Assert.True(BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID));
                 PLC plc = BuildHelper.Instance.PLC;
                 plc.ProjectName = "tools";
                 plc.RegMaps.AddMap(new RegisterMap("Speed", PLCBuilder.Doc.DataType.DW));
@@ -50,7 +50,7 @@ namespace PLCBuilder.Tests.Tools
             }
             finally
             {
-                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+                BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
                 if (Directory.Exists(dir))
                     Directory.Delete(dir, true);
             }

@@ -159,7 +159,7 @@ namespace PLCBuilder.Tests.Tools
         [Fact]
         public void ScanModules_ClickSelectsModuleAndShowsItsConfig_FrameFollowsScroll_EmptySpaceClears()
         {
-            BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CureSeriesID);
+            BuildHelper.Instance.CreateNewPLC(PLCSeries.CurSeries, PLCSeries.CurSeriesID);
             var modules = ProjectDocument.Instance.ScanModules;
             modules.Clear();
             PLCBuilder.Doc.Data.ScanModule rtu = new PLCBuilder.Doc.Data.ScanModule();
