@@ -596,7 +596,7 @@ namespace PLCBuilder.Doc
         /// <param name="worker"></param>
         /// <param name="sleep"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WaitBackWroker2End(BackgroundWorker worker, int sleep)
+        public static void WaitBackWorker2End(BackgroundWorker worker, int sleep)
         {
         }
 
