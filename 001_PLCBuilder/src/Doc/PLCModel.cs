@@ -48,7 +48,7 @@ namespace PLCBuilder.Doc
             return null;
         }
 
-        private string GetConfigrationRoot()
+        private string GetConfigurationRoot()
         {
             return null;
         }
