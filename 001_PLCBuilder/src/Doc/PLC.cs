@@ -2359,7 +2359,7 @@ namespace PLCBuilder.Doc
             }
         }
 
-        public bool GetVarialbeByName(string varName, ref List<PLCBuilder.Doc.Data.Variable> vars)
+        public bool GetVariableByName(string varName, ref List<PLCBuilder.Doc.Data.Variable> vars)
         {
             return true;
         }

@@ -61,7 +61,7 @@ namespace PLCBuilder.Doc
         public int GetUseParam(string name)
         {
             List<Variable> vars = null;
-            if (plc == null || !plc.GetVarialbeByName(name, ref vars) || vars == null || vars.Count == 0)
+            if (plc == null || !plc.GetVariableByName(name, ref vars) || vars == null || vars.Count == 0)
                 return 0;
             VariableData data = vars[0].VarData;
             return data == null ? 0 : data.defaultValue;
