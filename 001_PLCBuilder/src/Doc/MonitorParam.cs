@@ -91,7 +91,7 @@ namespace PLCBuilder.Doc
 		/// <summary>
 		/// The display format that fits a data type, e.g. Bit for bool and INT32S for int.
 		/// </summary>
-		public static ParamDataFormat GetDefalutDataFormat(Type dataType)
+		public static ParamDataFormat GetDefaultDataFormat(Type dataType)
 		{
 			switch (Type.GetTypeCode(dataType))
 			{

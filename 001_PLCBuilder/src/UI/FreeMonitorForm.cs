@@ -311,7 +311,7 @@ namespace PLCBuilder.UI
                 }
                 else
                 {
-                    AddMonitorRegister(dataCongfig.ParamData, MonitorParam.GetDefalutDataFormat(dataCongfig.ParamData.DataType));
+                    AddMonitorRegister(dataCongfig.ParamData, MonitorParam.GetDefaultDataFormat(dataCongfig.ParamData.DataType));
                 }
                 MainForm.Instance.IsDocumentModified = true;
                 ShowMonitorParams();

@@ -18,7 +18,7 @@ namespace PLCBuilder.Tests.Monitor
             ParamData pm = new ParamData(add);
             pm.reg1 = reg;
             pm.DataType = t;
-            pm.DataFormat = MonitorParam.GetDefalutDataFormat(t);
+            pm.DataFormat = MonitorParam.GetDefaultDataFormat(t);
             return pm;
         }
 

@@ -33,7 +33,7 @@ namespace PLCBuilder.Tests.Monitor
 
         static int AddRow(FreeMonitorForm frm, ParamData pm)
         {
-            Call(frm, "AddMonitorRegister", pm, MonitorParam.GetDefalutDataFormat(pm.DataType));
+            Call(frm, "AddMonitorRegister", pm, MonitorParam.GetDefaultDataFormat(pm.DataType));
             return frm.MonitorParams.FindIndex(p => p.ParamReg == pm);
         }
 
