@@ -152,7 +152,7 @@ namespace PLCBuilder.Doc
         /// The ref parameters are only assigned when the method returns true.
         /// </summary>
         public bool GetComment(int address, ref int startAdd, 
-            ref string[] commnets, ref bool isReadOnly)
+            ref string[] comments, ref bool isReadOnly)
         {
             var param = Utils.GetSoftElemParam(this.mRegType);
             int offset = address - param.Start;
@@ -164,7 +164,7 @@ namespace PLCBuilder.Doc
                 || (address >= param.LockRegionStart && address <= param.LockRegionEnd))
             {
                 isReadOnly = false;
-                commnets = this.mComments;
+                comments = this.mComments;
                 startAdd = param.Start;
             }
             else
@@ -179,7 +179,7 @@ namespace PLCBuilder.Doc
                 startAdd = address - offset % length;
                 Array.Copy(this.mComments, startAdd - param.Start, newArr, 0,
                     Math.Min(2 * length, this.mComments.Length - (startAdd - param.Start)));
-                commnets = newArr;
+                comments = newArr;
                 isReadOnly = true;
             }
             return true;
