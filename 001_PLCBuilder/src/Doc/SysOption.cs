@@ -5,7 +5,7 @@ namespace PLCBuilder.Doc
 {
     public class SysOption
     {
-        private static SysOption eInstance;
+        private static SysOption instance;
         /// <summary>
         /// Creates the instance on first access without locking.
         /// </summary>
@@ -13,9 +13,9 @@ namespace PLCBuilder.Doc
         {
             get
             {
-                if (eInstance == null)
-                    eInstance = new SysOption();
-                return eInstance;
+                if (instance == null)
+                    instance = new SysOption();
+                return instance;
             }
         }
 
