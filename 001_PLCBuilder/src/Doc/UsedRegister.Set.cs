@@ -78,7 +78,7 @@ namespace PLCBuilder.Doc
         public bool AddSoft(MC.RegType regType, int address)
         {
             ArrayList a = (ArrayList)ht[regType];
-            int i = UsedSet(a, 0, a.Count, address);
+            int i = IndexOfAddress(a, 0, a.Count, address);
             if (i < 0)
                 a.Add(address | UsedFlag);
             else
@@ -89,7 +89,7 @@ namespace PLCBuilder.Doc
         /// <summary>
         /// 在a的[start, start+count)中找地址，返回下标，没有时返回-1
         /// </summary>
-        private static int UsedSet(ArrayList a, int start, int count, int address)
+        private static int IndexOfAddress(ArrayList a, int start, int count, int address)
         {
             for (int i = start; i < start + count; i++)
             {

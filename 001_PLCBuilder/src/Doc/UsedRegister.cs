@@ -43,7 +43,7 @@ namespace PLCBuilder.Doc
         public bool IsUsed(MC.RegType regType, int address)
         {
             ArrayList a = (ArrayList)ht[regType];
-            int iSearch = UsedSet(a, 0, a.Count, address);
+            int iSearch = IndexOfAddress(a, 0, a.Count, address);
             return (iSearch < 0 ? false : (((int)a[iSearch] & 0x10000000) != 0));
         }
 
@@ -112,7 +112,7 @@ namespace PLCBuilder.Doc
         public bool Add(MC.RegType regType, int address)
         {
             ArrayList a = (ArrayList)ht[regType];
-            if (0 > UsedSet(a, 0, a.Count, address)) a.Add(address);
+            if (0 > IndexOfAddress(a, 0, a.Count, address)) a.Add(address);
             return true;
         }
     }
