@@ -44,7 +44,7 @@ namespace PLCBuilder.Doc
         {
             ArrayList a = (ArrayList)ht[regType];
             int iSearch = IndexOfAddress(a, 0, a.Count, address);
-            return (iSearch < 0 ? false : (((int)a[iSearch] & 0x10000000) != 0));
+            return (iSearch < 0 ? false : (((int)a[iSearch] & UsedFlag) != 0));
         }
 
         /// <summary>
