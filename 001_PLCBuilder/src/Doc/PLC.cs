@@ -1723,7 +1723,7 @@ namespace PLCBuilder.Doc
   
             if (Param != null)
             {
-                used.isActive4 = used.GetUseParam("SECOND_POSITION_ACTIVE") == 1;
+                used.isSecondPositionActive = used.GetUseParam("SECOND_POSITION_ACTIVE") == 1;
             }
 
             return true;

@@ -30,7 +30,7 @@ namespace PLCBuilder.Doc
         /// <summary>
         /// 第二位置参数是否启用
         /// </summary>
-        public bool isActive4;
+        public bool isSecondPositionActive;
 
         private PLCModel model;
 
