@@ -11,7 +11,7 @@ namespace PLCBuilder.Doc
 		/// <summary>
 		/// Shared by every instance and built once when the type is first used.
 		/// </summary>
-		private static List<MonitorComment> MonitorFmtCmts = src();
+		private static List<MonitorComment> MonitorFmtCmts = CreateMonitorFmtCmts();
 
 		/// <summary>
 		/// 位置参数的报文模式
@@ -40,7 +40,7 @@ namespace PLCBuilder.Doc
 			return null;
 		}
 
-		private static List<MonitorComment> src()
+		private static List<MonitorComment> CreateMonitorFmtCmts()
 		{
 			return null;
 		}
