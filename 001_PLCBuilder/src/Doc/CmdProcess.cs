@@ -18,7 +18,7 @@ namespace PLCBuilder.Doc
         /// Shared instance that the static output handlers write into; a second concurrent process
         /// would mix its output here.
         /// </summary>
-        static CmdProcess cMD;
+        static CmdProcess cmd;
 
         StringBuilder Error = new StringBuilder();
         StringBuilder Output = new StringBuilder();
@@ -56,7 +56,7 @@ namespace PLCBuilder.Doc
 
         #region 输出事件处理
         /// <summary>
-        /// Static, so each line is appended to whichever instance cMD points to when the event
+        /// Static, so each line is appended to whichever instance cmd points to when the event
         /// fires.
         /// </summary>
         static void process_OutputDataReceived(object sender, DataReceivedEventArgs e)
@@ -64,10 +64,10 @@ namespace PLCBuilder.Doc
             // 接受命令行输出信息，发生在Process.BeginOutputReadLine() 被调用之后
             if (e.Data!=null)
             {
-                lock (cMD.Output)
+                lock (cmd.Output)
                 {
-                    cMD.Output.Append(e.Data);
-                    cMD.Output.Append("\r\n");
+                    cmd.Output.Append(e.Data);
+                    cmd.Output.Append("\r\n");
                 }
             }
         }
@@ -78,8 +78,8 @@ namespace PLCBuilder.Doc
             // 接受命令行内出错消息，发生在Process.BeginErrorReadLine() 被调用之后
             if (e.Data != null)
             {
-                cMD.Error.Append(e.Data);
-                cMD.Error.Append("\r\n");
+                cmd.Error.Append(e.Data);
+                cmd.Error.Append("\r\n");
             }
         }
 
@@ -128,39 +128,39 @@ namespace PLCBuilder.Doc
         /// </summary>
         public static bool Start(string dir, string exe, string Param)
         {
-            if (cMD == null || cMD.process.HasExited == true)
+            if (cmd == null || cmd.process.HasExited == true)
             {
                 try
                 {
-                    cMD = new CmdProcess(dir, exe, Param);
+                    cmd = new CmdProcess(dir, exe, Param);
 
-                    cMD.process.Start();
+                    cmd.process.Start();
                     // 启动线程，准备读取标准输出和标准错误
-                    cMD.ReadOutputAndWait();
+                    cmd.ReadOutputAndWait();
                 }
                 catch
                 {
-                    cMD = null;
+                    cmd = null;
                     return false;
                 }
             }
             else
             {
-                cMD.ReadOutputAndWait();
+                cmd.ReadOutputAndWait();
                 // The previous captured output is prefixed to the parameter before it is sent as
                 // the next input line.
-                cMD.process.StandardInput.WriteLine(cMD.strOutPut + Param);
+                cmd.process.StandardInput.WriteLine(cmd.strOutPut + Param);
             }
             return true;
         }
 
         public static string GetAllOutput()
         {
-            if (cMD == null)
+            if (cmd == null)
                 return string.Empty;
 
-            lock (cMD.Output)
-                return cMD.Output.ToString();
+            lock (cmd.Output)
+                return cmd.Output.ToString();
         }
 
         /// <summary>
