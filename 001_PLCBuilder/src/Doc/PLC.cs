@@ -991,7 +991,7 @@ namespace PLCBuilder.Doc
                             if ((data + (i >= 32 ? 0 : 0)) >= 256)
                                 continue;
                         }
-                        io._num = (uint)data;
+                        io._num = data;
                         IOMap._ios.Add(io);
                     }
                 }
@@ -1142,14 +1142,14 @@ namespace PLCBuilder.Doc
                 UInt32 wordNum = 0;
                 foreach (ScanModule item in this._scanModuleFuncs)
                 {
-                    IOMaps m = (item as ScanModule).GetIOMaps;
+                    IOMaps m = item.GetIOMaps;
                     foreach (IO io in m._ios)
                     {
                         // Only module indexes above the module count are remapped, using the extra
                         // start index minus 4.
                         if ((io.ScanModuleIndex > 1) && (io.ScanModuleIndex - _scanModuleFuncs.Count - 1 >= 0))
                         {
-                            wordNum = (UInt32)this.GetModuleExtraStartIndex((int)(io.ScanModuleIndex - _scanModuleFuncs.Count - 1)) - 4;
+                            wordNum = (UInt32)this.GetModuleExtraStartIndex(io.ScanModuleIndex - _scanModuleFuncs.Count - 1) - 4;
                             IOMap.AddModuleIO(io, (int)wordNum);
                         }
                     }
@@ -1281,7 +1281,7 @@ namespace PLCBuilder.Doc
             foreach (MotionController.PLCAPI.PLCAPI item in MotionController.PLCAPI.PLCAPIFactory.PLCAPIList)
             {
                 if (item._page == page)
-                    return (int)item._modulesStartIndex[page];
+                    return item._modulesStartIndex[page];
             }
 
             return 0;
@@ -1937,7 +1937,7 @@ namespace PLCBuilder.Doc
 
         private int WriteFunctionNode(BinaryWriter bw, string functionalNode, int fnode)
         {
-            bw.Write((int)fnode);
+            bw.Write(fnode);
             bw.Write(System.Text.Encoding.Default.GetBytes(functionalNode));
             bw.Write((byte)0);
             // Returns the character count, not the bytes written; the string is followed by a 0
@@ -2038,7 +2038,7 @@ namespace PLCBuilder.Doc
                         // Only non-BOOL alarm addresses with an IO number below 32 set a bit. The
                         // mask is written little-endian, so IO number 9 sets bit 1 of
                         // alarm_out[1].
-                        if ((item.AlarmAddr is IO) && (item.AlarmAddr as IO)._dataType == ParamType.BOOL)
+                        if ((item.AlarmAddr is IO) && item.AlarmAddr._dataType == ParamType.BOOL)
                             continue;
                         if (item.AlarmIONum < 32)
                         {
@@ -2070,7 +2070,7 @@ namespace PLCBuilder.Doc
                     case 0:
                         {
                             size = apis._spmcPlcSize;
-                            bw.Write((int)size);
+                            bw.Write(size);
                             value1 = apis._spmcPlcAddr;
                             // The address is written only when it is positive, so a reader must
                             // skip it whenever the address is 0. Addresses below the threshold are
@@ -2092,7 +2092,7 @@ namespace PLCBuilder.Doc
                         {
                             size = apis._canopenPlcSize;
 
-                            bw.Write((int)size);
+                            bw.Write(size);
                             value1 = apis._canopenPlcAddr;
                             if (apis._canopenPlcAddr > 0)
                             {
@@ -2165,16 +2165,16 @@ namespace PLCBuilder.Doc
                                 b[j] = b[j + 1] = b[j + 2] = b[j + 3] = (byte)PLCMemorySet.OUTPUT_NONE;
                                 break;
                             case 1:
-                                b[j] = (byte)((int)(this.PlcMemorys.OutputAddress(i) % 16));
+                                b[j] = (byte)(this.PlcMemorys.OutputAddress(i) % 16);
                                 b[j + 1] = (byte)(this.PlcMemorys.OutBitN[i]);
                                 b[j + 2] = (byte)(this.PlcMemorys.OutputSenseN(i));
                                 b[j + 3] = (byte)PLCMemorySet.OUTPUT_PLC;
                                 break;
                             case 2:
-                                b[j] = (byte)((int)(this.PlcMemorys.OutputAddress(i) % 16));
+                                b[j] = (byte)(this.PlcMemorys.OutputAddress(i) % 16);
                                 // For a COM output, byte 1 holds 16 minus the address. An address
                                 // of 3 gives 13.
-                                b[j + 1] = (byte)((int)(16 - this.PlcMemorys.OutputAddress(i)));
+                                b[j + 1] = (byte)(16 - this.PlcMemorys.OutputAddress(i));
                                 b[j + 2] = (byte)(this.PlcMemorys.OutputSenseN(i));
                                 b[j + 3] = (byte)PLCMemorySet.OUTPUT_COM;
                                 break;
@@ -2188,7 +2188,7 @@ namespace PLCBuilder.Doc
                             case 10:
                                 // For control modes 3 to 10 the control number itself goes in byte
                                 // 0, and the reader restores OutputControl from it.
-                                b[j] = (byte)((int)(this.PlcMemorys.OutputControl(i))); //这里保存的控制的编号1时真实值的轴编号
+                                b[j] = (byte)this.PlcMemorys.OutputControl(i); //这里保存的控制的编号1时真实值的轴编号
                                 b[j + 1] = (byte)(this.PlcMemorys.OutBitN[i]);
                                 b[j + 2] = (byte)this.PlcMemorys.OutputSenseN(i);
                                 b[j + 3] = (byte)PLCMemorySet.OUTPUT_OPER;
@@ -2201,7 +2201,7 @@ namespace PLCBuilder.Doc
                     #endregion
 
                     for (int i = 0; i < 16; ++i)//SPMC映射地址告诉固件
-                        bw.Write((int)(this.PlcMemorys.OutputAddress(i) % 16));
+                        bw.Write(this.PlcMemorys.OutputAddress(i) % 16);
 
                     // The order of fields from here on must match ReloadParamDatas exactly. Note
                     // that MU_RegType is written twice, once as a byte and later as an int.
@@ -2212,7 +2212,7 @@ namespace PLCBuilder.Doc
 
 
                     bw.Write((byte)this.PlcMemorys.MU_RegType);
-                    bw.Write((int)this.PlcMemorys.G_RegType);
+                    bw.Write(this.PlcMemorys.G_RegType);
                     for (int i = 0; i < 16; i++)
                     {
                         if (this.PlcMemorys.G_X(i))
@@ -2229,7 +2229,7 @@ namespace PLCBuilder.Doc
                             bw.Write((byte)0);
                     }
 
-                    bw.Write((int)this.PlcMemorys.SCAN_G_RegType);
+                    bw.Write(this.PlcMemorys.SCAN_G_RegType);
                     for (int i = 0; i < 8; i++)
                     {
                         if (this.PlcMemorys.SCAN_G_X(i))
@@ -2247,7 +2247,7 @@ namespace PLCBuilder.Doc
                     }
 
 
-                    bw.Write((int)this.PlcMemorys.MU_RegType);
+                    bw.Write(this.PlcMemorys.MU_RegType);
                     for (int i = 0; i < 16; i++)
                     {
                         if (this.PlcMemorys.MU_X(i))
@@ -2429,11 +2429,11 @@ namespace PLCBuilder.Doc
                     GCHandle handle = GCHandle.Alloc(param, GCHandleType.Pinned);
                     Marshal.PtrToStructure(handle.AddrOfPinnedObject() + (int)ms.Position, se);
                     handle.Free();
-                    plcMemorys.Port1Mtype = (byte)se.snmive0_Mpolarity.b;
-                    plcMemorys.Port1Stype = (byte)se.snmive0_Spolarity.b;
-                    plcMemorys.Port2Mtype = (byte)se.snmive1_Mpolarity.b;
-                    plcMemorys.Port2Stype = (byte)se.snmive1_Spolarity.b;
-                    plcMemorys.ADScale = (byte)se.scaleType.b;   //AD系数    
+                    plcMemorys.Port1Mtype = se.snmive0_Mpolarity.b;
+                    plcMemorys.Port1Stype = se.snmive0_Spolarity.b;
+                    plcMemorys.Port2Mtype = se.snmive1_Mpolarity.b;
+                    plcMemorys.Port2Stype = se.snmive1_Spolarity.b;
+                    plcMemorys.ADScale = se.scaleType.b;   //AD系数    
 
                     for (int i = 0; i < PLCMemorySet.AIN_COUNT; i++)
                     {
@@ -2443,12 +2443,12 @@ namespace PLCBuilder.Doc
                         plcMemorys.AD_Multiplier[i]._Value = se.ad_multiplier[i]._Value;
                         plcMemorys.AD_Divisor[i] = se.ad_divisor[i]._Value;
                         plcMemorys.AD_Offset[i]._Value = se.ad_offset[i]._Value;
-                        plcMemorys.AD_InsertType[i] = (byte)se.ad_insert_type[i].b;  
+                        plcMemorys.AD_InsertType[i] = se.ad_insert_type[i].b;  
                     }
 
-                    plcMemorys.DAC_RunStatus = (int)se.dacEn.b;
+                    plcMemorys.DAC_RunStatus = se.dacEn.b;
 
-                    plcMemorys.PulseEvery = (int)se.posKind.b;
+                    plcMemorys.PulseEvery = se.posKind.b;
                 }
                 catch (Exception ex)
                 {

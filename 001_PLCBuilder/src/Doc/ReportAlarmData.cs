@@ -202,9 +202,9 @@ namespace PLCBuilder.Doc
             // two source registers.
             void Write0x202Func(int dataLen, int funcNo, RegAddress target, RegAddress addr1, RegAddress addr2)
             {
-                bw.Write((int)0x202);
-                bw.Write((int)dataLen);
-                bw.Write((int)funcNo);
+                bw.Write(0x202);
+                bw.Write(dataLen);
+                bw.Write(funcNo);
                 bw.Write((byte)target.regType);
                 bw.Write(target.address);
                 bw.Write((byte)addr1.regType);
@@ -215,9 +215,9 @@ namespace PLCBuilder.Doc
             // As Write0x202Func, but with the length fixed at 27 and the target passed last.
             void Write0x202Reg(int funcNo, RegAddress src1, RegAddress src2, RegAddress trg)
             {
-                bw.Write((int)0x202);
-                bw.Write((int)27);
-                bw.Write((int)funcNo);
+                bw.Write(0x202);
+                bw.Write(27);
+                bw.Write(funcNo);
                 bw.Write((byte)trg.regType);
                 bw.Write(trg.address);
                 bw.Write((byte)src1.regType);
