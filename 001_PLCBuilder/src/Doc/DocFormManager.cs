@@ -45,12 +45,11 @@ namespace PLCBuilder.Doc
         public bool CloseDocForm(object doc)
         {
             // Always returns false, even when a form was removed.
-            bool ret = false;
             if (this._docForms.ContainsKey(doc) == true)
             {
                 this._docForms.Remove(doc);
             }
-            return ret;
+            return false;
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace PLCBuilder.Doc
         /// </summary>
         public bool CloseDocNode()
         {
-            bool ret = false;
-            return ret;
+            return false;
         }
 
         /// <summary>
@@ -67,8 +65,7 @@ namespace PLCBuilder.Doc
         /// </summary>
         public bool SaveDocNode()
         {
-            bool ret = false;
-            return ret;
+            return false;
         }
         public Form[] AllOpenedForms()
         {

@@ -99,12 +99,10 @@ namespace PLCBuilder.Doc {
         /// <param name="nIP"></param>
         /// <returns></returns>
         public static string Value2IP(byte[] byIP, uint nIP) {
-            string strIP = null;
-            strIP = ((nIP >> 24) & 255).ToString()
+            return ((nIP >> 24) & 255).ToString()
                 + "." + ((nIP >> 16) & 255).ToString()
                 + "." + ((nIP >> 8) & 255).ToString()
                 + "." + ((nIP >> 0) & 255).ToString();
-            return strIP;
         }
     }
 }

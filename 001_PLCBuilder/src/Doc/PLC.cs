@@ -996,8 +996,7 @@ namespace PLCBuilder.Doc
                     }
                 }
             }
-            IO ioObj = null;
-            ioObj = CreateScanModeIO(RegType.X, (int)MotionController.PLCAPI.HWCtrlBlk.ECAT_SOFT_EMG);
+            IO ioObj = CreateScanModeIO(RegType.X, (int)MotionController.PLCAPI.HWCtrlBlk.ECAT_SOFT_EMG);
             if (ioObj._scanModeIO)
             {
                 IOMap._ios.Add(ioObj);
@@ -1592,8 +1591,7 @@ namespace PLCBuilder.Doc
                 }
             }
 
-            ReportAlarmData data = new ReportAlarmData(alarms.ToArray());
-            return data;
+            return new ReportAlarmData(alarms.ToArray());
         }
 
         /// <summary>
@@ -1958,7 +1956,6 @@ namespace PLCBuilder.Doc
             using (MemoryStream ms = new MemoryStream(0x2000))
             {
                 bw = new BinaryWriter(ms);
-                PLCMemorySet plcMemorys = this.PlcMemorys;
 
                 /*------------ 参数头:长度占位 ---------------*/
                 bw.Write((uint)0); //将来写入

@@ -60,14 +60,13 @@ namespace PLCBuilder.Doc
         /// </summary>
         public static List<RegAddress> CreateDefault()
         {
-            List<RegAddress> lst = new List<RegAddress>() { RegAddress.DefaultCoil,
+            return new List<RegAddress>() { RegAddress.DefaultCoil,
                 RegAddress.DefaultReg,
                 new RegAddress(MotionController.RegType.Word0,0),
                 new RegAddress(MotionController.RegType.Word0,0),
                 new RegAddress(MotionController.RegType.Word0,0),
                 new RegAddress(MotionController.RegType.Word0,0)
             };
-            return lst;
         }
 
         /// <summary>

@@ -30,8 +30,7 @@ namespace PLCBuilder.Doc
 
         public virtual DockContent GetEditForm()
         {
-            DockContent editForm = null;
-            return editForm;
+            return null;
         }
 
 
