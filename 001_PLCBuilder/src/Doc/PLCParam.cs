@@ -38,7 +38,7 @@ namespace PLCBuilder.Doc
                 case TypeDefine.SimpleMode:
                 case TypeDefine.StandaraMode:
                     softElems.Add(new SoftElemParam());
-                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true);
+                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] != 0);
 
                     break;
                 case TypeDefine.Start19MultiMotion:
@@ -49,16 +49,16 @@ namespace PLCBuilder.Doc
                 case TypeDefine.StartEndMode:
 
                     softElems.Add(new SoftElemParam());
-                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true);
+                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] != 0);
 
                     break;
                 case TypeDefine.RobertMode:
                     softElems.Add(new SoftElemParam());
 
-                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true);//A1
+                    softElems[0].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] != 0);//A1
 
                     softElems.Add(new SoftElemParam());
-                    softElems[1].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] == 0 ? false : true, 1);//B1默认个数
+                    softElems[1].Init(TypeDefine.EncoderCount[PLCSeries.CurSeriesID] != 0, 1);//B1默认个数
 
                     break;
             }
