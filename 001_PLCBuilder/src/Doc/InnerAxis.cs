@@ -117,7 +117,7 @@ namespace PLCBuilder.Doc
             axisParams = new List<InnerAxisParam>();
         }
 
-        public InnerPosParam(int x)
+        public InnerPosParam(int msgMode)
         { }
 
         public List<InnerAxisParam> AxisParams
