@@ -1315,28 +1315,28 @@ namespace PLCBuilder.Doc
             this.PlcMemorys.GetOverallDownMemorys(this);
 
             //加入modbusrtu初始化的变量。
-            var SystemPLCBasePar = VariableFactory.Instance().TryGetVarDB("SystemPLCBasePar");
-            if (SystemPLCBasePar != null)
+            var systemVarDB = VariableFactory.Instance().TryGetVarDB("SystemPLCBasePar");
+            if (systemVarDB != null)
             {
                 // Variables owned by the system variable groups are taken out of the user
                 // D-variables so they are not emitted twice.
-                this.PlcMemorys.DVars.RemoveAll(x => SystemPLCBasePar.ExistVar(x.Name));
+                this.PlcMemorys.DVars.RemoveAll(x => systemVarDB.ExistVar(x.Name));
             }
-            SystemPLCBasePar = VariableFactory.Instance().TryGetVarDB("SystemPLC1Port");
-            if (SystemPLCBasePar != null)
+            systemVarDB = VariableFactory.Instance().TryGetVarDB("SystemPLC1Port");
+            if (systemVarDB != null)
             {
-                this.PlcMemorys.DVars.RemoveAll(x => SystemPLCBasePar.ExistVar(x.Name));
+                this.PlcMemorys.DVars.RemoveAll(x => systemVarDB.ExistVar(x.Name));
             }
 
-            SystemPLCBasePar = VariableFactory.Instance().TryGetVarDB("SystemPLC2Port");
-            if (SystemPLCBasePar != null)
+            systemVarDB = VariableFactory.Instance().TryGetVarDB("SystemPLC2Port");
+            if (systemVarDB != null)
             {
-                this.PlcMemorys.DVars.RemoveAll(x => SystemPLCBasePar.ExistVar(x.Name));
+                this.PlcMemorys.DVars.RemoveAll(x => systemVarDB.ExistVar(x.Name));
             }
-            SystemPLCBasePar = VariableFactory.Instance().TryGetVarDB("SystemPLCEthPort");
-            if (SystemPLCBasePar != null)
+            systemVarDB = VariableFactory.Instance().TryGetVarDB("SystemPLCEthPort");
+            if (systemVarDB != null)
             {
-                this.PlcMemorys.DVars.RemoveAll(x => SystemPLCBasePar.ExistVar(x.Name));
+                this.PlcMemorys.DVars.RemoveAll(x => systemVarDB.ExistVar(x.Name));
             }
 
             PLCBuilder.CompileCode.ParamSetValue pm = new ParamSetValue();
