@@ -1,14 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
 using PLCBuilder.Doc;
 using MotionController;
 using MotionController.firmware;
 using MotionController.Device;
 using System.IO;
 using static PLCBuilder.Doc.CodeBuildTool;
-using DotNet.Utilities;
 using System.Threading;
 using PLCBuilder.Doc.Data;
 

@@ -1,8 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 using PLCBuilder.Doc.Data;
-using PLCBuilder.Doc;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace PLCBuilder.UI

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
-using PLCBuilder.Doc;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace PLCBuilder.UI

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using PLCBuilder.Doc.Data;
 using PLCBuilder.Doc;
-using System.Drawing.Imaging;
 using WeifenLuo.WinFormsUI.Docking;
-using System.Diagnostics;
 
 namespace PLCBuilder.UI
 {

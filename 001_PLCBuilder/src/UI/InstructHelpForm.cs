@@ -1,11 +1,9 @@
 namespace PLCBuilder.UI {
     using System;
-    using System.Collections.Generic;
     using System.Linq;
     using System.Text;
     using System.Windows.Forms;
     using MotionController;
-    using PLCBuilder.Doc;
     using PLCBuilder.Doc.Data;
     using DataWriteType = PLCBuilder.Doc.DataType;
 

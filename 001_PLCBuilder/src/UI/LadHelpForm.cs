@@ -1,9 +1,7 @@
 namespace PLCBuilder.UI {
     using System;
-    using System.Collections.Generic;
     using System.Windows.Forms;
     using WeifenLuo.WinFormsUI.Docking;
-    using PLCBuilder.Doc;
 
     public class LadHelpForm : DockContent {
         private static LadHelpForm instance;

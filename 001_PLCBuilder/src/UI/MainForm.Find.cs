@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using PLCBuilder.Doc;
-using PLCBuilder.Doc.Data;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace PLCBuilder.UI

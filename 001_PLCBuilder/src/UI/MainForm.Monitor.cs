@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Forms;
 using DeviceSimulator;
-using MotionController;
 using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;
 

@@ -1,6 +1,5 @@
 namespace PLCBuilder.UI {
     using System;
-    using System.Collections.Generic;
     using System.Linq;
     using System.Text;
     using System.Windows.Forms;

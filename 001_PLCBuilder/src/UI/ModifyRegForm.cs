@@ -1,4 +1,3 @@
-using MotionController;
 using System;
 using System.Windows.Forms;
 

@@ -1,7 +1,5 @@
 using System;
-using MotionController;
 using PLCBuilder.Doc;
-using DotNet.Utilities;
 using PLCBuilder.UI.Ctl;
 
 namespace PLCBuilder.UI

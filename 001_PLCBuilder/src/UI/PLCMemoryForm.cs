@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DotNet.Utilities;
 using MotionController;
 using PLCBuilder.Doc;
 using PLCBuilder.Doc.Data;

@@ -1,9 +1,7 @@
 namespace PLCBuilder.UI {
     using System;
-    using System.Collections.Generic;
     using System.Windows.Forms;
     using PLCBuilder.Doc;
-    using PLCBuilder.Doc.Data;
     using DataType = PLCBuilder.Doc.DataType;
 
     public class RegMapConfigForm : Dialog {

@@ -1,8 +1,6 @@
 namespace PLCBuilder.UI {
     using System;
-    using System.Collections.Generic;
     using System.Windows.Forms;
-    using PLCBuilder.Doc;
     using PLCBuilder.Doc.Data;
 
     public class ScanModulePropForm : Dialog {

@@ -1,11 +1,8 @@
 namespace PLCBuilder.UI {
     using System;
-    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Linq;
     using System.Windows.Forms;
-    using PLCBuilder.Doc;
 
     public class ScanModulesForm : DockContentEx {
         private static ScanModulesForm instance;
