@@ -106,7 +106,7 @@ namespace PLCBuilder.UI
         /// Keeps the history lists free of duplicates: a new string is appended, a repeated one
         /// moves to the top and becomes selected.
         /// </summary>
-        void OnUpatedFoundString(bool isUpdateReplace)
+        void OnUpdatedFoundString(bool isUpdateReplace)
         {
             string match = comboBoxMatchString.Text;
             // The Text of a ComboBox can come back null, so it is set to empty first and the Trim
@@ -158,9 +158,9 @@ namespace PLCBuilder.UI
         /// Searches from the current position; returns true on the first match found, otherwise
         /// moves the position on in the chosen direction.
         /// </summary>
-        bool OnCurrenFocusFind(ref FindPosition fp, ref FindDirector director, ref FindDocument startDoc, ref MatchRegular mregu, ref string strMatch)
+        bool OnCurrentFocusFind(ref FindPosition fp, ref FindDirector director, ref FindDocument startDoc, ref MatchRegular mregu, ref string strMatch)
         {
-            OnUpatedFoundString(false);
+            OnUpdatedFoundString(false);
 
             // The matcher calls CheckMatchedString for each text run with the string being
             // searched for.
@@ -220,7 +220,7 @@ namespace PLCBuilder.UI
         /// </summary>
         bool OnReplacedNext(ref FindPosition fp, ref FindDirector director, ref FindDocument startDoc, ref MatchRegular mregu, ref string strMatch, string strReplace)
         {
-            OnUpatedFoundString(true);
+            OnUpdatedFoundString(true);
 
             DividRunNodesMatcher msg = new DividRunNodesMatcher(CheckMatchedString, strMatch);
             // Captured by the lambda because startDoc is a ref parameter, which a lambda cannot
@@ -244,7 +244,7 @@ namespace PLCBuilder.UI
             {
                 return true;
             }
-            return OnCurrenFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
+            return OnCurrentFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
         }
         /// <summary>
         /// Tries the stricter pattern first and loosens it step by step; on a match, view is
@@ -329,7 +329,7 @@ namespace PLCBuilder.UI
             string strMatch;
             if (GetFindOption(out fp, out startDoc, out director, out mregu, out strMatch, true))
             {
-                OnCurrenFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
+                OnCurrentFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
 
                 if (ckFoundCloseDlg.Checked)
                 {
@@ -347,7 +347,7 @@ namespace PLCBuilder.UI
             string strMatch;
             if (GetFindOption(out fp, out startDoc, out director, out mregu, out strMatch, false))
             {
-                OnCurrenFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
+                OnCurrentFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
 
                 if (ckFoundCloseDlg.Checked)
                 {
@@ -565,7 +565,7 @@ namespace PLCBuilder.UI
             string strMatch;
             if (GetFindOption(out fp, out startDoc, out director, out mregu, out strMatch, false))
             {
-                OnCurrenFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
+                OnCurrentFocusFind(ref fp, ref director, ref startDoc, ref mregu, ref strMatch);
             }
         }
 
