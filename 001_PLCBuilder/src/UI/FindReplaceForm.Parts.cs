@@ -123,7 +123,7 @@ namespace PLCBuilder.UI
                 return true;
             }
 
-            public bool MoveHour(ref FindPosition fp, FindDocument doc)
+            public bool MovePrevious(ref FindPosition fp, FindDocument doc)
             {
                 int i = doc.Runs.IndexOf(fp.rule) - 1;
                 if (i < 0)

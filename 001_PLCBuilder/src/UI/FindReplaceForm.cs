@@ -541,9 +541,9 @@ namespace PLCBuilder.UI
                 startDoc = (SingleRungCanvas.IsSelectedState(curEditor.CurrentDocument) && rbScopeSelection.Checked && rbScopeSelection.Enabled) ? curEditor.SingleRungCanvas1.SelectionRange : curEditor.CurrentDocument;
             }
 
-            // Searching up steps with the start document's MoveHour, searching down with the
+            // Searching up steps with the start document's MovePrevious, searching down with the
             // current document's MoveNext.
-            director = rbDirUp.Checked ? (FindDirector)startDoc.MoveHour : curEditor.CurrentDocument.MoveNext;
+            director = rbDirUp.Checked ? (FindDirector)startDoc.MovePrevious : curEditor.CurrentDocument.MoveNext;
             // Replace mode matches with case sensitivity and find mode ignores case; a bad regex
             // is caught here before any search runs.
             mregu = (ModeMatch == 1) ? (MatchRegular)new ReplaceMode(strMatch, this.ckUseRegex.Checked, FindWordOption, PLCBuilder.Doc.CaseSensitiveState.Match) : new FindMode(strMatch, this.ckUseRegex.Checked, FindWordOption, PLCBuilder.Doc.CaseSensitiveState.Skip);
