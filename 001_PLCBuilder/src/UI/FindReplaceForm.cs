@@ -164,7 +164,7 @@ namespace PLCBuilder.UI
 
             // The matcher calls CheckMatchedString for each text run with the string being
             // searched for.
-            DividRunNodesMatcher msg = new DividRunNodesMatcher(CheckMatchedString, strMatch);
+            DividRunNodesMatcher matcher = new DividRunNodesMatcher(CheckMatchedString, strMatch);
 
             while (FindDividRunNodesMatcherInCurrentPos(ref fp, director, ref startDoc, mregu, (ref RuleNode child) =>
             {
@@ -172,7 +172,7 @@ namespace PLCBuilder.UI
                 // Divider nodes and runs with no text node are skipped and never count as a match.
                 if (!(run is DividerNode) && run != null && run.TextNode != null)
                 {
-                    return run.TextNode.IterMatching(true, msg);
+                    return run.TextNode.IterMatching(true, matcher);
                 }
                 return false;
             }, true))
@@ -192,7 +192,7 @@ namespace PLCBuilder.UI
         /// </summary>
         bool OnReplacedFoundAll(ref FindPosition fp, ref FindDirector director, ref FindDocument startDoc, string strReplace)
         {
-            DividRunNodesMatcher msg = new DividRunNodesMatcher(CheckMatchedString, comboBoxMatchString.Text);
+            DividRunNodesMatcher matcher = new DividRunNodesMatcher(CheckMatchedString, comboBoxMatchString.Text);
             for (; ; )
             {
                 RuleNode child = fp.rule;
@@ -200,7 +200,7 @@ namespace PLCBuilder.UI
                 {
 
                     RunNode run = child as RunNode;
-                    if (!(run is DividerNode) && run != null && run.TextNode != null && run.TextNode.IterMatching(false, msg))
+                    if (!(run is DividerNode) && run != null && run.TextNode != null && run.TextNode.IterMatching(false, matcher))
                     {
                         // A document with no runs gets "0" instead of the replacement text.
                         run.TextNode.Value = (startDoc.RunCount == 0 ? "0" : strReplace);
@@ -222,7 +222,7 @@ namespace PLCBuilder.UI
         {
             OnUpdatedFoundString(true);
 
-            DividRunNodesMatcher msg = new DividRunNodesMatcher(CheckMatchedString, strMatch);
+            DividRunNodesMatcher matcher = new DividRunNodesMatcher(CheckMatchedString, strMatch);
             // Captured by the lambda because startDoc is a ref parameter, which a lambda cannot
             // use.
             FindDocument doc = startDoc;
@@ -234,7 +234,7 @@ namespace PLCBuilder.UI
                 {
                     // The match is tested first, and only a run that matched is overwritten;
                     // the search stops there.
-                    bool value = run.TextNode.IterMatching(false, msg);
+                    bool value = run.TextNode.IterMatching(false, matcher);
                     if (value)
                         run.TextNode.Value = (doc.RunCount == 0 ? "0" : strReplace);
                     return value;
