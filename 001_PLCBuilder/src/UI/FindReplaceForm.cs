@@ -460,11 +460,11 @@ namespace PLCBuilder.UI
 
             // The layout is changed at run time: the direction group leaves the table and the
             // regex box takes cell (1, 2).
-            this.checkBoxFindINBlock.Anchor = (AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left));
-            this.ckFoundCloseDlg.Anchor = (AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Left));
-            this.comboBoxMatchString.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right));
-            this.comboBoxReplaceString.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right));
-            this.groupBoxDirection.Anchor = (AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left));
+            this.checkBoxFindINBlock.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.ckFoundCloseDlg.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.comboBoxMatchString.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.comboBoxReplaceString.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.groupBoxDirection.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             tableLayoutPanelFind.Controls.Remove(groupBoxDirection);
             tableLayoutPanelFind.Controls.Add(ckUseRegex, 1, 2);
             groupBoxDirection.Padding = new Padding(3);

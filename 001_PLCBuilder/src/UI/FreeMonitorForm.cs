@@ -469,7 +469,7 @@ namespace PLCBuilder.UI
                 case "SByte": mp.ParamReg.IncreaseValue((sbyte)biasValue); break;
                 case "Int16": mp.ParamReg.IncreaseValue((short)biasValue); break;
                 case "UInt16": mp.ParamReg.IncreaseValue((ushort)biasValue); break;
-                case "Int32": mp.ParamReg.IncreaseValue((int)biasValue); break;
+                case "Int32": mp.ParamReg.IncreaseValue(biasValue); break;
                 case "UInt32": mp.ParamReg.IncreaseValue((uint)biasValue); break;
                 case "Int64": mp.ParamReg.IncreaseValue((long)biasValue); break;
                 case "UInt64": mp.ParamReg.IncreaseValue((ulong)biasValue); break;
