@@ -298,17 +298,17 @@ namespace PLCBuilder.UI
         void tsmiEdit_Click(object sender, EventArgs e)
         {
             ParamData pd = new ParamData((short)startIndex);
-            ParamDataConfig dataCongfig = new ParamDataConfig(pd);
-            if (dataCongfig.ShowDialog() == DialogResult.OK)
+            ParamDataConfig dataConfig = new ParamDataConfig(pd);
+            if (dataConfig.ShowDialog() == DialogResult.OK)
             {
-                if (dataCongfig.ParamData == null)
+                if (dataConfig.ParamData == null)
                 {
                     if (startIndex >= 0 && startIndex < monitorParams.Count)
                         monitorParams[startIndex].ParamReg = null;
                 }
                 else
                 {
-                    AddMonitorRegister(dataCongfig.ParamData, MonitorParam.GetDefaultDataFormat(dataCongfig.ParamData.DataType));
+                    AddMonitorRegister(dataConfig.ParamData, MonitorParam.GetDefaultDataFormat(dataConfig.ParamData.DataType));
                 }
                 MainForm.Instance.IsDocumentModified = true;
                 ShowMonitorParams();
@@ -566,8 +566,8 @@ namespace PLCBuilder.UI
         void tsmiEditNote_Click(object sender, EventArgs e)
         {
             ParamData pm = monitorParams[startIndex].ParamReg != null ? monitorParams[startIndex].ParamReg : new ParamData(-1, typeof(short), MainForm.Instance != null ? MainForm.Instance.RealProjectExePath : AppDomain.CurrentDomain.BaseDirectory);
-            ParamNoteEditor PNE = new ParamNoteEditor(pm);
-            if (PNE.ShowDialog() == DialogResult.OK)
+            ParamNoteEditor noteEditor = new ParamNoteEditor(pm);
+            if (noteEditor.ShowDialog() == DialogResult.OK)
             {
                 ShowMonitorParams();
                 MainForm.Instance.IsDocumentModified = true;
@@ -677,7 +677,7 @@ namespace PLCBuilder.UI
             toolStripButton2.Checked = true;
             DrawOnLine();
             ShowMonitorParams();
-            IsInEditeState = true;
+            IsInEditState = true;
 
             MainForm.Instance.IsDocumentModified = true;
         }
@@ -701,7 +701,7 @@ namespace PLCBuilder.UI
             toolStripButton2.Checked = false;
             dataGridView1.ContextMenuStrip.Enabled = false;
             ShowMonitorParams();
-            IsInEditeState = false;
+            IsInEditState = false;
         }
 
         void tsmiStartAddress_TextChanged(object sender, EventArgs e)
@@ -737,7 +737,7 @@ namespace PLCBuilder.UI
             }
 
             Color factBack = dataGridView1.Rows[e.RowIndex].DefaultCellStyle.BackColor;
-            if (IsInEditeState == false && e.ColumnIndex == 5)
+            if (IsInEditState == false && e.ColumnIndex == 5)
             {
                 bool b = false;
                 if (e.Value != null && !string.IsNullOrWhiteSpace(e.Value.ToString()))
@@ -872,7 +872,7 @@ namespace PLCBuilder.UI
             // The data size passed is the scheme's generated size plus 0x5F0.
             using (WebMonitorDialog wd = new WebMonitorDialog(MonitorParams.ToArray(), MainForm.Instance.CurrentScheme.ModGenerateDataSize + 0x5F0))
             {
-                IsInEditeState = false;
+                IsInEditState = false;
                 if (!toolStripButton1.Checked)
                 {
                     toolStripButton1.Checked = true;
@@ -917,13 +917,13 @@ namespace PLCBuilder.UI
         /// <summary>
         /// True in monitor-edit mode (the 监视编辑 button); the rows can be edited only then.
         /// </summary>
-        bool IsInEditeState = true;
+        bool IsInEditState = true;
 
         bool Editable
         {
             get
             {
-                return IsInEditeState;
+                return IsInEditState;
             }
         }
 
