@@ -456,8 +456,8 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// Casts the step to the register's own type so IncreaseValue receives the matching
-        /// overload; any other type is ignored.
+        /// Casts the step to the register's own type before IncreaseValue adds it; any other
+        /// type is ignored.
         /// </summary>
         void biasDataValue(MonitorParam mp, int biasValue)
         {
