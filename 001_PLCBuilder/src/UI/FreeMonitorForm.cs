@@ -694,7 +694,7 @@ namespace PLCBuilder.UI
                 FreePlotForm.ChartInfoChanged = true;
                 FreePlotForm.Instance = new FreePlotForm();
             }
-            FreePlotForm.p_i_i_index = formIndex;
+            FreePlotForm.MonitorIndex = formIndex;
             FreePlotForm.ChartInfoInstance = MonitorParams;
 
             toolStripButton4.Checked = true;

@@ -24,7 +24,7 @@ namespace PLCBuilder.UI
         /// <summary>
         /// Slot of the monitor window that feeds the plot.
         /// </summary>
-        public static int p_i_i_index;
+        public static int MonitorIndex;
 
         public static List<MonitorParam> ChartInfoInstance;
 
