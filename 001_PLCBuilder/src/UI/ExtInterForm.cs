@@ -130,16 +130,16 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// makeCheck is a GUID used directly; when it is blank the GUID is taken from backCheck
+        /// guid is used directly; when it is blank the GUID is taken from binding
         /// instead.
         /// </summary>
-        void FillComboBoxBinding(string makeCheck, string backCheck)
+        void FillComboBoxBinding(string guid, string binding)
         {
             // DataSource must be cleared before Items.Clear, because Items cannot be changed while
             // a data source is bound.
             comboBoxVar.DataSource = null;
             comboBoxVar.Items.Clear();
-            string gid = !string.IsNullOrWhiteSpace(makeCheck) ? makeCheck : ParamData.GetDataGUID(backCheck);
+            string gid = !string.IsNullOrWhiteSpace(guid) ? guid : ParamData.GetDataGUID(binding);
             if (!string.IsNullOrWhiteSpace(gid))
             {
                 List<ParamData> pmList = ParamData.GetDataListFromGUId(gid);
@@ -156,7 +156,7 @@ namespace PLCBuilder.UI
                 comboBoxVar.DisplayMember = "StrView";
                 // The bound variable is preselected, else the first entry; an empty list leaves
                 // nothing selected, which btnOk_Click then rejects.
-                comboBoxVar.SelectedIndex = pmList.Count > 0 ? Math.Max(0, pmList.FindIndex(p => string.Concat(p.VarName, ".", p.GUId) == backCheck)) : -1;
+                comboBoxVar.SelectedIndex = pmList.Count > 0 ? Math.Max(0, pmList.FindIndex(p => string.Concat(p.VarName, ".", p.GUId) == binding)) : -1;
             }
             else
             {

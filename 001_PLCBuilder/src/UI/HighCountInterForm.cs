@@ -120,14 +120,14 @@ namespace PLCBuilder.UI
         }
 
         /// <summary>
-        /// makeCheck is a GUID; when blank, the GUID comes from backCheck instead.
+        /// guid is used directly; when blank, the GUID comes from binding instead.
         /// </summary>
-        void FillComboBoxBinding(string makeCheck, string backCheck)
+        void FillComboBoxBinding(string guid, string binding)
         {
             // The data source is cleared first so that Items can be cleared.
             comboBoxVar.DataSource = null;
             comboBoxVar.Items.Clear();
-            string gid = !string.IsNullOrWhiteSpace(makeCheck) ? makeCheck : ParamData.GetDataGUID(backCheck);
+            string gid = !string.IsNullOrWhiteSpace(guid) ? guid : ParamData.GetDataGUID(binding);
             if (!string.IsNullOrWhiteSpace(gid))
             {
                 List<ParamData> pmList = ParamData.GetDataListFromGUId(gid);
@@ -143,7 +143,7 @@ namespace PLCBuilder.UI
                 comboBoxVar.DisplayMember = "StrView";
                 // Preselects the bound variable, else the first entry, or nothing when the list is
                 // empty, which OK then rejects.
-                comboBoxVar.SelectedIndex = pmList.Count > 0 ? Math.Max(0, pmList.FindIndex(p => string.Concat(p.VarName, ".", p.GUId) == backCheck)) : -1;
+                comboBoxVar.SelectedIndex = pmList.Count > 0 ? Math.Max(0, pmList.FindIndex(p => string.Concat(p.VarName, ".", p.GUId) == binding)) : -1;
             }
             else
             {
