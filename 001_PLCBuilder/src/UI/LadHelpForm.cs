@@ -31,11 +31,11 @@ namespace PLCBuilder.UI {
             this.ttLadder.Nodes.Clear();
 
             // Rebuilt on each load so the tree reflects the current instruction groups.
-            foreach (var iiI in ProjectDocument.Instance.InstructList) {
+            foreach (var group in ProjectDocument.Instance.InstructList) {
                 TreeNode tnParent, tnChild;
-                tnParent = new TreeNode(iiI.MenuText);
-                foreach (var jjJ in iiI.InstructList) {
-                    tnChild = new TreeViewLadderHelp(jjJ);
+                tnParent = new TreeNode(group.MenuText);
+                foreach (var help in group.InstructList) {
+                    tnChild = new TreeViewLadderHelp(help);
                     tnParent.Nodes.Add(tnChild);
                 }
                 this.ttLadder.Nodes.Add(tnParent);
@@ -66,7 +66,7 @@ namespace PLCBuilder.UI {
             MainForm.Instance.CurrentMainForm.SetStatusText(t);
         }
 
-        private void LadderPmi2_Click(object sender, EventArgs e) {
+        private void pmiInsert_Click(object sender, EventArgs e) {
             if (this.ttLadder.SelectedNode is TreeViewLadderHelp) {
                 HostEnvironment.Instance.AddInstruct(this.ttLadder.SelectedNode.Tag as InstructHelp);
             }
@@ -116,7 +116,7 @@ namespace PLCBuilder.UI {
             this.pmLadder.Items.AddRange(new ToolStripItem[] { this.pmiInsert, this.pmiSetting });
 
             this.pmiInsert.Text = "插入指令";
-            this.pmiInsert.Click += new EventHandler(this.LadderPmi2_Click);
+            this.pmiInsert.Click += new EventHandler(this.pmiInsert_Click);
 
             this.pmiSetting.Text = "设置";
             this.pmiSetting.Click += new EventHandler(this.LadderSetting_Click);
