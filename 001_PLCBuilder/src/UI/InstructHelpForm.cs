@@ -57,11 +57,11 @@ namespace PLCBuilder.UI {
         public InstructHelpForm(InstructHelp insHelp) {
             InitializeComponent();
 
-            foreach (var iiI in ProjectDocument.Instance.InstructList) {
-                if (iiI.IsGroup)
-                    this.tvInstructList.Nodes.Add(new TreeViewInstructGroup(iiI));
+            foreach (var help in ProjectDocument.Instance.InstructList) {
+                if (help.IsGroup)
+                    this.tvInstructList.Nodes.Add(new TreeViewInstructGroup(help));
                 else
-                    this.tvInstructList.Nodes.Add(new TreeViewInstructFunc(iiI));
+                    this.tvInstructList.Nodes.Add(new TreeViewInstructFunc(help));
             }
             this.helpData = insHelp;
             if (this.helpData != null) {
@@ -96,14 +96,14 @@ namespace PLCBuilder.UI {
         /// <summary>
         /// Depth-first search through groups; matches by reference on the node Tag.
         /// </summary>
-        private TreeNode findHelpId(TreeNodeCollection nodes, InstructHelp help) {
+        private TreeNode findHelpNode(TreeNodeCollection nodes, InstructHelp help) {
             foreach (TreeNode iiNode in nodes) {
                 if (iiNode is TreeViewInstructFunc) {
                     if (iiNode.Tag == help) {
                         return iiNode;
                     }
                 } else if (iiNode is TreeViewInstructGroup) {
-                    var n = findHelpId(iiNode.Nodes, help);
+                    var n = findHelpNode(iiNode.Nodes, help);
                     if (n != null)
                         return n;
                 }
@@ -195,7 +195,7 @@ namespace PLCBuilder.UI {
             if (help == null || help.IsGroup == true)
                 return false;
 
-            TreeNode node = this.findHelpId(this.tvInstructList.Nodes, help);
+            TreeNode node = this.findHelpNode(this.tvInstructList.Nodes, help);
             if (node != null)
                 this.tvInstructList.SelectedNode = node;
             return this.showInstruct(help);
