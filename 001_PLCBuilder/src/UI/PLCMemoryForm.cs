@@ -65,7 +65,7 @@ namespace PLCBuilder.UI
         {
             mem = plcMemory;
             Text = TabText = mem.ShowName;
-            updataMemory();
+            updateMemory();
         }
 
         int ITableSize
@@ -89,7 +89,7 @@ namespace PLCBuilder.UI
         /// Shows the block in the grid: one line per address with its name, and the first word of
         /// each address in the display format.
         /// </summary>
-        private void updataMemory()
+        private void updateMemory()
         {
             MotionController.Register reg = mem.GetRegister();
             if (reg == null)
