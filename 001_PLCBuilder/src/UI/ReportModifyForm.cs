@@ -92,18 +92,18 @@ namespace PLCBuilder.UI {
             foreach (var iiData in this.reportModify.Coils) {
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvSimple);
-                this.modifyDataFromRow(row, iiData);
+                this.modifyRowFromData(row, iiData);
                 this.dgvSimple.Rows.Add(row);
             }
             foreach (var iiData in this.reportModify.Registers) {
                 row = new DataGridViewRow();
                 row.CreateCells(this.dgvGroup);
-                this.modifyDataFromRow(row, iiData);
+                this.modifyRowFromData(row, iiData);
                 this.dgvGroup.Rows.Add(row);
             }
         }
 
-        private void modifyDataFromRow(DataGridViewRow row, ReportModifyData data) {
+        private void modifyRowFromData(DataGridViewRow row, ReportModifyData data) {
             row.Cells[0].Value = data.Descript;
             row.Cells[1].Value = this.GetAddressText(data.Address);
             row.Cells[2].Value = this.regTypeText[this.getRegTypeIndex(data.DataFormat)];
