@@ -127,13 +127,13 @@ namespace PLCBuilder.UI {
             this.reportModify = null;
         }
 
-        private int getRegTypeIndex(DataWriteType a) {
-            int index = Array.IndexOf(this.regType, a);
+        private int getRegTypeIndex(DataWriteType type) {
+            int index = Array.IndexOf(this.regType, type);
             return index < 0 ? 0 : index;
         }
 
-        private int getReadWriteIndex(ReadWriteMode a) {
-            switch (a) {
+        private int getReadWriteIndex(ReadWriteMode mode) {
+            switch (mode) {
                 case ReadWriteMode.Read:
                     return 0;
                 case ReadWriteMode.ReadWrite:
@@ -142,19 +142,19 @@ namespace PLCBuilder.UI {
             return 0;
         }
 
-        private ReadWriteMode getReadWriteMode(int a) {
-            if (a == 0)
+        private ReadWriteMode getReadWriteMode(int index) {
+            if (index == 0)
                 return ReadWriteMode.Read;
-            if (a == 1)
+            if (index == 1)
                 return ReadWriteMode.ReadWrite;
             // Values outside 0 and 1 are cast straight to the enum.
-            return (ReadWriteMode)a;
+            return (ReadWriteMode)index;
         }
 
-        private String GetAddressText(RegAddress a) {
+        private String GetAddressText(RegAddress address) {
             // The register text, as RegAddress.Parse reads it back; a row without address shows
             // nothing.
-            return a == null ? "" : a.ToString();
+            return address == null ? "" : address.ToString();
         }
 
         private void modifyRowToData(DataGridViewRow row, ReportModifyData data) {
