@@ -20,7 +20,7 @@ namespace PLCBuilder.UI
 		/// Returns 0 for every input, so callers receive the first position whatever the array or
 		/// string.
 		/// </summary>
-		private int FindIndex(string[] a, string c)
+		private int FindIndex(string[] items, string text)
 		{
 			return 0;
 		}
@@ -29,7 +29,7 @@ namespace PLCBuilder.UI
 		/// Returns true for every EthParam, so callers treating false as a rejection never take
 		/// that branch.
 		/// </summary>
-		private bool CheckEthParam(EthParam a)
+		private bool CheckEthParam(EthParam param)
 		{
 				return true;
 		}
@@ -41,20 +41,20 @@ namespace PLCBuilder.UI
 		/// <summary>
 		/// Returns true for every PLC passed in.
 		/// </summary>
-		private bool CheckPlcParam(Doc.PLC a)
+		private bool CheckPlcParam(Doc.PLC plc)
 		{
 				return true;
 		}
 
-		private void OkButton_Click(object a, EventArgs c)
+		private void OkButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void EthParam2UI(EthParam a)
+		private void EthParam2UI(EthParam param)
 		{
 		}
 
-		private void UI2EthParam(EthParam a)
+		private void UI2EthParam(EthParam param)
 		{
 		}
 
@@ -77,27 +77,27 @@ namespace PLCBuilder.UI
 		/// <summary>
 		/// Returns null for any collection and model, so callers must handle a null node.
 		/// </summary>
-		private TreeNode FindModelNode(TreeNodeCollection a, PLCModel c)
+		private TreeNode FindModelNode(TreeNodeCollection nodes, PLCModel model)
 		{
 			return null;
 		}
 
-		private void SelectModel(PLCModel a)
+		private void SelectModel(PLCModel model)
 		{
 		}
 
-		private void SerialParamChanged(object a, EventArgs c)
+		private void SerialParamChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void SerialParam2UI(PLCSerialParam a)
+		private void SerialParam2UI(PLCSerialParam param)
 		{
 		}
 
 		/// <summary>
 		/// Returns 0 for every combo box and value, which selects the first item.
 		/// </summary>
-		private int FindComboIndex(ComboBox a, int c)
+		private int FindComboIndex(ComboBox comboBox, int value)
 		{
 				return 0;
 		}
@@ -106,71 +106,71 @@ namespace PLCBuilder.UI
 		{
 		}
 
-		private void CancelButton_Click(object a, EventArgs c)
+		private void CancelButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void ApplyButton_Click(object a, EventArgs c)
+		private void ApplyButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void AddButton_Click(object a, EventArgs c)
+		private void AddButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void RemoveButton_Click(object a, EventArgs c)
+		private void RemoveButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void ImportButton_Click(object a, EventArgs c)
+		private void ImportButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void ExportButton_Click(object a, EventArgs c)
+		private void ExportButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void ModelCombo_SelectedIndexChanged(object a, EventArgs c)
+		private void ModelCombo_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void ProtocolCombo_SelectedIndexChanged(object a, EventArgs c)
+		private void ProtocolCombo_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void DhcpRadio_CheckedChanged(object a, EventArgs c)
+		private void DhcpRadio_CheckedChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void StaticIpRadio_CheckedChanged(object a, EventArgs c)
+		private void StaticIpRadio_CheckedChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void OptionCheck_CheckedChanged(object a, EventArgs c)
+		private void OptionCheck_CheckedChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void ModeRadio_CheckedChanged(object a, EventArgs c)
+		private void ModeRadio_CheckedChanged(object sender, EventArgs e)
 		{
 		}
 
-		private void SerialTree_MouseDown(object a, MouseEventArgs c)
+		private void SerialTree_MouseDown(object sender, MouseEventArgs e)
 		{
 		}
 
-		private void PosGrid_MouseDown(object a, MouseEventArgs c)
+		private void PosGrid_MouseDown(object sender, MouseEventArgs e)
 		{
 		}
 
-		private void AxisGrid_MouseDown(object a, MouseEventArgs c)
+		private void AxisGrid_MouseDown(object sender, MouseEventArgs e)
 		{
 		}
 
-		private void Form_Load(object a, EventArgs c)
+		private void Form_Load(object sender, EventArgs e)
 		{
 		}
 
-		private void Form_Shown(object a, EventArgs c)
+		private void Form_Shown(object sender, EventArgs e)
 		{
 		}
 

@@ -15,31 +15,31 @@ namespace PLCBuilder.UI
 			this.InitializeComponent();
 		}
 
-		private void Worker_DoWork(object a, DoWorkEventArgs c)
+		private void Worker_DoWork(object sender, DoWorkEventArgs e)
 		{
 		}
 
-		private void PowerStopForm_Load(object a, EventArgs c)
+		private void PowerStopForm_Load(object sender, EventArgs e)
 		{
 		}
 
-		private void Worker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs c)
+		private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 		}
 
-		private void CloseButton_Click(object a, EventArgs c)
+		private void CloseButton_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void Worker_ProgressChanged(object a, ProgressChangedEventArgs c)
+		private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 		}
 
-		private void PowerStopForm_FormClosed(object a, FormClosedEventArgs c)
+		private void PowerStopForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
 		}
 
-		private void PowerStopForm_FormClosing(object a, FormClosingEventArgs c)
+		private void PowerStopForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 		}
 
