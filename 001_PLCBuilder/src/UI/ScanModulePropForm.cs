@@ -26,7 +26,7 @@ namespace PLCBuilder.UI {
 
         private String getText() {
             // When a ';' appears after the first character, only the part from the ';' on is kept.
-            int port = this.tbValue.Text.IndexOf(';');
+            int port = this.tbValue.Text.IndexOf(ProjectCorePackage.MODBUSRTU_SEPARATOR);
             if (port > 0) {
                 return this.tbValue.Text.Substring(port);
             }
