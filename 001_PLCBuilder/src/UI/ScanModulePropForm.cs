@@ -26,9 +26,9 @@ namespace PLCBuilder.UI {
 
         private String getText() {
             // When a ';' appears after the first character, only the part from the ';' on is kept.
-            int port = this.tbValue.Text.IndexOf(ProjectCorePackage.MODBUSRTU_SEPARATOR);
-            if (port > 0) {
-                return this.tbValue.Text.Substring(port);
+            int separatorIndex = this.tbValue.Text.IndexOf(ProjectCorePackage.MODBUSRTU_SEPARATOR);
+            if (separatorIndex > 0) {
+                return this.tbValue.Text.Substring(separatorIndex);
             }
             return this.tbValue.Text;
         }
