@@ -30,11 +30,11 @@ namespace PLCBuilder.UI
         /// </summary>
         private int m_iProgress;
 
-        private string m_strWarnning;
+        private string m_strWarning;
         /// <summary>
         /// 是否安全下载。
         /// </summary>
-        private bool m_dblSafeDown;
+        private bool m_bSafeDown;
         /// <summary>
         /// 是否仅当前仅选择下载
         /// </summary>
@@ -84,7 +84,7 @@ namespace PLCBuilder.UI
                     break;
             }
 
-            this.m_dblSafeDown = safeDown;
+            this.m_bSafeDown = safeDown;
             m_mode = mode;
         }
 
