@@ -68,7 +68,7 @@ namespace PLCBuilder.UI {
         /// </summary>
         public ReportModifyNode ReportModify {
             set {
-                this.remarkCopy();
+                this.endEditAndDetach();
                 this.reportModify = value;
                 this.refreshGrid();
             }
@@ -116,7 +116,7 @@ namespace PLCBuilder.UI {
         /// Ends edits while reportModify is still set so they reach the data, then detaches the
         /// node.
         /// </summary>
-        private void remarkCopy() {
+        private void endEditAndDetach() {
             if (this.reportModify == null)
                 return;
 
@@ -296,7 +296,7 @@ namespace PLCBuilder.UI {
                 this.components.Dispose();
             }
             // Flushes pending edits into the node before the window goes.
-            remarkCopy();
+            endEditAndDetach();
 
             instance = null;
             base.Dispose(disposing);
