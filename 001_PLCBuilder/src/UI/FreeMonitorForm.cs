@@ -584,13 +584,13 @@ namespace PLCBuilder.UI
         {
             // Bottom line first, and in a line the removing cell last, so a removal never moves a
             // row that is still to be cleared.
-            var ctns = this.dataGridView1.SelectedCells.Cast<DataGridViewCell>().OrderByDescending(c => c.RowIndex).ThenBy(c => c.ColumnIndex - dataName.Index == 1).ToList();
-            if (ctns.Count > 1)
+            var cells = this.dataGridView1.SelectedCells.Cast<DataGridViewCell>().OrderByDescending(c => c.RowIndex).ThenBy(c => c.ColumnIndex - dataName.Index == 1).ToList();
+            if (cells.Count > 1)
             {
-                for(int i = 0; i <  ctns.Count; i ++)
+                for(int i = 0; i <  cells.Count; i ++)
                 {
-                    int index = ctns[i].ColumnIndex - dataName.Index;
-                    int rowIndex = ctns[i].RowIndex + verticalScrollBar1.Value;
+                    int index = cells[i].ColumnIndex - dataName.Index;
+                    int rowIndex = cells[i].RowIndex + verticalScrollBar1.Value;
                     if (index == 1)
                     {
                         monitorParams[rowIndex].ParamReg = null;
