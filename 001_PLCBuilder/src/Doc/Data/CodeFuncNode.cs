@@ -1,7 +1,3 @@
-using System;
-using System.Windows.Forms;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Data
 {
 	/// <summary>

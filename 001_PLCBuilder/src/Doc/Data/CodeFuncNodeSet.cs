@@ -1,6 +1,3 @@
-using System;
-using System.Xml.Serialization;
-using System.Collections.Generic;
 namespace PLCBuilder.Doc.Data
 {
 	/// <summary>

@@ -1,6 +1,3 @@
-using System;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Data
 {
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using PLCBuilder;
 
 namespace PLCBuilder.Doc.Data
 {

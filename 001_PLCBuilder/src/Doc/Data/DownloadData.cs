@@ -1,6 +1,3 @@
-using PLCBuilder;
-using PLCBuilder.Doc.Data;
-
 namespace PLCBuilder.Doc.Data
 {
     public class DownloadData

@@ -1,4 +1,3 @@
-using PLCBuilder;
 using MotionController;
 
 namespace PLCBuilder.Doc.Data

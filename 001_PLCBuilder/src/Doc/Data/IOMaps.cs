@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder;
 using MotionController;
 
 namespace PLCBuilder.Doc.Data

@@ -1,5 +1,3 @@
-using PLCBuilder;
-
 namespace PLCBuilder.Doc.Data
 {
 	public class InterSourceID

@@ -1,5 +1,4 @@
 using System;
-using PLCBuilder.Doc.Data;
 
 namespace PLCBuilder.Doc.Data
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using System.Windows.Forms;
-using MotionController;
-using PLCBuilder.Properties;
 
 namespace PLCBuilder.Doc.Data
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text;
 using MotionController;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WeifenLuo.WinFormsUI.Docking;
 
 namespace PLCBuilder.Doc.Data
 {

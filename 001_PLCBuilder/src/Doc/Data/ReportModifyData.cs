@@ -1,4 +1,3 @@
-using MotionController;
 using Newtonsoft.Json;
 
 namespace PLCBuilder.Doc.Data

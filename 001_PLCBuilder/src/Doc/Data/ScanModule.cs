@@ -1,7 +1,3 @@
-using System;
-using System.Drawing;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Data
 {
 	/// <summary>

@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
-using PLCBuilder;
-using PLCBuilder.Doc.Data;
 
 namespace PLCBuilder.Doc.Data
 {

@@ -1,6 +1,4 @@
 using System.IO;
-using Modbus;
-using System.Windows.Forms;
 
 namespace PLCBuilder.Doc.Modules
 {

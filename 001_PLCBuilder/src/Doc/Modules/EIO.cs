@@ -1,6 +1,3 @@
-using Modbus;
-using System.Windows.Forms;
-
 namespace PLCBuilder.Doc.Modules
 {
     public class EIO : Module

@@ -1,9 +1,3 @@
-using System;
-using System.IO;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 namespace PLCBuilder.Doc.Modules
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PLCBuilder.Doc.Data;
 using WeifenLuo.WinFormsUI.Docking;
-using System.Xml.Serialization;
 using System.Drawing;
 
 namespace PLCBuilder.Doc.Oscillo

@@ -1,6 +1,3 @@
-using System;
-using PLCBuilder.Doc.Oscillo;
-
 namespace PLCBuilder.Doc.Oscillo
 {
     /// <summary>
