@@ -9,24 +9,24 @@ namespace PLCBuilder.Doc.Data
     public class ReportModifyData
     {
         private string strDescript;
-        private int nRepportTime;
+        private int nReportTime;
 
         private RegAddress trigerCoil;
         
         private NumberData _data;
 
-        private ReadWriteMode readWirte;
-        private ReportMode reprotMode;
+        private ReadWriteMode readWrite;
+        private ReportMode reportMode;
         private bool saveHistory;
 
         public ReportModifyData()
         {
             strDescript = "New Modify";
-            nRepportTime = 200;
+            nReportTime = 200;
             trigerCoil = null;
             _data = null;
-            readWirte = ReadWriteMode.READONLY;
-            reprotMode = ReportMode.Specific;
+            readWrite = ReadWriteMode.READONLY;
+            reportMode = ReportMode.Specific;
             saveHistory = false;
         }
 
@@ -37,7 +37,7 @@ namespace PLCBuilder.Doc.Data
         /// </summary>
         public ReportModifyData(InstParamType type)
         {
-            readWirte = ReadWriteMode.READONLY;
+            readWrite = ReadWriteMode.READONLY;
             saveHistory = false;
             switch (type)
             {
@@ -54,7 +54,7 @@ namespace PLCBuilder.Doc.Data
                    this._data = new NumberData(DataType.Int16Type);
                    break;
                 case InstParamType.REF_LOG:
-                   this.readWirte = ReadWriteMode.WRITEONLY;
+                   this.readWrite = ReadWriteMode.WRITEONLY;
                    this._data = new NumberData(DataType.BoolType);                 
                    break;
                 case InstParamType.REF_POS:
@@ -76,8 +76,8 @@ namespace PLCBuilder.Doc.Data
         [JsonProperty]
         public int ReportPeriod
         {
-            get { return nRepportTime; }
-            set { nRepportTime = value; }
+            get { return nReportTime; }
+            set { nReportTime = value; }
         }
 
         [JsonProperty]
@@ -117,15 +117,15 @@ namespace PLCBuilder.Doc.Data
         [JsonProperty]
         public ReadWriteMode RWMode //读写模式
         {
-            get { return readWirte; }
-            set { readWirte = value; }
+            get { return readWrite; }
+            set { readWrite = value; }
         }
 
         [JsonProperty]
         public ReportMode ReportMode
         {
-            get { return reprotMode; }
-            set { reprotMode = value; }
+            get { return reportMode; }
+            set { reportMode = value; }
         }
 
         //下载设定
