@@ -314,9 +314,9 @@ namespace PLCBuilder.Doc
             {
                 data.DldData[DownloadDataType.Type0x0201].AddRange(ReportModifyToBytes(rmd));
             }
-            DownloadData.UpdataProgress(25);
+            DownloadData.UpdateProgress(25);
             data.DldData[DownloadDataType.Type0x0202].AddRange(AlarmDataToBytes(alarm.Data));
-            DownloadData.UpdataProgress(50);
+            DownloadData.UpdateProgress(50);
             return true;
         }
     }

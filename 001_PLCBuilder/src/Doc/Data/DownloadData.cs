@@ -20,7 +20,7 @@ namespace PLCBuilder.Doc.Data
         /// </summary>
         public static event System.Action<int> ProgressChanged;
 
-        public static void UpdataProgress(int percent)
+        public static void UpdateProgress(int percent)
         {
             if (ProgressChanged != null)
                 ProgressChanged(percent);
