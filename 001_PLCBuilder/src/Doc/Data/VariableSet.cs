@@ -109,7 +109,7 @@ namespace PLCBuilder.Doc.Data
         /// <param name="name">交量名</param>
         /// <param name="vars">交量</param>
         /// <returns>是否属于自动名字列表</returns>
-        public bool GetVarialbeByName(string name, ref List<Variable> vars)
+        public bool GetVariableByName(string name, ref List<Variable> vars)
         {
             // vars is always replaced. It may be empty, or it may hold several variables that
             // share the name. The result is always true.
