@@ -411,7 +411,7 @@ namespace PLCBuilder.Doc.Data
         /// Returns true when currentRow or any row above it holds content. A negative row gives
         /// false.
         /// </summary>
-        private bool EmptyRow(int currentRow)
+        private bool HasContentAtOrAbove(int currentRow)
         {
             if (currentRow < 0)
             {
@@ -465,7 +465,7 @@ namespace PLCBuilder.Doc.Data
             bool isIns = true;
 
             // Refuses to insert above the first row that has content.
-            if (!EmptyRow(curRow))
+            if (!HasContentAtOrAbove(curRow))
             {
                 return false;
             }
@@ -531,7 +531,7 @@ namespace PLCBuilder.Doc.Data
         /// Recursively strips every "#line " directive up to and including its newline. A directive
         /// with no following newline is kept, and the method always returns true.
         /// </summary>
-        private bool GetLineStr(ref string str)
+        private bool RemoveLineDirectives(ref string str)
         {
             int r = str.IndexOf("#line ");
             if (r < 0)
@@ -548,7 +548,7 @@ namespace PLCBuilder.Doc.Data
 
             str = str.Remove(r, n - r + 1);
 
-            return GetLineStr(ref str);
+            return RemoveLineDirectives(ref str);
         }
 
         /// <summary>
