@@ -224,12 +224,12 @@ namespace PLCBuilder.Doc.Data
         {
             InstructFormat format;
             Instruct i = GetInstruct(col);
-            bool r_v = false;
+            bool wasVrLink = false;
             // Records whether the cell being overwritten was a VR_LINK. With reverseVerLink set,
             // that decides the two radical forms below.
             if (i.Format == InstructFormat.VR_LINK)
             {
-                r_v = true;
+                wasVrLink = true;
             }
 
             if (col >= ColNum - 1)
@@ -242,7 +242,7 @@ namespace PLCBuilder.Doc.Data
 
             if (reverseVerLink)
             {
-                if (r_v && ins.Format == InstructFormat.VERTICAL && (nextIns.IsLink2() || (nextIns.Type == InstructType.HORIZONTAL
+                if (wasVrLink && ins.Format == InstructFormat.VERTICAL && (nextIns.IsLink2() || (nextIns.Type == InstructType.HORIZONTAL
                     && (nextIns.Format == InstructFormat.VAR || nextIns.Format == InstructFormat.COIL || nextIns.Format == InstructFormat.FUNC
                     || nextIns.Format == InstructFormat.REG))))
                 {
@@ -250,7 +250,7 @@ namespace PLCBuilder.Doc.Data
                     return SetInstruct(col, format, ins);
                 }
 
-                if (r_v && ins.Format == InstructFormat.VERTICAL && (nextIns.Format == InstructFormat.VERTICAL
+                if (wasVrLink && ins.Format == InstructFormat.VERTICAL && (nextIns.Format == InstructFormat.VERTICAL
                     || nextIns.Format == InstructFormat.BLANK))
                 {
                     format = InstructFormat.VRB_RADICAL_T;
