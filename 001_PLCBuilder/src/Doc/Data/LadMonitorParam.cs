@@ -17,8 +17,8 @@ namespace PLCBuilder.Doc.Data
         /// <summary>
         /// One bit for bit registers and four 16-bit words for word registers.
         /// </summary>
-        private System.Collections.BitArray m_rataBitValue = new System.Collections.BitArray(1, false);
-        private ushort[] m_rataByteValue = new ushort[4];
+        private System.Collections.BitArray m_dataBitValue = new System.Collections.BitArray(1, false);
+        private ushort[] m_dataByteValue = new ushort[4];
 
         int m_offset;
         ParamDataFormat m_format;
@@ -98,19 +98,19 @@ namespace PLCBuilder.Doc.Data
             return true;
         }
 
-        private string GetRataByteValue()
+        private string GetDataByteValue()
         {
             // Only the first word is shown.
-            return m_rataByteValue[0].ToString();
+            return m_dataByteValue[0].ToString();
         }
 
-        private string GetRataBitValue()
+        private string GetDataBitValue()
         {
             // A bit value is shown as "ON" or "OFF".
-            return m_rataBitValue[0] == true ? "ON" : "OFF";
+            return m_dataBitValue[0] == true ? "ON" : "OFF";
         }
 
-        private void SetRataValue(RegType rt, int nframe, ParamDataFormat format, string valueString)
+        private void SetDataValue(RegType rt, int nframe, ParamDataFormat format, string valueString)
         {
         }
 
@@ -135,13 +135,13 @@ namespace PLCBuilder.Doc.Data
 
         private bool GetBitBufData(RegType rt, int index, ref BitArray bufPull)
         {
-            bufPull = m_rataBitValue;
+            bufPull = m_dataBitValue;
             return false;
         }
 
         private bool GetByteBufData(RegType rt, int index, ref ushort[] bufPull)
         {
-            bufPull = m_rataByteValue;
+            bufPull = m_dataByteValue;
             return false;
         }
     }
