@@ -48,12 +48,12 @@ namespace PLCBuilder.Doc.Data
             }
         }
 
-        private const string Inter_Gap = "定时中断";
+        private const string TimeInterPrefix = "定时中断";
 
         public static string GetInterShowName(InterSource interID, int times)
         {
             if (interID == InterSource.Specific)
-                return Inter_Gap + times;
+                return TimeInterPrefix + times;
 
             switch (interID)
             {
