@@ -386,7 +386,7 @@ namespace PLCBuilder.Doc.Data
         /// <summary>
         /// 变量数据文件的后缀
         /// </summary>
-        public const string sfx = ".var";
+        public const string FileSuffix = ".var";
 
         /// <summary>
         /// 关联的CM变量名

@@ -267,7 +267,7 @@ namespace PLCBuilder.Doc.Data
         public override bool Load(string dir)
         {
             if (this.varDataSrc == null)
-                this.varDataSrc = VariableData.Load(dir + VariableData.sfx);
+                this.varDataSrc = VariableData.Load(dir + VariableData.FileSuffix);
 
             // This only builds data from ParamData when no saved file loaded. Operand data that
             // already is VariableData is taken as it is.
@@ -290,7 +290,7 @@ namespace PLCBuilder.Doc.Data
         {
             if (this.varDataSrc != null)
             {
-                return this.varDataSrc.Save(dir + VariableData.sfx, encry);
+                return this.varDataSrc.Save(dir + VariableData.FileSuffix, encry);
             }
             return true;
         }
