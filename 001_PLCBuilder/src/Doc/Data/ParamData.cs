@@ -88,22 +88,22 @@ namespace PLCBuilder.Doc.Data
         }
 
         /// <summary>
-        /// Asks the device for a name only when s matches the device's own name. A Robot also
-        /// answers for "ACS.SL" and for "&lt;device&gt;.ACS". Any other s yields null, and so does
+        /// Asks the device for a name only when devName matches the device's own name. A Robot also
+        /// answers for "ACS.SL" and for "&lt;device&gt;.ACS". Any other devName yields null, and so does
         /// a null device.
         /// </summary>
-        private string FindSoftRegName(int v, MotionController.MotionDevice m, string s, InstParamType t)
+        private string FindSoftRegName(int index, MotionController.MotionDevice device, string devName, InstParamType paramType)
         {
-            if (m != null && m.DName == s)
+            if (device != null && device.DName == devName)
             {
-                return m.GetSoftRegName(t, v);
+                return device.GetSoftRegName(paramType, index);
             }
 
-            if (m is MotionController.Robot)
+            if (device is MotionController.Robot)
             {
-                if (s == "ACS.SL" || s == m.DName + ".ACS")
+                if (devName == "ACS.SL" || devName == device.DName + ".ACS")
                 {
-                    return m.GetSoftRegName(t, v);
+                    return device.GetSoftRegName(paramType, index);
                 }
             }
             return null;
