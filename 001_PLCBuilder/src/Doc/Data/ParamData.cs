@@ -202,7 +202,7 @@ namespace PLCBuilder.Doc.Data
                     codes.softs.Add(ret);
                 }
             }
-            // This only reaches lines 174 to 176 when a name was found, so the non-null motion
+            // This only reaches the codes.lad lines below when a name was found, so the non-null motion
             // there comes from FindSoftRegName succeeding.
             if (ret == null)
             {

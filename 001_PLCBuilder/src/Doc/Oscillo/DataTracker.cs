@@ -84,9 +84,6 @@ namespace PLCBuilder.Doc.Oscillo
             get { return default(NodeImageIndex); }
         }
         /// <summary>
-        /// 触发地址
-        /// </summary>
-        /// <summary>
         /// 登记触发地址与各曲线的寄存器
         /// </summary>
         public bool CollectUsedSoft(UsedRegister used)
@@ -104,6 +101,9 @@ namespace PLCBuilder.Doc.Oscillo
             return true;
         }
 
+        /// <summary>
+        /// 触发地址
+        /// </summary>
         public RegAddress TriggerAddress
         {
             get { return this.mTriggerAddress; }
