@@ -245,9 +245,7 @@ namespace PLCBuilder.Doc.Data
                         continue;
                     }
 
-                    LadMonitorParam lmp = new LadMonitorParam(ins, regMaps);
-
-                    lmps[r, c] = lmp;
+                    lmps[r, c] = new LadMonitorParam(ins, regMaps);
                 }
             }
 

@@ -150,9 +150,7 @@ namespace PLCBuilder.Doc.Data
             if (plcMemorys == null)
                 plcMemorys = new List<PLCMemory>();
 
-            PLCMemory line = new PLCMemory();
-
-            return line;
+            return new PLCMemory();
         }
 
         public bool Remove(PLCMemory m)

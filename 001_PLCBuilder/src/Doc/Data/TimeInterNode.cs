@@ -165,8 +165,7 @@ namespace PLCBuilder.Doc.Data
         {
             if (program is TimeInterNode)
             {
-                TimeInterNode p = (TimeInterNode)program;
-                return programs.Remove(p);
+                return programs.Remove((TimeInterNode)program);
             }
             return false;
         }

@@ -205,7 +205,7 @@ namespace PLCBuilder.Doc.Oscillo
             }
             // The generated name is kept distinct from the names of the current graphs.
             string name = Utils.CreateDuplicateName("参数", names, 1);
-            var g = new OscilloGraph()
+            return new OscilloGraph()
             {
                 Name = name,
                 CrCurve = Color.Red,
@@ -213,7 +213,6 @@ namespace PLCBuilder.Doc.Oscillo
                 Reg =new RegAddress(){ regType = MotionController.RegType.M,address=0},
                 DataType = PickDataType.B0
             };
-            return g;
         }
     }
 }

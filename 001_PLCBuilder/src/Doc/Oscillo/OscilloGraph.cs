@@ -127,14 +127,11 @@ namespace PLCBuilder.Doc.Oscillo
                     value6 += datas[index++];
                     return ((double)(int)value6 / 10);
                 case PickDataType.B0:
-                    bool value = (datas[index++] != 0);
-                    return value ? 1 : 0;
+                    return datas[index++] != 0 ? 1 : 0;
                 case PickDataType.B1:
-                    bool value2 = (datas[index++] != 0);
-                    return value2 ? 1 : 0;
+                    return datas[index++] != 0 ? 1 : 0;
                 case PickDataType.B2:
-                    bool value3 = (datas[index++] != 0);
-                    return value3 ? 1 : 0;
+                    return datas[index++] != 0 ? 1 : 0;
             }
             // A type not listed here consumes no words and yields 0.
             return 0;
