@@ -43,8 +43,8 @@ namespace PLCBuilder.Doc.Modules
             if (result)
             {
                 // Appends two 32-bit zeros after the base data; channel ranges are not written.
-                writer.Write((int)0);
-                writer.Write((int)0);
+                writer.Write(0);
+                writer.Write(0);
             }
             return result;
         }
