@@ -215,9 +215,9 @@ namespace PLCBuilder.Doc.Data
 
                 for (int c = 0; c < ColNum; c++)
                 {
-                    if (GetInstruct(regMaps, r, c) is InsData_c codes1 && codes1 != null)
+                    if (GetInstruct(regMaps, r, c) is InsData_c insData && insData != null)
                     {
-                        codes.Add(codes1);
+                        codes.Add(insData);
                     }
 
                 }
