@@ -115,8 +115,7 @@ namespace PLCBuilder.Doc.Data
                     unit = 2;
                     break;
             }
-            int n = (end - start + 1) * unit;
-            return new DataBuffer(n);
+            return new DataBuffer((end - start + 1) * unit);
         }
 
         /// <summary>

@@ -80,8 +80,7 @@ namespace PLCBuilder.Doc.Oscillo
         /// </summary>
         public string ParseData2String(ushort[] datas, ref int index)
         {
-            double val = ParseData(datas, ref index);
-            return "" + val;
+            return "" + ParseData(datas, ref index);
         }
 
         /// <summary>
