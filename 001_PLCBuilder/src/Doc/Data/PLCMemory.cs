@@ -345,8 +345,8 @@ namespace PLCBuilder.Doc.Data
                 if (this.datas != null)
                 {
                     string key = MotionController.CMConfig.Key(RegType.Flag);
-                    string sb = key + ",123,1,";
-                    string sb0 = key + ",120,1,";
+                    string nameCmd = key + ",123,1,";
+                    string valueCmd = key + ",120,1,";
                     switch (reg)
                     {
                         case RegType.Flag:
@@ -355,28 +355,28 @@ namespace PLCBuilder.Doc.Data
                                 string name = CMConfig.GetSoftRegName(this.reg, i);
                                 if (string.IsNullOrEmpty(name))
                                     continue;
-                                sb += name;
-                                // sb ends with "," only once the value follows the name, so the
+                                nameCmd += name;
+                                // nameCmd ends with "," only once the value follows the name, so the
                                 // strings are sent and reset below, once for every address. The
                                 // Flag case and the default case do the same thing.
-                                if (sb.EndsWith(","))
+                                if (nameCmd.EndsWith(","))
                                 {
-                                    MotionController.CMConfig.WriteToPLC(sb);
-                                    sb = key + ",123,1,";
-                                    MotionController.CMConfig.WriteToPLC(sb0);
-                                    sb0 = key + ",120,1,";
+                                    MotionController.CMConfig.WriteToPLC(nameCmd);
+                                    nameCmd = key + ",123,1,";
+                                    MotionController.CMConfig.WriteToPLC(valueCmd);
+                                    valueCmd = key + ",120,1,";
                                 }
 
                                 // The buffer index is taken relative to start. For start = 100,
                                 // address 103 reads datas[3].
-                                sb += "," + this.datas[i - this.start] + ",";
-                                sb0 += this.datas[i - this.start] + ",";
-                                if (sb.EndsWith(","))
+                                nameCmd += "," + this.datas[i - this.start] + ",";
+                                valueCmd += this.datas[i - this.start] + ",";
+                                if (nameCmd.EndsWith(","))
                                 {
-                                    MotionController.CMConfig.WriteToPLC(sb);
-                                    sb = key + ",123,1,";
-                                    MotionController.CMConfig.WriteToPLC(sb0);
-                                    sb0 = key + ",120,1,";
+                                    MotionController.CMConfig.WriteToPLC(nameCmd);
+                                    nameCmd = key + ",123,1,";
+                                    MotionController.CMConfig.WriteToPLC(valueCmd);
+                                    valueCmd = key + ",120,1,";
                                 }
                             }
                             break;
@@ -386,23 +386,23 @@ namespace PLCBuilder.Doc.Data
                                 string name = CMConfig.GetSoftRegName(this.reg, i);
                                 if (string.IsNullOrEmpty(name))
                                     continue;
-                                sb += name;
-                                if (sb.EndsWith(","))
+                                nameCmd += name;
+                                if (nameCmd.EndsWith(","))
                                 {
-                                    MotionController.CMConfig.WriteToPLC(sb);
-                                    sb = key + ",123,1,";
-                                    MotionController.CMConfig.WriteToPLC(sb0);
-                                    sb0 = key + ",120,1,";
+                                    MotionController.CMConfig.WriteToPLC(nameCmd);
+                                    nameCmd = key + ",123,1,";
+                                    MotionController.CMConfig.WriteToPLC(valueCmd);
+                                    valueCmd = key + ",120,1,";
                                 }
 
-                                sb += "," + this.datas[i - this.start] + ",";
-                                sb0 += this.datas[i - this.start] + ",";
-                                if (sb.EndsWith(","))
+                                nameCmd += "," + this.datas[i - this.start] + ",";
+                                valueCmd += this.datas[i - this.start] + ",";
+                                if (nameCmd.EndsWith(","))
                                 {
-                                    MotionController.CMConfig.WriteToPLC(sb);
-                                    sb = key + ",123,1,";
-                                    MotionController.CMConfig.WriteToPLC(sb0);
-                                    sb0 = key + ",120,1,";
+                                    MotionController.CMConfig.WriteToPLC(nameCmd);
+                                    nameCmd = key + ",123,1,";
+                                    MotionController.CMConfig.WriteToPLC(valueCmd);
+                                    valueCmd = key + ",120,1,";
                                 }
                             }
                             break;
@@ -417,7 +417,7 @@ namespace PLCBuilder.Doc.Data
 
         /// <summary>
         /// Each address gets its own "123" command. The Flag case also flushes a VIEW request when
-        /// sb ends with a comma. The default case collects all the names and sends one VIEW request
+        /// viewCmd ends with a comma. The default case collects all the names and sends one VIEW request
         /// at the end.
         /// </summary>
         public bool ReadFromPLC()
@@ -427,8 +427,8 @@ namespace PLCBuilder.Doc.Data
                 if (this.datas != null)
                 {
                     string key = MotionController.CMConfig.Key(RegType.Flag);
-                    string sb = key + ",VIEW,15";
-                    string sb0 = "";
+                    string viewCmd = key + ",VIEW,15";
+                    string nameCmd = "";
 
                     switch (reg)
                     {
@@ -438,14 +438,14 @@ namespace PLCBuilder.Doc.Data
                                 string name = CMConfig.GetSoftRegName(this.reg, i);
                                 if (string.IsNullOrEmpty(name))
                                     continue;
-                                sb0 = key + ",123,1," + name;
-                                MotionController.CMConfig.Write2CM(sb0);
-                                sb += ',';
-                                sb +=  name;
-                                if (sb.EndsWith(","))
+                                nameCmd = key + ",123,1," + name;
+                                MotionController.CMConfig.Write2CM(nameCmd);
+                                viewCmd += ',';
+                                viewCmd +=  name;
+                                if (viewCmd.EndsWith(","))
                                 {
-                                    MotionController.CMConfig.WriteToPLCFULL(sb);
-                                    sb = key + ",VIEW,15";
+                                    MotionController.CMConfig.WriteToPLCFULL(viewCmd);
+                                    viewCmd = key + ",VIEW,15";
                                 }
                             }
                             break;
@@ -455,15 +455,15 @@ namespace PLCBuilder.Doc.Data
                                 string name = CMConfig.GetSoftRegName(this.reg, i);
                                 if (string.IsNullOrEmpty(name))
                                     continue;
-                                sb0 = key + ",123,1," + name;
-                                MotionController.CMConfig.Write2CM(sb0);
+                                nameCmd = key + ",123,1," + name;
+                                MotionController.CMConfig.Write2CM(nameCmd);
                                 
-                                sb += ',';
-                                sb += name;
+                                viewCmd += ',';
+                                viewCmd += name;
                             }
                             break;
                     }
-                    MotionController.CMConfig.WriteToPLCFULL(sb);
+                    MotionController.CMConfig.WriteToPLCFULL(viewCmd);
                     return true;
                 }
                 return true;
