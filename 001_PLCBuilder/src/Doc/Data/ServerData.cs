@@ -22,7 +22,7 @@ namespace PLCBuilder.Doc.Data
                 // when the DNS lookup throws.
                 for (int i = ips.Length - 1; i >= 0; i--)
                 {
-                    if (ips[i].Equals(IPAddress.Parse("127.0.0.1")))
+                    if (ips[i].Equals(IPAddress.Loopback))
                         continue;
                     if (ips[i].AddressFamily != AddressFamily.InterNetwork)
                         continue;
