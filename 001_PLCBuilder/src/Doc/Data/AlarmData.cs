@@ -14,8 +14,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public PLCBuilder.Doc.RegAddress ResetCoil
@@ -26,8 +24,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public string Content
@@ -38,8 +34,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public System.Collections.Generic.List<PLCBuilder.Doc.Data.NumberData> Params
@@ -50,8 +44,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public AlarmData() : base()

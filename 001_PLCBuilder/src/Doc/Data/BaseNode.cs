@@ -26,7 +26,6 @@ namespace PLCBuilder.Doc.Data
 			set
 			{
 				_showName = value;
-				;
 			}
 		}
 		private static int s_maxUid;
@@ -61,8 +60,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public abstract PLCBuilder.Doc.Data.BaseFunction Function

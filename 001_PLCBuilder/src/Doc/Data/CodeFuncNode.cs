@@ -17,7 +17,6 @@ namespace PLCBuilder.Doc.Data
 			set
 			{
 				name = value;
-				;
 			}
 		}
 		/// <summary>
@@ -40,8 +39,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public System.DateTime DateTime
@@ -52,8 +49,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncParam> FuncParams
@@ -64,8 +59,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public string Comment
@@ -76,8 +69,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public override PLCBuilder.Doc.Data.BaseFunction Function
@@ -120,7 +111,6 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetIsModified(bool isChanged)
 		{
-			;
 		}
 		/// <summary>
 		/// This sets the password from text. Use PasswordIsOK to check entered text against the

@@ -17,7 +17,6 @@ namespace PLCBuilder.Doc.Data
 			set
 			{
 				programs = value;
-				;
 			}
 		}
 		public System.Collections.Generic.List<PLCBuilder.Doc.Data.CodeFuncNode>.Enumerator GetEnumerator()

@@ -10,12 +10,12 @@ namespace PLCBuilder.Doc.Data
 		public PLCBuilder.Doc.Data.InstParamType ParamType
 		{
 			get { return default(PLCBuilder.Doc.Data.InstParamType); }
-			set { ; ; }
+			set { }
 		}
 		public string ParamName
 		{
 			get { return default(string); }
-			set { ; ; }
+			set { }
 		}
 		public CodeFuncParam() : base()
 		{

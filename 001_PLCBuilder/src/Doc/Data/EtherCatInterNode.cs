@@ -20,7 +20,6 @@ namespace PLCBuilder.Doc.Data
 		}
 		public EtherCatInterNode() : base()
 		{
-			;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override bool Load(string dir)

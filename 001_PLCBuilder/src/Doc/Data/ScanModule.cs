@@ -16,7 +16,6 @@ namespace PLCBuilder.Doc.Data
 			set
 			{
 				location = value;
-				;
 			}
 		}
 		/// <summary>
@@ -74,8 +73,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		/// <summary>
@@ -91,8 +88,6 @@ namespace PLCBuilder.Doc.Data
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		/// <summary>
@@ -126,12 +121,10 @@ namespace PLCBuilder.Doc.Data
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetIsChanged()
 		{
-			;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void OnDraw(System.Drawing.Graphics gp)
 		{
-			;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm()

@@ -14,8 +14,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public PLCBuilder.Doc.Modules.Module[] Modules
@@ -26,8 +24,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public int ModuleCount
@@ -42,8 +38,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public PLCBuilder.Doc.NodeImageIndex ImageIndex
@@ -55,7 +49,6 @@ namespace PLCBuilder.Doc.Modules
 		}
 		public LocalBus() : base()
 		{
-			;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public WeifenLuo.WinFormsUI.Docking.DockContent GetEditForm()
@@ -97,7 +90,6 @@ namespace PLCBuilder.Doc.Modules
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Draw(System.Drawing.Graphics gp, ushort[] moduleStatus)
 		{
-			;
 		}
 	}
 }

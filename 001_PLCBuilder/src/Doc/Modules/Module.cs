@@ -18,8 +18,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public string Name
@@ -30,8 +28,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		/// <summary>
@@ -75,8 +71,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public string ShowImage
@@ -87,8 +81,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		protected Module() : base()

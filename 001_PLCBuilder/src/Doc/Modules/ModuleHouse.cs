@@ -17,8 +17,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		public System.Collections.Generic.List<PLCBuilder.Doc.Modules.Module> Analogs
@@ -29,8 +27,6 @@ namespace PLCBuilder.Doc.Modules
 			}
 			set
 			{
-				;
-				;
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
