@@ -195,23 +195,23 @@ namespace PLCBuilder.Doc.Data
         /// </summary>
         private bool SetInstruct(int col, InstructFormat insFormat, Instruct ins)
         {
-            Instruct i= GetInstruct(col);
-            i.Format = insFormat;
+            Instruct cell= GetInstruct(col);
+            cell.Format = insFormat;
 
 
-            i.ConvertIndex = ins.ConvertIndex;
-            i.ConvertIndex_2 = ins.ConvertIndex_2;
-            i.ConvertIndex_3 = ins.ConvertIndex_3;
-            i.FormatIndex = ins.FormatIndex;
-            i.Index = ins.Index;
-            i.Format_2 = ins.Format_2;
-            i.IsReverse = ins.IsReverse;
-            i.Link = ins.Link;
-            i.Parameter = ins.Parameter;
-            i.Type = ins.Type;
-            i.VarIndexes = ins.VarIndexes;
-            i.linkParam = ins.linkParam;
-            i.linkParam_2 = ins.linkParam_2;
+            cell.ConvertIndex = ins.ConvertIndex;
+            cell.ConvertIndex_2 = ins.ConvertIndex_2;
+            cell.ConvertIndex_3 = ins.ConvertIndex_3;
+            cell.FormatIndex = ins.FormatIndex;
+            cell.Index = ins.Index;
+            cell.Format_2 = ins.Format_2;
+            cell.IsReverse = ins.IsReverse;
+            cell.Link = ins.Link;
+            cell.Parameter = ins.Parameter;
+            cell.Type = ins.Type;
+            cell.VarIndexes = ins.VarIndexes;
+            cell.linkParam = ins.linkParam;
+            cell.linkParam_2 = ins.linkParam_2;
 
             return true;
         }
@@ -223,11 +223,11 @@ namespace PLCBuilder.Doc.Data
         public bool SetInstruct(int col, Instruct ins, bool reverseVerLink)
         {
             InstructFormat format;
-            Instruct i = GetInstruct(col);
+            Instruct cell = GetInstruct(col);
             bool wasVrLink = false;
             // Records whether the cell being overwritten was a VR_LINK. With reverseVerLink set,
             // that decides the two radical forms below.
-            if (i.Format == InstructFormat.VR_LINK)
+            if (cell.Format == InstructFormat.VR_LINK)
             {
                 wasVrLink = true;
             }
