@@ -215,7 +215,7 @@ namespace PLCBuilder.Doc.Data
 
                 for (int c = 0; c < ColNum; c++)
                 {
-                    if (GetInstruct(regMaps, r, c) is InsData_c insData && insData != null)
+                    if (GetInstruct(regMaps, r, c) is InsData_c insData)
                     {
                         codes.Add(insData);
                     }
